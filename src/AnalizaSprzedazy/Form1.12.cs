@@ -199,7 +199,7 @@ namespace AnalizaSprzedazy
 				
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-				pw.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+				pw.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
 				pw.PageEvent=new peh();  //put headered footer in every page
 
 				document.AddAuthor("TELNELIX S.A.");
@@ -210,9 +210,9 @@ namespace AnalizaSprzedazy
 				document.Open(); //abrir documento	
 
 				iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");				
-				iTextSharp.text.Font titolo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.BLACK);
-				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.BLACK);
-				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.BLACK);
+				iTextSharp.text.Font titolo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
 
 				int pos=this.listaDob.SelectedRows[0].Index; //indice dato fogli			
 
@@ -237,7 +237,7 @@ namespace AnalizaSprzedazy
 					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],testo));
 				}
 				infoPoda.Add(tabInfoPod);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				document.Add(infoPoda);
 				//Opcje wydruku sprzedazy
 				string[] ttopcje=this.opcjeWyboru.Split('\n');
@@ -250,7 +250,7 @@ namespace AnalizaSprzedazy
 					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],testo));
 				}
 				infoPoda.Add(tabInfoPod);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				document.Add(infoPoda);
 
 
@@ -258,8 +258,8 @@ namespace AnalizaSprzedazy
 				
 				document.NewPage();
 				infoPoda=new iTextSharp.text.Paragraph("",titolo);
-				infoPoda.Add(Lang.Informacja_o_sprzedazy);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+				infoPoda.Add(new iTextSharp.text.Chunk(Lang.Informacja_o_sprzedazy));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{50,10,20,30});
 				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru,titolo)));
@@ -292,10 +292,10 @@ namespace AnalizaSprzedazy
 				document.Add(infoPoda);
 
 				infoPoda=new iTextSharp.text.Paragraph("",titolo);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
-				infoPoda.Add(Lang._Laczna_suma+string.Format("{0:# ### ### ##0.00}",sumw).Trim());
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
-				infoPoda.Add(Lang.Naleznosc+": "+string.Format("{0:# ### ### ##0.00}",naln).Trim());
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
+				infoPoda.Add(new iTextSharp.text.Chunk(Lang._Laczna_suma+string.Format("{0:# ### ### ##0.00}",sumw).Trim()));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
+				infoPoda.Add(new iTextSharp.text.Chunk(Lang.Naleznosc+": "+string.Format("{0:# ### ### ##0.00}",naln).Trim()));
 				document.Add(infoPoda);
 
 
@@ -372,7 +372,7 @@ namespace AnalizaSprzedazy
 
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-				pw.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+				pw.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
 				pw.PageEvent=new peh();  //put headered footer in every page
 
 				document.AddAuthor("TELNELIX S.A.");
@@ -383,9 +383,9 @@ namespace AnalizaSprzedazy
 				document.Open(); //abrir documento	
 
 				iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");				
-				iTextSharp.text.Font titolo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.BLACK);
-				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.BLACK);
-				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.BLACK);
+				iTextSharp.text.Font titolo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
 
 				int pos=this.listaDob.SelectedRows[0].Index;
 
@@ -402,8 +402,8 @@ namespace AnalizaSprzedazy
 
 				iTextSharp.text.Paragraph infoEti=new iTextSharp.text.Paragraph(Lang.Dane_etykiet_kart,titolo);
 				infoEti.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
-				infoEti.Add(iTextSharp.text.Chunk.NEWLINE);
-				infoEti.Add(iTextSharp.text.Chunk.NEWLINE);
+				infoEti.Add(iTextSharp.text.Chunk.Newline);
+				infoEti.Add(iTextSharp.text.Chunk.Newline);
 				document.Add(infoEti);
 				iTextSharp.text.pdf.PdfPTable tabInfoEti;
 				foreach(string st1 in this.daneDlaEtykiet.Keys)
@@ -455,7 +455,7 @@ namespace AnalizaSprzedazy
 					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Anulowanych_pozycji,testo));
 					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.anulPozycji.ToString(),testo));
 					infoEti.Add(tabInfoEti);
-					infoEti.Add(iTextSharp.text.Chunk.NEWLINE);
+					infoEti.Add(iTextSharp.text.Chunk.Newline);
 					document.Add(infoEti);
 				}						
 
@@ -470,12 +470,12 @@ namespace AnalizaSprzedazy
 					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],testo));
 				}
 				infoPoda.Add(tabInfoPod);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				document.Add(infoPoda);
 
 				document.NewPage();
 				infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_o_sprzedazy,titolo);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{50,20,30});
 				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru,titolo));
@@ -502,10 +502,10 @@ namespace AnalizaSprzedazy
 				document.Add(infoPoda);
 
 				infoPoda=new iTextSharp.text.Paragraph("",titolo);
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
-				infoPoda.Add(Lang.Laczna_suma+": "+string.Format("{0:# ### ### ##0.00}",this.calkowitaSumaWartosci).Trim());
-				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
-				infoPoda.Add(Lang.Laczna_naleznosc+": "+string.Format("{0:# ### ### ##0.00}",calkowitaSumaNaleznosci).Trim());
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
+				infoPoda.Add(new iTextSharp.text.Chunk(Lang.Laczna_suma+": "+string.Format("{0:# ### ### ##0.00}",this.calkowitaSumaWartosci).Trim()));
+				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
+				infoPoda.Add(new iTextSharp.text.Chunk(Lang.Laczna_naleznosc+": "+string.Format("{0:# ### ### ##0.00}",calkowitaSumaNaleznosci).Trim()));
 				document.Add(infoPoda);
 				document.Close(); //close ducument
 				} 

@@ -9,7 +9,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms.VisualStyles;
 using System.Management;
 using System.Security.Cryptography;
-using pdfw;
 
 using iTextSharp.text.pdf;
 
@@ -45,7 +44,7 @@ namespace AnalizaSprzedazy
                 FileStream wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
 
 
@@ -57,9 +56,9 @@ namespace AnalizaSprzedazy
                 pdfDoc.Open();
 
                 FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 int wywolany = listaDob.SelectedRows[0].Index;
                 Paragraph naglowek;
                 naglowek = new Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ, czcionkaNaglowek);
@@ -82,13 +81,13 @@ namespace AnalizaSprzedazy
                     tabelaP.AddCell(new Phrase(dane[1], czcionkaTabeli));
                 }
                 par.Add(tabelaP);
-                par.Add(new Chunk(Chunk.NEWLINE));
+                par.Add(new Chunk(Chunk.Newline));
                 pdfDoc.Add(par);
 
                 pdfDoc.NewPage();
                 par = new Paragraph("", czcionkaNaglowek);
-                par.Add(Lang.Informacja_o_sprzedazyzwrocie_opakowan);
-                par.Add(new Chunk(Chunk.NEWLINE));
+                par.Add(new Chunk(Lang.Informacja_o_sprzedazyzwrocie_opakowan));
+                par.Add(new Chunk(Chunk.Newline));
 
 
                 tabelaP = new PdfPTable(new float[] { 40, 15, 15,15,15});
@@ -116,10 +115,10 @@ namespace AnalizaSprzedazy
                 par.Add(tabelaP);
                 pdfDoc.Add(par);
                 par = new Paragraph("", czcionkaNaglowek);
-                par.Add(new Chunk(Chunk.NEWLINE));
-                par.Add(Lang.Laczna_suma_sprzedazy_opakowan+": " + string.Format("{0:# ### ### ##0.00}", calkowitaSprzedazOpakowan).Trim());
-                par.Add(new Chunk(Chunk.NEWLINE));
-                par.Add(Lang.Laczna_suma_zwrotow_opakowan+": " + string.Format("{0:# ### ### ##0.00}", calkowityZwrotOpakowan).Trim());
+                par.Add(new Chunk(Chunk.Newline));
+                par.Add(new Chunk(Lang.Laczna_suma_sprzedazy_opakowan+": " + string.Format("{0:# ### ### ##0.00}", calkowitaSprzedazOpakowan).Trim()));
+                par.Add(new Chunk(Chunk.Newline));
+                par.Add(new Chunk(Lang.Laczna_suma_zwrotow_opakowan+": " + string.Format("{0:# ### ### ##0.00}", calkowityZwrotOpakowan).Trim()));
                 pdfDoc.Add(par);
                 pdfDoc.Close();
             }
@@ -166,7 +165,7 @@ namespace AnalizaSprzedazy
                 FileStream wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
 
 
@@ -178,9 +177,9 @@ namespace AnalizaSprzedazy
                 pdfDoc.Open();
 
                 FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph naglowek;
                 naglowek = new Paragraph(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""), czcionkaAkapit);
                 naglowek.Alignment = Element.ALIGN_CENTER;
@@ -202,7 +201,7 @@ namespace AnalizaSprzedazy
                     tabelaP.AddCell(new Phrase(dane[1], czcionkaTabeli));
                 }
                 par.Add(tabelaP);
-                par.Add(new Chunk(Chunk.NEWLINE));
+                par.Add(new Chunk(Chunk.Newline));
 
                 tabelaP = new PdfPTable(2);
                 tabelaP.AddCell(new Phrase(Lang.exportLinieParagonoweNumerDoby, czcionkaTabeli));
@@ -216,8 +215,8 @@ namespace AnalizaSprzedazy
                 pdfDoc.Add(par);
                 pdfDoc.NewPage();
                 par = new Paragraph("", czcionkaAkapit);
-                par.Add(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""));
-                par.Add(new Chunk(Chunk.NEWLINE));
+                par.Add(new Chunk(Lang.linieParagonoweZwrotowDziennie.Replace("&", "")));
+                par.Add(new Chunk(Chunk.Newline));
 
                 tabelaP = new PdfPTable(new float[] { 40, 15, 15,15,15,15,12,18,15 });
 
@@ -334,7 +333,7 @@ namespace AnalizaSprzedazy
                 FileStream wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
 
 
@@ -346,9 +345,9 @@ namespace AnalizaSprzedazy
                 pdfDoc.Open();
 
                 FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 
                 Paragraph naglowek;
                 naglowek = new Paragraph(Lang.linieParagonoweZwrotowDzienPoDniu.Replace("&", ""), czcionkaAkapit);
@@ -371,7 +370,7 @@ namespace AnalizaSprzedazy
                     tabelaP.AddCell(new Phrase(dane[1], czcionkaTabeli));
                 }
                 par.Add(tabelaP);
-                par.Add(new Chunk(Chunk.NEWLINE));
+                par.Add(new Chunk(Chunk.Newline));
                 pdfDoc.Add(par);
      
                 pdfDoc.NewPage();
@@ -468,7 +467,7 @@ namespace AnalizaSprzedazy
                         ustawSplash("", k, 0);
                     }
                     pdfDoc.Add(tabelaP);
-                    pdfDoc.Add(new Chunk(Chunk.NEWLINE));
+                    pdfDoc.Add(new Chunk(Chunk.Newline));
                 }
                 pdfDoc.Close();
             }

@@ -28,7 +28,7 @@ namespace AnalizaSprzedazy
 				FileStream fileStream = new FileStream(text, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
-				instance.SetPdfVersion(PdfName.VERSION);
+				instance.SetPdfVersion(PdfName.Version);
 				instance.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -36,9 +36,9 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 12f, 1, BaseColor.BLACK);
-				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.BLACK);
-				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 8f, 0, BaseColor.BLACK);
+				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 12f, 1, BaseColor.Black);
+				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
+				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 8f, 0, BaseColor.Black);
 				document.Add(new Paragraph(Lang.linieParagonoweZwrotowTotal.Replace("&", ""), font)
 				{
 					Alignment = 1
@@ -59,7 +59,7 @@ namespace AnalizaSprzedazy
 					pdfPTable.AddCell(new Phrase(array2[1], font2));
 				}
 				paragraph.Add(pdfPTable);
-				paragraph.Add(new Chunk(Chunk.NEWLINE));
+				paragraph.Add(new Chunk(Chunk.Newline));
 				document.Add(paragraph);
 				document.NewPage();
 				BaseColor color = new BaseColor(192, 250, 92);
@@ -194,7 +194,7 @@ namespace AnalizaSprzedazy
 				FileStream fileStream = new FileStream(text, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
-				instance.SetPdfVersion(PdfName.VERSION);
+				instance.SetPdfVersion(PdfName.Version);
 				instance.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -202,9 +202,9 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.BLACK);
-				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.BLACK);
-				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, 0, BaseColor.BLACK);
+				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
+				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
+				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, 0, BaseColor.Black);
 				document.Add(new Paragraph(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""), font)
 				{
 					Alignment = 1
@@ -225,7 +225,7 @@ namespace AnalizaSprzedazy
 					pdfPTable.AddCell(new Phrase(array2[1], font2));
 				}
 				paragraph.Add(pdfPTable);
-				paragraph.Add(new Chunk(Chunk.NEWLINE));
+				paragraph.Add(new Chunk(Chunk.Newline));
 				pdfPTable = new PdfPTable(2);
 				pdfPTable.AddCell(new Phrase(Lang.exportLinieParagonoweNumerDoby, font2));
 				pdfPTable.AddCell(new Phrase(daneDoby.numerDoby, font2));
@@ -237,8 +237,8 @@ namespace AnalizaSprzedazy
 				document.Add(paragraph);
 				document.NewPage();
 				paragraph = new Paragraph("", font);
-				paragraph.Add(Lang.uslugaCzasowa.Replace("&", ""));
-				paragraph.Add(new Chunk(Chunk.NEWLINE));
+				paragraph.Add(new Chunk(Lang.uslugaCzasowa.Replace("&", "")));
+				paragraph.Add(new Chunk(Chunk.Newline));
 				pdfPTable = new PdfPTable(new float[7]
 				{
 					30f,
@@ -332,7 +332,7 @@ namespace AnalizaSprzedazy
 				FileStream fileStream = new FileStream(text, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
-				instance.SetPdfVersion(PdfName.VERSION);
+				instance.SetPdfVersion(PdfName.Version);
 				instance.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -340,9 +340,9 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.BLACK);
-				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.BLACK);
-				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, 0, BaseColor.BLACK);
+				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
+				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
+				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, 0, BaseColor.Black);
 				document.Add(new Paragraph(Lang.uslugaCzasowa.Replace("&", ""), font)
 				{
 					Alignment = 1
@@ -363,7 +363,7 @@ namespace AnalizaSprzedazy
 					pdfPTable.AddCell(new Phrase(array2[1], font2));
 				}
 				paragraph.Add(pdfPTable);
-				paragraph.Add(new Chunk(Chunk.NEWLINE));
+				paragraph.Add(new Chunk(Chunk.Newline));
 				document.Add(paragraph);
 				document.NewPage();
 				BaseColor color = new BaseColor(192, 250, 92);
@@ -426,7 +426,7 @@ namespace AnalizaSprzedazy
 						}
 					}
 					document.Add(pdfPTable);
-					document.Add(new Chunk(Chunk.NEWLINE));
+					document.Add(new Chunk(Chunk.Newline));
 				}
 				document.Close();
 			}

@@ -33,7 +33,7 @@ namespace AnalizaSprzedazy
 				FileStream fs = new FileStream(plik, FileMode.Create);
 				iTextSharp.text.Document document = new iTextSharp.text.Document();
 				PdfWriter w = PdfWriter.GetInstance(document, fs);
-				w.SetPdfVersion(PdfName.VERSION);
+				w.SetPdfVersion(PdfName.Version);
 				w.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -41,9 +41,9 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory(@"c:\windows\Fonts");
-				iTextSharp.text.Font f = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-				FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-				iTextSharp.text.Font fp = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+				iTextSharp.text.Font f = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+				FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font fp = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
 				Paragraph tytul = new Paragraph(Lang.uslugaCzasowa.Replace("&",""), f);
 				tytul.Alignment = Element.ALIGN_CENTER;
 				document.Add(tytul);
@@ -64,7 +64,7 @@ namespace AnalizaSprzedazy
 					ntable.AddCell(new Phrase(kawale[1], fp));
 				}
 				ptekst.Add(ntable);
-				ptekst.Add(new Chunk(Chunk.NEWLINE));
+				ptekst.Add(new Chunk(Chunk.Newline));
 				document.Add(ptekst);
 
 				iTextSharp.text.BaseColor b1 = new iTextSharp.text.BaseColor(192, 250, 92);

@@ -23,8 +23,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Management;
 using Microsoft.Win32;
 using Ionic.Zip;
-using PDF;
-using Excel;
 
 namespace AnalizaSprzedazy {
     public partial class Form1 : Form {
@@ -288,19 +286,19 @@ namespace AnalizaSprzedazy {
         /// </summary>
         private void daneTowarow_MouseHover_1(object sender, EventArgs e) {
             if (daneTowarow.RowCount > 0) {
-                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_wydruki_CtrlW, this, this.PointToClient(Cursor.Position).X + 15, this.PointToClient(Cursor.Position).Y + 50, 1000);
+                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_wydruki_CtrlW, this, this.PointToClient(System.Windows.Forms.Cursor.Position).X + 15, this.PointToClient(System.Windows.Forms.Cursor.Position).Y + 50, 1000);
             }
         }
 
         private void listaDob_MouseHover(object sender, EventArgs e) {
             if (listaDob.RowCount > 0) {
-                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_wydruki_CtrlFRaport_dobowy_CtrlR, this, this.PointToClient(Cursor.Position).X + 15, this.PointToClient(Cursor.Position).Y + 15, 1000);
+                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_wydruki_CtrlFRaport_dobowy_CtrlR, this, this.PointToClient(System.Windows.Forms.Cursor.Position).X + 15, this.PointToClient(System.Windows.Forms.Cursor.Position).Y + 15, 1000);
             }
         }
 
         private void opakowania_MouseHover(object sender, EventArgs e) {
             if (opakowania.RowCount > 0) {
-                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_wydruki_CtrlZ, this, this.PointToClient(Cursor.Position).X + 15, this.PointToClient(Cursor.Position).Y + 50, 1000);
+                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_wydruki_CtrlZ, this, this.PointToClient(System.Windows.Forms.Cursor.Position).X + 15, this.PointToClient(System.Windows.Forms.Cursor.Position).Y + 50, 1000);
             }
         }
 
@@ -1118,7 +1116,7 @@ namespace AnalizaSprzedazy {
         /// </summary>
         private void sprzedazLaczna_MouseHover(object sender, EventArgs e) {
             if (sprzedazLaczna.RowCount > 0) {
-                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_sprzedaz + " [Ctrl-W]", this, this.PointToClient(Cursor.Position).X + 15, this.PointToClient(Cursor.Position).Y + 50, 1000);
+                toolTip.Show(Lang.Klinij_wiersz__razy_zeby_zobaczyc_sprzedaz + " [Ctrl-W]", this, this.PointToClient(System.Windows.Forms.Cursor.Position).X + 15, this.PointToClient(System.Windows.Forms.Cursor.Position).Y + 50, 1000);
             }
         }
     }

@@ -411,15 +411,15 @@ namespace AnalizaSprzedazy
             // Report text is read as ISO8859-2.
             iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
             iTextSharp.text.Font bf = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250",
-                true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font tahomabold = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250",
-                true, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                true, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font tahomaBIG = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
-                 true, (float)12.1, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                 true, (float)12.1, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font tahomaDW = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
-                 true, (float)9.9, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                 true, (float)9.9, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font tahomaWW = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
-                 true, (float)15.15, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                 true, (float)15.15, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Document dokument = new iTextSharp.text.Document();
             Encoding uni = Encoding.GetEncoding("ISO8859-2");
 
@@ -441,7 +441,7 @@ namespace AnalizaSprzedazy
                 // text.
                 FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(dokument, fs);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
                 dokument.AddAuthor("TELNELIX S.A.");
                 dokument.AddSubject(Lang.Analiza_sprzedazy);
@@ -475,7 +475,7 @@ namespace AnalizaSprzedazy
                             dokument.Close();
                             fileFunctions.skasujPlik(nazwaPliku, false);
                         }
-                        Form1.info(Lang.Przerwano_wydruk);
+                        info(Lang.Przerwano_wydruk);
                         return;
                     }
                     daneDoPrintu.Clear();
@@ -655,7 +655,7 @@ namespace AnalizaSprzedazy
                         nrWTym = Lang.Numer_unikatowy + ": " + numUnikat + "; " + Lang.data_raportu + ": " + dataRap +
                             "; " + Lang.numer_raportu + ": " + nrDoby + "\n";
                         iTextSharp.text.Paragraph numery = new iTextSharp.text.Paragraph(nrWTym, bf);
-                        numery.Add(jestOK + "\n");
+                        numery.Add(new Chunk(jestOK + "\n"));
                         dokument.Add(numery);
                         iTextSharp.text.Paragraph dane = new iTextSharp.text.Paragraph();
                         dane.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
@@ -686,7 +686,7 @@ namespace AnalizaSprzedazy
                                 }
                                 linia.Add(new iTextSharp.text.Chunk(s.txt, napis));
                             }
-                            linia.Add(iTextSharp.text.Chunk.NEWLINE);
+                            linia.Add(iTextSharp.text.Chunk.Newline);
                             dane.Add(linia);
                         }
                         MultiColumnText column = new MultiColumnText();
@@ -761,10 +761,10 @@ namespace AnalizaSprzedazy
             }
             if (!pdf)
             {
-                Form1.info(Lang.Dane_zostaly_wydrukowane);
+                info(Lang.Dane_zostaly_wydrukowane);
                 return;
             }
-            Form1.info(Lang.Dane_zostaly_zapisane_w_pliku_pdf);
+            info(Lang.Dane_zostaly_zapisane_w_pliku_pdf);
 
         }
     }

@@ -10,15 +10,12 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Management;
 
-using pdfw;
-using excelw;
 using Ionic.Zip;
 
 namespace AnalizaSprzedazy
 {
     public partial class Form1 : Form
     {
-        public static bool loguj = false;
         public static string wersjaZDnia = "29/01/2016r";
         public static string wersja = " 2.11b";
 
@@ -76,7 +73,6 @@ namespace AnalizaSprzedazy
             public String name;
         }
 
-        private delegate void ustawSplashDelegate(string s, int i, int max);
 
         /// <summary>
         /// Every setting, including coordinates and flags, is held as a string, so readers must

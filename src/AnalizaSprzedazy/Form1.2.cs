@@ -7,10 +7,6 @@ using System.Threading;
 using System.Globalization;
 using Ionic.Zip;
 
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using PdfSharp.Drawing.Layout;
-using PdfSharp.Pdf.IO;
 
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Collections;
@@ -918,9 +914,9 @@ namespace AnalizaSprzedazy
 				{
 					for (int i = 0; i < wszystkieNazwy.Count; i++)
 					{
-						sprzedazLaczna.Rows.Add(wszystkieNazwy[i], "",
+						sprzedazLaczna.Rows.Add(nowyWiersz(sprzedazLaczna, wszystkieNazwy[i], "",
 							String.Format("{0:# ### ### ##0.#####}", tmpIl[i]).Trim(),
-							String.Format("{0:# ### ### ##0.00}", tmpWart[i]).Trim());
+							String.Format("{0:# ### ### ##0.00}", tmpWart[i]).Trim()));
 					}
 
 

@@ -246,7 +246,7 @@ namespace AnalizaSprzedazy
 			foreach (String nazwa in dane.Keys)
 			{
 				object[] info = (object[])dane[nazwa];
-				daneTowarow.Rows.Add(new object[] { nazwa, info[0], String.Format("{0:# ### ### ##0.#####}", info[1]).Trim(), String.Format("{0:# ### ### ##0.00}", info[2]).Trim(), info[3] });
+				daneTowarow.Rows.Add(nowyWiersz(daneTowarow, new object[] { nazwa, info[0], String.Format("{0:# ### ### ##0.#####}", info[1]).Trim(), String.Format("{0:# ### ### ##0.00}", info[2]).Trim(), info[3] }));
 			}
 			if (daneTowarow.RowCount > 0)
 			{

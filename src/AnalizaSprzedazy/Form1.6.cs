@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 
-using TechnicFileAccess;
 
 using System.Management;
 using OfficeOpenXml;

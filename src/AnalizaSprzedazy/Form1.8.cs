@@ -629,7 +629,7 @@ namespace AnalizaSprzedazy
 		private DataGridViewTextBoxColumn ilosc;
 		private DataGridViewTextBoxColumn wartosc;
 		
-		Hashtable daneDlaEtykiet;
+		Hashtable daneDlaEtykiet = new Hashtable();
 		
 		string opcjeWyboru = "";
 		

@@ -14,27 +14,7 @@ namespace AnalizaSprzedazy
 {
 	public partial class Form1 : Form
 	{
-		bool vuoleBR;
 		public const int html = 4;
-		
-		private Splash splash;
-		private System.Threading.Thread t1;
-		
-		private System.Windows.Forms.DataGridView listaDob;
-		private System.Windows.Forms.DataGridView daneTowarow;
-		private System.Windows.Forms.DataGridView opakowania;
-		private System.Windows.Forms.DataGridView sprzedazLaczna;
-		
-		private System.Windows.Forms.ToolStripMenuItem eksportujToolStripMenuItem;
-        private System.Windows.Forms.DataGridViewTextBoxColumn nazwa;
-        private System.Windows.Forms.DataGridViewTextBoxColumn stawka;
-        private System.Windows.Forms.DataGridViewTextBoxColumn ilosc;
-        private System.Windows.Forms.DataGridViewTextBoxColumn wartosc;
-        private Hashtable daneDlaEtykiet;
-
-        private string opcjeWyboru = "";
-
-        public static bool loguj = false;
         #region LP - Linie paragonowe
         private void zapisTXTLPTotal(string komentarz)
         {

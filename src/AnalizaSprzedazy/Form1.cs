@@ -545,8 +545,11 @@ namespace AnalizaSprzedazy
         /// </summary>
         private delegate void ustawSplashDelegate(string s, int i, int max);
 
-        private void ustawSplash(string s, int i, int max)
+        private void ustawSplash(string s, int i, int max = 0)
         {
+            // The splash starts on its own thread; until its window exists, InvokeRequired would
+            // answer false and a quick job could finish before the splash can be closed.
+            while (t1.IsAlive && (splash == null || !splash.IsHandleCreated)) System.Threading.Thread.Sleep(10);
             // When called from a worker thread, the call is marshalled through Invoke to the
             // splash's thread, and the worker waits until it is done. The second pass then takes
             // the else branch.

@@ -34,6 +34,8 @@ namespace AnalizaSprzedazy
         public const int typEsc = 0;
         public const int typK10 = 1;
         public const int typDF5e = 2;
+        // The names cardReadingInfoDialog gives the three protocol types.
+        public const int DUDEK2 = typEsc, K10 = typK10, DF5e = typDF5e;
         /// <summary>
         /// Model numbers compared with the model field. D10 and Zeta switch on nowaWeryfikacja, and
         /// when they are found through the escape protocol they also switch the connection to STX

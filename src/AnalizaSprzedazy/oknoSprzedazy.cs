@@ -31,7 +31,7 @@ namespace AnalizaSprzedazy
             pIdzdo.Text = Lang.Idz_do_doby;
             pZamknij.Text = Lang.___Zamknij;
         for (int i = 0; i < dane.Count; i++)
-            daneTowarow.Rows.Add((object[])dane[i]);
+            daneTowarow.Rows.Add(Form1.nowyWiersz(daneTowarow, (object[])dane[i]));
         }
 
         private void pZamknij_Click(object sender, EventArgs e)

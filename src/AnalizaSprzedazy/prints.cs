@@ -39,6 +39,10 @@ namespace AnalizaSprzedazy
         /// which shows no dialog.
         /// </summary>
         public static PrinterSettings ps;
+        /// <summary>
+        /// The column count of a text report: one column a page.
+        /// </summary>
+        public const int PREVIEW = 1;
 
         public List<X10Line> x10Lines
         {

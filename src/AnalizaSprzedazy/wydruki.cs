@@ -324,7 +324,7 @@ namespace AnalizaSprzedazy
                     // printout goes in as one paragraph.
                     Document document = new Document();
                     PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                    writer.SetPdfVersion(PdfName.VERSION);
+                    writer.SetPdfVersion(PdfName.Version);
                     // Dodajemy metadane
                     document.AddAuthor("TELNELIX S.A.");
                     document.AddSubject(Lang.Analiza_sprzedazy);
@@ -337,7 +337,7 @@ namespace AnalizaSprzedazy
                     // Looks up Courier New among the fonts registered from the Windows folder.
                     // CP1250 with embedding keeps Polish characters, and the monospaced face keeps
                     // the printout columns aligned.
-                    iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Courier New", BaseFont.CP1250, true, 10, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                    iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Courier New", BaseFont.CP1250, true, 10, iTextSharp.text.Font.BOLD, BaseColor.Black);
                     // Ustaw skłądniki dokumentu: tekst itp
                     Paragraph Paragraf = new Paragraph(poleText.Text, czcionka);
                     // Dodajemy utworzony paragraf do naszego dokumentu

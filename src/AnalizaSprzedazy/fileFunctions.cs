@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing.Printing;
 
-namespace WindowsFormsApplication1
+namespace AnalizaSprzedazy
 {
     class fileFunctions
     {      
@@ -32,6 +32,27 @@ namespace WindowsFormsApplication1
             {
                 String text = System.Reflection.Assembly.GetCallingAssembly().GetName().Version + ";" + Form1.wersjaZDnia + ";" + System.DateTime.Now + ":\r\n" + s + "\r\n";
                 System.IO.File.AppendAllText(katalog + logFileName, text);
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Appends the raw bytes to the log, as loguj does with text.
+        /// </summary>
+        public static void logujTablice(byte[] dane)
+        {
+            if (Form1.loguj == false)
+            {
+                return;
+            }
+            try
+            {
+                using (System.IO.FileStream f = new System.IO.FileStream(katalog + logFileName, System.IO.FileMode.Append))
+                {
+                    f.Write(dane, 0, dane.Length);
+                }
             }
             catch
             {

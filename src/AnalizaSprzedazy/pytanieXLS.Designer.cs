@@ -1,4 +1,4 @@
-namespace WindowsFormsApplication1
+namespace AnalizaSprzedazy
 {
     partial class pytanieXLS
     {

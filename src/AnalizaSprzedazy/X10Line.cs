@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-namespace WindowsFormsApplication1
+namespace AnalizaSprzedazy
 {
     public class X10Line
     {

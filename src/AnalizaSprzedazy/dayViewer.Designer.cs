@@ -1,6 +1,6 @@
-using WindowsFormsApplication1.Properties;
+using AnalizaSprzedazy.Properties;
 
-namespace WindowsFormsApplication1 
+namespace AnalizaSprzedazy 
 {
     partial class dayViewer
     {
@@ -231,7 +231,7 @@ namespace WindowsFormsApplication1
             // pPrintPDF
             // 
             this.pPrintPDF.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.pPrintPDF.Image = global::WindowsFormsApplication1.Properties.Resources.drukdopdf;
+            this.pPrintPDF.Image = global::AnalizaSprzedazy.Properties.Resources.drukdopdf;
             this.pPrintPDF.Location = new System.Drawing.Point(352, 623);
             this.pPrintPDF.Name = "pPrintPDF";
             this.pPrintPDF.Size = new System.Drawing.Size(42, 38);
@@ -301,7 +301,7 @@ namespace WindowsFormsApplication1
             // bDukuj
             // 
             this.bDukuj.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.bDukuj.Image = global::WindowsFormsApplication1.Properties.Resources.printer;
+            this.bDukuj.Image = global::AnalizaSprzedazy.Properties.Resources.printer;
             this.bDukuj.Location = new System.Drawing.Point(352, 581);
             this.bDukuj.Name = "bDukuj";
             this.bDukuj.Size = new System.Drawing.Size(42, 36);

@@ -8,7 +8,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace WindowsFormsApplication1
+namespace AnalizaSprzedazy
 {
     public partial class pytanieXLS : Form
     {

@@ -19,10 +19,10 @@ using System.Xml;
 using System.Text;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using WindowsFormsApplication1.Properties;
+using AnalizaSprzedazy.Properties;
 using Font = iTextSharp.text.Font;
 
-namespace WindowsFormsApplication1 
+namespace AnalizaSprzedazy 
 {
     public partial class dayViewer : Form
     {
@@ -664,7 +664,7 @@ namespace WindowsFormsApplication1
                 // below. FontFactory needs the Windows fonts folder registered before the fonts
                 // are looked up by family name with Cp1250 encoding and embedding.
                 PdfWriter ppf = PdfWriter.GetInstance(dok, plikpdf);
-                ppf.SetPdfVersion(PdfName.VERSION);
+                ppf.SetPdfVersion(PdfName.Version);
                 ppf.PageEvent = new peh();
                 dok.AddAuthor("TELNELIX S.A.");
                 dok.AddSubject("Analiza karty pamięci");
@@ -672,12 +672,12 @@ namespace WindowsFormsApplication1
                 dok.AddCreationDate();
                 dok.Open();
                 FontFactory.RegisterDirectory(@"c:\windows\Fonts");
-                Font cp_a = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font cp_s99 = FontFactory.GetFont("Courier New", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                Font courier9 = FontFactory.GetFont("Courier", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                Font courier122 = FontFactory.GetFont("Courier", "Cp1250", true, (float)12.1, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font courier99 = FontFactory.GetFont("Courier", "Cp1250", true, (float)9.9, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                Font courier151 = FontFactory.GetFont("Courier", "Cp1250", true, (float)15.15, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                Font cp_a = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font cp_s99 = FontFactory.GetFont("Courier New", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                Font courier9 = FontFactory.GetFont("Courier", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                Font courier122 = FontFactory.GetFont("Courier", "Cp1250", true, (float)12.1, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font courier99 = FontFactory.GetFont("Courier", "Cp1250", true, (float)9.9, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font courier151 = FontFactory.GetFont("Courier", "Cp1250", true, (float)15.15, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 Paragraph naglowek = new Paragraph("KOPIE WYDRUKÓW\n", cp_a);
                 naglowek.Alignment = Element.ALIGN_CENTER;
                 dok.Add(naglowek);
@@ -794,7 +794,7 @@ namespace WindowsFormsApplication1
                             }
                             par.Add(new Chunk(lin.txt, thisFont));
                         }
-                        par.Add(Chunk.NEWLINE);
+                        par.Add(Chunk.Newline);
                         teksty.Add(par);
                     }
 
@@ -804,7 +804,7 @@ namespace WindowsFormsApplication1
                     // For other models, the raw file text is added unparsed in a single 9-point
                     // font.
                     teksty.Font = cp_s99;
-                    teksty.Add(File.ReadAllText(plik, encoding));
+                    teksty.Add(new Chunk(File.ReadAllText(plik, encoding)));
                 }
                 MultiColumnText tabela1 = new MultiColumnText();
                 // Two columns span from 36 to the page width minus 36, with a 24-point gap between

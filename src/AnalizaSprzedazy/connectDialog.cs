@@ -16,7 +16,7 @@ using System.Windows.Forms;
 using System.Management;
 using System.IO.Ports;
 
-namespace WindowsFormsApplication1
+namespace AnalizaSprzedazy
 {
 	public class connectDialog : Form
 	{
@@ -26,6 +26,7 @@ namespace WindowsFormsApplication1
 		/// </summary>
 		public static bool polaczonyZKasa = false;
 		public static bool polaczonyZKasaPrzezLAN = false;
+		public static bool polaczonyZKasaPrzezWifi = false;
 		public static string numerUnikatowy = "";
 		/// <summary>
 		/// Set to 1 for the K10 option, 2 for DF5e and 0 for the first option, then passed to
