@@ -21,10 +21,9 @@ Examples:
   python3 stubs/kasa.py --family esc  --root CARD --serial /tmp/kasa-pty --print-log /tmp/druk.log
   python3 stubs/kasa.py --family lan  --root CARD --tcp 1001 --password XXXXXXXX
       (the connect dialog's LAN tab: IP 127.0.0.1, port 1001, the same 8-character password)
-  python3 stubs/kasa.py --family stx  --root CARD --serial /tmp/kasa-pty --model 150 --fs 1a
+  python3 stubs/kasa.py --family stx  --root CARD --serial /tmp/kasa-pty --model 150
 (stubs/serial.sh makes the pty pair with socat and starts this program on one end; the program
-then opens /dev/ttyS9 under LD_PRELOAD=stubs/ptyshim.so.) Under Mono, cp852 decodes byte 1C as
-U+007F, so comm.split finds no FS in a device's STX reply: --fs 1a lets an unmended program parse it.
+then opens /dev/ttyS<N> under LD_PRELOAD=stubs/ptyshim.so.)
 Checksums: STX and LAN use CRC-16/ARC (poly 0x8005 reflected, init 0, no final XOR), the
 definition of the program's Crc16 (src/AnalizaSprzedazy/Crc16.cs), written here again; the STX frame carries it as 4 upper-case ASCII hex digits, the LAN frame as its low
 byte then its high byte. Request checksums are only logged when they differ (--strict-crc: LAN
@@ -334,7 +333,6 @@ class StxDevice(Device):
     def __init__(self, card, args):
         super().__init__(card, args)
         self.pos, self.data, self.fpos = 0, None, 0
-        self.fs = bytes([int(args.fs, 16)])
 
     def parse(self, b):
         if b[0] == ESC and self.model in (149, 150):  # Zeta/D10 asked through the ESC option
@@ -354,7 +352,7 @@ class StxDevice(Device):
             log('STX checksum differs: got', crc, 'expected', stx_crc(body))
         hdr, _, data = body.partition(b'\x1c')
         fields = self.command(data.decode('latin-1').split('\x1d'))
-        out = hdr + self.fs + '\x1d'.join(fields).encode('cp852')
+        out = hdr + b'\x1c' + '\x1d'.join(fields).encode('cp852')
         self.send(bytes([STX]) + out + stx_crc(out) + bytes([ETX]))
         return k + 1
 
@@ -633,8 +631,6 @@ def main():
     ap.add_argument('--label', help='card label (default: EJ_... from metryka.txt)')
     ap.add_argument('--password', help='LAN modem password, 8 characters (lan: required)')
     ap.add_argument('--channel', type=int, choices=[1, 2, 3, 4], help='LAN multiplexer channel (default: any)')
-    ap.add_argument('--fs', default='1c', choices=['1c', '1a'],
-                    help='STX reply header separator: 1c as the device; 1a for a program whose cp852 decoding under Mono turns 1a into FS')
     ap.add_argument('--verify', default='lenient', choices=['lenient', 'full', 'truncated'],
                     help='SHA-1 accepted: whole .dat, .dat cut after its last LF at <= len-35, or either')
     ap.add_argument('--no-card', action='store_true', help='answer every card command with the no-card error')

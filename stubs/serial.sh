@@ -5,19 +5,16 @@
 # serves the other end. It also builds stubs/ptyshim.so, which the program needs under Mono to
 # open a pty (run it as LD_PRELOAD=<repo>/stubs/ptyshim.so mono ...).
 #
-# Usage: stubs/serial.sh [--port /dev/ttyS9] [--side /tmp/kasa-pty] [--upper-alias] KASA.PY-ARGS...
-#   e.g. stubs/serial.sh --port /dev/ttyS9 --family esc --root ../shared/ref/sample-karta -v
-#   --upper-alias  also links the upper-cased name (/DEV/TTYS9), since connectDialog upper-cases
-#                  the port names it lists
+# Usage: stubs/serial.sh [--port /dev/ttyS9] [--side /tmp/kasa-pty] KASA.PY-ARGS...
+#   e.g. stubs/serial.sh --port /dev/ttyS9 --family esc --root tests/data/karta -v
 # Stops socat and kasa.py together (when kasa.py ends, on Ctrl+C, or on a kill of this script).
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-port=/dev/ttyS9 side=/tmp/kasa-pty upper=0
+port=/dev/ttyS9 side=/tmp/kasa-pty
 while [ $# -gt 0 ]; do
 	case "$1" in
 		--port) port=$2; shift 2 ;;
 		--side) side=$2; shift 2 ;;
-		--upper-alias) upper=1; shift ;;
 		*) break ;;
 	esac
 done
@@ -34,18 +31,14 @@ if [ ! -e "$here/ptyshim.so" ] || [ "$here/ptyshim.c" -nt "$here/ptyshim.so" ]; 
 fi
 
 rm -f "$port" "$side"
-socat -d -d "pty,raw,echo=0,link=$port" "pty,raw,echo=0,link=$side" 2>/tmp/kasa-socat.log &
-socat_pid=$! kasa_pid= up=
-cleanup() { kill $kasa_pid $socat_pid 2>/dev/null || true; rm -f "$side" $up; }
+socat -d -d "pty,raw,echo=0,link=$port" "pty,raw,echo=0,link=$side" 2>"$side.log" &
+socat_pid=$! kasa_pid=
+cleanup() { kill $kasa_pid $socat_pid 2>/dev/null || true; rm -f "$side"; }
 trap cleanup EXIT
 trap 'cleanup; exit 143' TERM INT
 for _ in $(seq 50); do [ -e "$port" ] && [ -e "$side" ] && break; sleep 0.1; done
-[ -e "$port" ] && [ -e "$side" ] || { echo "socat made no pty pair (see /tmp/kasa-socat.log)" >&2; exit 1; }
-if [ "$upper" = 1 ]; then
-	up=$(echo "$port" | tr a-z A-Z)
-	mkdir -p "$(dirname "$up")" && ln -sfn "$port" "$up"
-fi
-echo "serial.sh: program side $port$([ "$upper" = 1 ] && echo " (and $up)"), stand-in side $side;" \
+[ -e "$port" ] && [ -e "$side" ] || { echo "socat made no pty pair (see $side.log)" >&2; exit 1; }
+echo "serial.sh: program side $port, stand-in side $side;" \
 	"run the program with LD_PRELOAD=$here/ptyshim.so" >&2
 python3 "$here/kasa.py" --serial "$side" "$@" &
 kasa_pid=$!

@@ -1805,7 +1805,7 @@ namespace AnalizaSprzedazy
 							p.rozmiar = dane[2] + (dane[3] << 8) + (dane[4] << 16) + (dane[5] << 24);
 							p.data = "";
 							for (int i = 0; i < 7; i++)
-								p.data += (char)((dane[i + 6] >> 4) + '0') + (char)((dane[i + 6] & 0xF) + '0');
+								p.data += "" + (char)((dane[i + 6] >> 4) + '0') + (char)((dane[i + 6] & 0xF) + '0');
 							// The name is NUL-terminated from byte 14. The seven bytes before it,
 							// at 6 to 12, are turned into the date text.
 							p.nazwa = "";
@@ -2107,10 +2107,11 @@ namespace AnalizaSprzedazy
 			while(ii > 0 && buffer[ii--] != (byte)TelnelixSTXProtocol.ETX);
 			if (ii < 2)
 				throw new System.Exception(Lang.Bledne_dane_w_buforze_odczytu_STX);
-			// Drops the four checksum bytes. Example: ETX at index 10 leaves ii = 9, so bytes 0 to
-			// 5 are decoded and the text after FS is split on GS.
-			String s = codePage.GetString(buffer, 0, ii - 3);
-			s = s.Substring(s.IndexOf((char)TelnelixSTXProtocol.FS) + 1);
+			// Drops the four checksum bytes and decodes the text after FS, which is looked up as a
+			// byte (Mono's cp852 decodes 0x1C as U+007F). Example: ETX at index 10 leaves ii = 9,
+			// so with FS at 2 bytes 3 to 5 are decoded and split on GS.
+			int fs = Array.IndexOf(buffer, (byte)TelnelixSTXProtocol.FS) + 1;
+			String s = codePage.GetString(buffer, fs, ii - 3 - fs);
 			String[] fields = s.Split(new char[] { (char)TelnelixSTXProtocol.GS });
 			return fields;
 		}
@@ -2581,6 +2582,8 @@ namespace AnalizaSprzedazy
 						return false;
 					}
 				}
+				// The handshake or the file request was refused (e.g. no such file).
+				wyjscieRaportu = odpowiedzDF5(df5response);
 			}
 			catch (System.Exception ex)
 			{
@@ -2592,7 +2595,7 @@ namespace AnalizaSprzedazy
 			{
 				opEnd = true;
 			}
-			return true;
+			return false;
 		}
     }
 }

@@ -73,7 +73,7 @@ namespace AnalizaSprzedazy
 		}
 
 		/// <summary>
-		/// Holds upper-cased port names; a port matched by the WMI query is replaced by "USB/" plus
+		/// Holds the port names; a port matched by the WMI query is replaced by "USB/" plus
 		/// its name, so COM5 becomes USB/COM5.
 		/// </summary>
 		List<string> serialPorts = new List<string>();
@@ -95,7 +95,7 @@ namespace AnalizaSprzedazy
 			serialPorts.Clear();
 
 			foreach (string n in names)
-				serialPorts.Add(n.ToUpper());
+				serialPorts.Add(n);
 
 			// The WMI query runs inside try, so a failure only logs and leaves the plain port
 			// names in place.

@@ -629,7 +629,7 @@ namespace AnalizaSprzedazy
                         return null;
                     }
 
-                    if (daneOdebrane[0] == 0x06)
+                    if (daneOdebrane[0] == 0x06 && daneOdebrane[1] == 0)
                     {
                         byte b = daneOdebrane[2];
                         if ((b & 0x01) != 0) // jest to plik
@@ -775,7 +775,7 @@ namespace AnalizaSprzedazy
                         comm.wyjscieRaportu = Lang.Brak_odpowiedzi_z_kasy;
                         return false;
                     }
-                    if (daneOdebrane[0] == 0x06)
+                    if (daneOdebrane[0] == 0x06 && daneOdebrane[1] == 0)
                     {
                         if (daneOdebrane[2] == 0x00) // bajty w bieżącym pakiecie
                         {

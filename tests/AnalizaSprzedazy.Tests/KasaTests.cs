@@ -1,0 +1,204 @@
+// Connecting to the register (issue 8): the connect dialog through Form1, one test per family
+// through comm / lann against the stand-in (stubs/kasa.py serving tests/data/karta), and the
+// framings and checksums. The serial families need the test run started with
+// LD_PRELOAD=<repo>/stubs/ptyshim.so (Mono's SerialPort cannot open a pty without it).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using AnalizaSprzedazy;
+using Xunit;
+
+namespace AnalizaSprzedazy.Tests
+{
+    /// <summary>The stand-in, started for one family: serial ones on /dev/ttyS16, LAN on 127.0.0.1:5160.</summary>
+    sealed class Kasa : IDisposable
+    {
+        public const string Port = "/dev/ttyS16";
+        public const int PortLAN = 5160;
+        public static readonly string Repo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Kasa).Assembly.Location), "..", "..", "..", "..", ".."));
+        public static readonly string Karta = Path.Combine(Repo, "tests", "data", "karta");
+        readonly Process p;
+
+        public Kasa(string rodzina, string wiecej = "")
+        {
+            bool lan = rodzina == "lan";
+            Assert.True(lan || (Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("ptyshim"), "run the tests with LD_PRELOAD=" + Repo + "/stubs/ptyshim.so");
+            string polecenie = lan ? "stubs/kasa.py --tcp " + PortLAN + " --password HASLO123" : "stubs/serial.sh --port " + Port + " --side /tmp/h6-kasa-pty";
+            p = Process.Start(new ProcessStartInfo(lan ? "python3" : "bash", polecenie + " --family " + rodzina + " --root " + Karta + " " + wiecej)
+                { WorkingDirectory = Repo, UseShellExecute = false, RedirectStandardError = true });
+            string linia, wszystko = "";
+            while ((linia = p.StandardError.ReadLine()) != null && !linia.StartsWith("kasa.py:")) wszystko += linia + "\n";
+            Assert.True(linia != null, wszystko);
+        }
+
+        public void Dispose()
+        {
+            Process.Start("kill", "-TERM " + p.Id).WaitForExit();
+            p.WaitForExit(5000);
+        }
+    }
+
+    public class KasaTests
+    {
+        static readonly Type lann = typeof(comm).Assembly.GetType("AnalizaSprzedazy.lann");
+
+        /// <summary>Connects over the serial line as the connect dialog does; returns the device type.</summary>
+        static string Polacz(int typ, string predkosc = "9600")
+        {
+            connectDialog.polaczonyZKasaPrzezLAN = connectDialog.polaczonyZKasaPrzezWifi = comm.stxNaRS = false;
+            connectDialog.portPolaczenia = Kasa.Port;
+            connectDialog.predkoscPolaczenia = predkosc;
+            connectDialog.typProtokolu = typ;
+            comm.numerUnikatowyUrzadzenia = null;
+            comm.polaczZkasa(Kasa.Port, int.Parse(predkosc), typ);
+            Assert.True(comm.numerUnikatowyUrzadzenia == "ABC12345678", comm.typPodlaczonejKasy + " " + comm.bladPolaczenia);
+            connectDialog.numerUnikatowy = comm.numerUnikatowyUrzadzenia;
+            return comm.typPodlaczonejKasy;
+        }
+
+        static string Data(string plik)
+        {
+            return File.GetLastWriteTime(Path.Combine(Kasa.Karta, "dziennik", plik)).ToString("yyyyMMddHHmmss");
+        }
+
+        [Fact]
+        public void PolaczZMenuPokazujeKaseWPaskuStanu()
+        {
+            using (new Kasa("esc"))
+            using (Okna okna = new Okna())
+            {
+                okna.Obsluz = f =>
+                {
+                    if (!(f is connectDialog)) return false;
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        Ui.Pole<ComboBox>(f, "cPorty").SelectedItem = Kasa.Port;
+                        Ui.Kliknij(f, "bPolacz_Click");
+                        if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
+                    }));
+                    return true;
+                };
+                Form1 okno = Ui.Start();
+                Ui.Kliknij(okno, "połaczToolStripMenuItem_Click");
+                Assert.Equal("Jota E 4095 PLU/" + Kasa.Port + "/9600", Ui.Pole<ToolStripStatusLabel>(okno, "statusPolaczenie").Text);
+                Assert.Contains("Numer unikatowy: ABC12345678", okna.Wszystkie);
+                Assert.True(okno.isConnected(false));
+                connectDialog.polaczonyZKasa = false;
+                Ui.Zamknij(okno);
+            }
+        }
+
+        [Fact]
+        public void KasaEPrzezRS()
+        {
+            using (new Kasa("esc"))
+            {
+                Assert.Equal("Jota E 4095 PLU", Polacz(comm.typEsc));
+                Assert.False(Form1.drukarka("ABC12345678"));
+                List<comm.plikDanych> lista = comm.listujKasaE();
+                comm.zamknijPort();
+                Assert.True(lista != null, comm.wyjscieRaportu);
+                Assert.Equal(Data("0001.dat"), lista.Single(x => x.nazwa.EndsWith("0001.dat")).data);
+            }
+        }
+
+        [Fact]
+        public void MeraPrzezRS()
+        {
+            using (new Kasa("mera"))
+            {
+                Assert.Equal("Mera E", Polacz(comm.typEsc));
+                Assert.True(Form1.drukarka("ABC12345678"));
+                Assert.False(Form1.drukarka("XYZ00000000"));
+            }
+        }
+
+        [Fact]
+        public void K10IZetaPrzezRS()
+        {
+            using (new Kasa("stx"))
+                Assert.Equal("K10", Polacz(comm.typK10));
+            Assert.Equal(147, comm.model);
+            Assert.True(Form1.kopiaK10("K10"));
+            Assert.True(Form1.kopiaK10("ZETA"));
+            Assert.False(Form1.kopiaK10("Jota E"));
+            // a Zeta answers the ESC identification and is then asked over STX
+            using (new Kasa("stx", "--model 150"))
+                Assert.Equal("Telnelix Zeta", Polacz(comm.typEsc));
+            Assert.True(comm.stxNaRS && comm.nowaWeryfikacja);
+        }
+
+        [Fact]
+        public void DF5ePrzezRS()
+        {
+            using (new Kasa("df5e"))
+            {
+                Assert.Equal("DF5e", Polacz(comm.typDF5e));
+                List<comm.plikDanych> lista = comm.listujDF5e();
+                Assert.True(lista != null, comm.wyjscieRaportu);
+                comm.plikDanych dat = lista.Single(x => x.nazwa.EndsWith("0001.dat"));
+                Assert.Equal(Data("0001.dat"), dat.data);
+                byte[] bajty = new byte[dat.rozmiar];
+                Assert.True(comm.pobierzPlikDf5e("0" + dat.nazwa, ref bajty), comm.wyjscieRaportu);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(Kasa.Karta, "dziennik", "0001.dat")), bajty);
+                // the device's answer to a missing file is an error, not an empty file
+                Assert.False(comm.pobierzPlikDf5e("0:\\brak.dat", ref bajty));
+                Assert.Equal("Błąd otwarcia pliku", comm.wyjscieRaportu);
+                comm.zamknijPort();
+            }
+        }
+
+        [Fact]
+        public void KasaEPrzezLAN()
+        {
+            byte[] bajty = new byte[10];
+            using (new Kasa("lan"))
+            {
+                Assert.True((bool)Ui.Wywolaj(lann, "openSocket", "127.0.0.1", Kasa.PortLAN));
+                Ui.Wywolaj(lann, "autoryzuj", "HASLO123", 0, 9600);
+                Assert.True((bool)Ui.Wywolaj(lann, "typKasy") && (bool)Ui.Wywolaj(lann, "numerUnik"), comm.wyjscieRaportu);
+                Assert.Equal("Jota E 4095 PLU", comm.typPodlaczonejKasy);
+                Assert.Equal("ABC12345678", comm.numerU);
+                // a missing file: the register's extended error, not an empty file
+                Assert.False((bool)Ui.Wywolaj(lann, "pobierzPlikKasaE", ":\\brak.dat", bajty));
+                Assert.Contains(Lang.Podany_plik_nie_istnieje, comm.wyjscieRaportu);
+                Ui.Wywolaj(lann, "openSocket", "127.0.0.1", Kasa.PortLAN);
+                Ui.Wywolaj(lann, "autoryzuj", "ZLEHASLO", 0, 9600);
+                Assert.StartsWith(Lang.Blad_autoryzacji_nieprawidlowe_kaslo, (string)Ui.Wywolaj(lann, "pokazStatus"));
+            }
+            Assert.False((bool)Ui.Wywolaj(lann, "openSocket", "127.0.0.1", Kasa.PortLAN));
+        }
+
+        [Fact]
+        public void RamkiISumyKontrolne()
+        {
+            // Crc16 is CRC-16/ARC: its check value, as the STX frame carries it and as lann's bytes
+            Type crc = typeof(comm).Assembly.GetType("AnalizaSprzedazy.Crc16");
+            Assert.Equal("BB3D", Encoding.ASCII.GetString((byte[])Ui.Wywolaj(crc, "ComputeChecksumBytes", Encoding.ASCII.GetBytes("123456789"))));
+            Assert.Equal(0x3D, Ui.Pole<byte>(crc, "crc_l"));
+            Assert.Equal(0xBB, Ui.Pole<byte>(crc, "crc_h"));
+
+            // an STX reply: the fields after FS (0x1C) split on GS
+            byte[] odpowiedz = new byte[2048];
+            Encoding.ASCII.GetBytes("\x02" + "1\x1c" + "BK10\x1d" + "C147" + "1A8D\x03").CopyTo(odpowiedz, 0);
+            Assert.Equal(new[] { "BK10", "C147" }, (string[])Ui.Wywolaj(typeof(comm), "split", odpowiedz));
+
+            // the LAN request ESC FE on channel 1: length, header, 7-bit packing and CRC
+            Ui.Pole<List<byte>>(lann, "daneDoWysylki").AddRange(new byte[] { 0x20, 0x04, 0, 0, 0x1B, 0xFE });
+            Ui.Wywolaj(lann, "konwertujdane");
+            Assert.Equal("45-4C-5A-41-42-81-8B-A0-84-80-80-9B-FE-C0-C7-90", BitConverter.ToString(Ui.Pole<byte[]>(lann, "data")));
+
+            // the LAN reply ACK, model 154, version 1: unpacked and its CRC checked, a wrong CRC refused
+            byte[] ramka = { 0x45, 0x4C, 0x5A, 0x41, 0x42, 0x88, 0x8A, 0x80, 0x86, 0x9A, 0x81, 0x80, 0xA1, 0xC0, 0x9D };
+            Ui.Ustaw(lann, "bytesGot", ramka);
+            Assert.True((bool)Ui.Wywolaj(lann, "dekodujDane", true));
+            Assert.Equal(new byte[] { 0x0A, 0, 6, 154, 1, 0 }, Ui.Pole<List<byte>>(lann, "daneOdebrane").ToArray());
+            ramka[14] ^= 1;
+            Assert.False((bool)Ui.Wywolaj(lann, "dekodujDane", true));
+        }
+    }
+}
