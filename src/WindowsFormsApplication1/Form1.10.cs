@@ -284,36 +284,6 @@ namespace WindowsFormsApplication1 {
             }
         }
 
-        private void połaczToolStripMenuItem_Click(object sender, EventArgs e) {
-            isConnected(true);
-        }
-
-        public bool isConnected(bool pokazForm) {
-            if (connectDialog.polaczonyZKasaPrzezLAN && !lann.sck.Connected) {
-                lann.closeSocket();
-                connectDialog.polaczonyZKasaPrzezLAN = false;
-            }
-
-            if (!pokazForm) {
-                if (connectDialog.polaczonyZKasa || connectDialog.polaczonyZKasaPrzezLAN) {
-                    return true;
-                }
-            }
-
-            using (connectDialog cd = new connectDialog(this)) {
-                cd.ShowDialog(this);
-
-                if (connectDialog.polaczonyZKasa || connectDialog.polaczonyZKasaPrzezLAN) {
-                    if (connectDialog.polaczonyZKasa) statusPolaczenie.Text = comm.typPodlaczonejKasy + "/" + connectDialog.portPolaczenia + "/" + connectDialog.predkoscPolaczenia;
-                    else statusPolaczenie.Text = comm.typPodlaczonejKasy + "/" + lann.ip + ":" + lann.port;
-                    return true;
-                } else {
-                    statusPolaczenie.Text = "";
-                    return false;
-                }
-            }
-        }
-
         private void kopiaDanychToolStripMenuItem_Click(object sender, EventArgs e) {
             if (!isConnected(false)) {
                 return;
