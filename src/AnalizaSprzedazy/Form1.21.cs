@@ -48,6 +48,7 @@ namespace AnalizaSprzedazy
                 {
                     if (connectDialog.polaczonyZKasa) statusPolaczenie.Text = comm.typPodlaczonejKasy + "/" + connectDialog.portPolaczenia + "/" + connectDialog.predkoscPolaczenia;
                     else statusPolaczenie.Text = comm.typPodlaczonejKasy + "/" + lann.ip + ":" + lann.port;
+                    ustawStatus(Lang.Numer_unikatowy + ": " + connectDialog.numerUnikatowy);
                     return true;
                 }
                 else

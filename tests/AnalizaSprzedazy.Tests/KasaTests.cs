@@ -85,7 +85,7 @@ namespace AnalizaSprzedazy.Tests
                 Form1 okno = Ui.Start();
                 Ui.Kliknij(okno, "połaczToolStripMenuItem_Click");
                 Assert.Equal("Jota E 4095 PLU/" + Kasa.Port + "/9600", Ui.Pole<ToolStripStatusLabel>(okno, "statusPolaczenie").Text);
-                Assert.Contains("Numer unikatowy: ABC12345678", okna.Wszystkie);
+                Assert.Equal("Numer unikatowy: ABC12345678", okno.pobierzStatus());
                 Assert.True(okno.isConnected(false));
                 connectDialog.polaczonyZKasa = false;
                 Ui.Zamknij(okno);
