@@ -47,14 +47,14 @@ namespace AnalizaSprzedazy.Tests
         static readonly Type lann = typeof(comm).Assembly.GetType("AnalizaSprzedazy.lann");
 
         /// <summary>Connects over the serial line as the connect dialog does; returns the device type.</summary>
-        static string Polacz(int typ, string predkosc = "9600")
+        static string Polacz(int typ)
         {
             connectDialog.polaczonyZKasaPrzezLAN = connectDialog.polaczonyZKasaPrzezWifi = comm.stxNaRS = false;
             connectDialog.portPolaczenia = Kasa.Port;
-            connectDialog.predkoscPolaczenia = predkosc;
+            connectDialog.predkoscPolaczenia = "9600";
             connectDialog.typProtokolu = typ;
             comm.numerUnikatowyUrzadzenia = null;
-            comm.polaczZkasa(Kasa.Port, int.Parse(predkosc), typ);
+            comm.polaczZkasa(Kasa.Port, 9600, typ);
             Assert.True(comm.numerUnikatowyUrzadzenia == "ABC12345678", comm.typPodlaczonejKasy + " " + comm.bladPolaczenia);
             connectDialog.numerUnikatowy = comm.numerUnikatowyUrzadzenia;
             return comm.typPodlaczonejKasy;
