@@ -3,9 +3,11 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/AnalizaSprzedazy.Tests/AnalizaSprzedazy.Tests.csproj -c Release -nologo -v q
+# the serial-line tests need the pty shim under Mono (stubs/serial.sh)
+gcc -shared -fPIC -o stubs/ptyshim.so stubs/ptyshim.c -ldl
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
 # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
 export HOME=$(mktemp -d)
-xvfb-run -a -s "-screen 0 1280x1024x24" mono --debug "$runner" \
+xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" mono --debug "$runner" \
     tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none "$@"
