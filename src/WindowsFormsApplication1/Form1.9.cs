@@ -724,27 +724,6 @@ namespace WindowsFormsApplication1
 		}
 
 
-		/// <summary>
-		/// Opens dayViewer for the right-clicked day. The names of the currently visible rows of
-		/// daneTowarow and the hour filter settings are passed on.
-		/// </summary>
-		private void mPokazWydruki_Click(object sender, EventArgs e)
-		{
-			if (vuoleBR)
-			{
-				mostraBR();
-				return;
-			}
-			if (wierszDoby < 0) return;
-			List<string> tableFilter = new List<string>();
-			foreach (DataGridViewRow row in daneTowarow.Rows)
-				if (row.Visible) tableFilter.Add(row.Cells[0].Value.ToString());
-			dayViewer dV = new dayViewer(this, listaDob.Rows[wierszDoby].Cells[3].Value.ToString(),
-										  godzOd, godzDo, tableFilter, jestFiltrGodzinowy,
-										  listaDob.Rows[wierszDoby].Cells[2].Value.ToString());
-			dV.ShowDialog(this);
-		}
-
 		private void cSprzedazWGodzinach_CheckedChanged(object sender, EventArgs e)
 		{
 			// The hour range controls can be edited only while hour-based filtering is checked.
