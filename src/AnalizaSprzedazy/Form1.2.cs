@@ -91,8 +91,8 @@ namespace AnalizaSprzedazy
 						return;
 					};
 				};
-				string dataOd = data1.Value.ToShortDateString();
-				string dataDo = data2.Value.ToShortDateString();
+				string dataOd = data1.Value.ToString("yyyy-MM-dd");
+				string dataDo = data2.Value.ToString("yyyy-MM-dd");
 
 				if (rDaty.Checked)
 				{
@@ -424,8 +424,8 @@ namespace AnalizaSprzedazy
 						{
 							if (rDaty.Checked)
 							{
-								string OOdData = data1.Value.ToShortDateString();
-								string DDoData = data2.Value.ToShortDateString();
+								string OOdData = data1.Value.ToString("yyyy-MM-dd");
+								string DDoData = data2.Value.ToString("yyyy-MM-dd");
 								OOdData = OOdData.Replace("-", "");
 								DDoData = DDoData.Replace("-", "");
 

@@ -458,14 +458,6 @@ namespace WindowsFormsApplication1 {
             }
         }
 
-        private void menuStrip1_MenuActivate(object sender, EventArgs e) {
-
-        }
-
-        private void menuDoby_Opening(object sender, CancelEventArgs e) {
-
-        }
-
         private void pomocMenuItem_Click(object sender, EventArgs e) {
             string s = Application.StartupPath + "\\as.chm";
             if (!File.Exists(s)) {
@@ -712,22 +704,6 @@ namespace WindowsFormsApplication1 {
         private void reset() {
             while (!koniecZamykania) Thread.Sleep(500);
             Process.Start("Analiza sprzedazy.exe", "ASupd!!!");
-        }
-
-        private void numer1_ValueChanged(object sender, EventArgs e) {
-            numer2.Minimum = numer1.Value;
-        }
-
-        private void data1_ValueChanged(object sender, EventArgs e) {
-            data2.MinDate = data1.Value;
-        }
-
-        private void numer1_Validating(object sender, CancelEventArgs e) {
-            numer1.Text = numer1.Value.ToString();
-        }
-
-        private void numer2_Validating(object sender, CancelEventArgs e) {
-            numer2.Text = numer2.Value.ToString();
         }
 
         private void checkA() {

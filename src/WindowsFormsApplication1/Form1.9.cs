@@ -647,70 +647,6 @@ namespace WindowsFormsApplication1
 		}
 		#endregion
 		#region filtry i ComboBox
-		/// <summary>
-		/// Deletes the text file of the day row that was right-clicked, together with its XML. The
-		/// row then shows in red strikeout, and the data can optionally be reread through
-		/// zmianaPliku.
-		/// </summary>
-		private void toolStripMenuItem5_Click(object sender, EventArgs e)
-		{
-			if (wierszDoby < 0) return;
-			System.Drawing.Font newFont = new System.Drawing.Font(listaDob.Font.FontFamily, listaDob.Font.Size, FontStyle.Strikeout);
-			try
-			{
-				// The watcher is turned off so these deletions raise no file events. The finally
-				// block turns it back on, also after an early return.
-				fileWatcher.EnableRaisingEvents = false;
-				string name = listaDob[3, wierszDoby].Value.ToString();
-				if (!File.Exists(name))
-				{
-					blad("Plik już został usunięty!");
-					return;
-				}
-				if(wierszDoby >= 0 && pytanie("Na pewno chcesz usunąć ten plik doby?\n" + name) == DialogResult.No)
-					return;
-				fileFunctions.skasujPlik(name, false);
-				fileFunctions.skasujPlik(System.IO.Path.ChangeExtension(name, "xml"), false);
-				// poKasowaniu and ponownyOdczyt are left set for other code to read.
-				poKasowaniu = true;
-				listaDob.Rows[wierszDoby].DefaultCellStyle.Font = newFont;
-				listaDob.Rows[wierszDoby].DefaultCellStyle.ForeColor = listaDob.Rows[wierszDoby].DefaultCellStyle.SelectionForeColor = Color.Red;
-				if(pytanie("Plik został usunięty z dysku.\nChcesz ponownie odczytać dane?") == DialogResult.Yes)
-				{
-					ponownyOdczyt = true;
-					zmianaPliku();
-				}
-				else ponownyOdczyt = false;
-			}
-			catch(Exception er)
-			{
-				fileFunctions.loguj(er.ToString());
-				blad("Błąd podczas usuwania pliku:\n" + er.Message);
-				return;
-			}
-			finally
-			{
-				fileWatcher.EnableRaisingEvents = true;
-			}
-		}
-
-		/// <summary>
-		/// A right click on a data row (RowIndex is -1 on the header) stores wierszDoby for the
-		/// context-menu actions. It also moves the current cell there so the row is visibly
-		/// selected.
-		/// </summary>
-		private void listaDob_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
-		{
-			if (e.Button == MouseButtons.Right)
-			{
-				wierszDoby = e.RowIndex;
-				if (wierszDoby >= 0)
-				{
-					listaDob.CurrentCell = listaDob[0, e.RowIndex];
-					menuDoby.Show(Control.MousePosition);
-				}
-			}
-		}
 		#endregion
 
 		private void hourSaleButton_Click(object sender, EventArgs e)
@@ -743,12 +679,6 @@ namespace WindowsFormsApplication1
 										  godzOd, godzDo, tableFilter, jestFiltrGodzinowy,
 										  listaDob.Rows[wierszDoby].Cells[2].Value.ToString());
 			dV.ShowDialog(this);
-		}
-
-		private void cSprzedazWGodzinach_CheckedChanged(object sender, EventArgs e)
-		{
-			// The hour range controls can be edited only while hour-based filtering is checked.
-			godzminDo.Enabled = godzminOd.Enabled = cSprzedazWGodzinach.Checked;
 		}
 
 		#region Wykresy
