@@ -474,7 +474,7 @@ namespace AnalizaSprzedazy
 								data = n.InnerText;
 								break;
 							case "itmname":
-								nazwa_towaru = bezCydzyslowu(n.InnerText);
+								nazwa_towaru = convert(bezCydzyslowu(n.InnerText));
 								break;
 							case "itmvat":
 								stawka = n.InnerText;
@@ -830,7 +830,7 @@ namespace AnalizaSprzedazy
 			for (int i = 0; i < tmp.Length; i++)
 			{
 				String linia = tmp[i];
-				byte[] bajtyLinii = System.Text.Encoding.Default.GetBytes(linia);
+				byte[] bajtyLinii = System.Text.Encoding.GetEncoding("ISO8859-2").GetBytes(linia);
 				String nLinia = "";
 				byte b;
 				byte p;
