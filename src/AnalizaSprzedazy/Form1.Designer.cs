@@ -335,6 +335,8 @@ namespace AnalizaSprzedazy
             this.wStawka.Size = new System.Drawing.Size(48, 21);
             this.wStawka.TabIndex = 13;
             this.wStawka.TextChanged += new System.EventHandler(this.wStawka_TextChanged);
+            // Mono raises no TextChanged when a DropDownList selection changes.
+            this.wStawka.SelectedIndexChanged += new System.EventHandler(this.wStawka_TextChanged);
             // 
             // grupaParametryFiltrowania
             // 
@@ -375,6 +377,7 @@ namespace AnalizaSprzedazy
             this.etykiety.Size = new System.Drawing.Size(218, 21);
             this.etykiety.TabIndex = 11;
             this.etykiety.TextChanged += new System.EventHandler(this.etykiety_TextChanged);
+            this.etykiety.SelectedIndexChanged += new System.EventHandler(this.etykiety_TextChanged);
             // 
             // cEtykieta
             // 

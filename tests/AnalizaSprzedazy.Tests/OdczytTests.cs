@@ -1,0 +1,155 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AnalizaSprzedazy.Tests
+{
+    /// <summary>Opening a journal folder, reading it with the read filters and browsing its days (issue 3).</summary>
+    public class OdczytTests
+    {
+        static string[] Kolumna(Form1 f, string siatka, int k = 0)
+        {
+            return Ui.Pole<DataGridView>(f, siatka).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[k].Value)).ToArray();
+        }
+
+        static string Wiersz(Form1 f, string siatka, string nazwa)
+        {
+            DataGridViewRow r = Ui.Pole<DataGridView>(f, siatka).Rows.Cast<DataGridViewRow>().First(x => (string)x.Cells[0].Value == nazwa);
+            return string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
+        }
+
+        /// <summary>Records the program's own windows by type (f007sp, wydruki with its text) and closes them.</summary>
+        static Okna OknaProgramu()
+        {
+            Okna okna = new Okna { Odpowiedz = DialogResult.Yes };
+            okna.Obsluz = f =>
+            {
+                if (!(f is f007sp || f is wydruki)) return false;
+                okna.Teksty.Add(f.GetType().Name + ":" + (f is wydruki ? string.Join("", Ui.Pole<string[]>(f, "wydruki1")) : ""));
+                f.Close();
+                return true;
+            };
+            return okna;
+        }
+
+        static void Odczyt(Form1 f)
+        {
+            Ui.Kliknij(f, "pOdczyt_Click");
+            Ui.Pompuj(200);
+        }
+
+        static void WybierzDobe(Form1 f, int i)
+        {
+            DataGridView listaDob = Ui.Pole<DataGridView>(f, "listaDob");
+            listaDob.CurrentCell = listaDob.Rows[i].Cells[0];
+            Ui.Pompuj(100);
+        }
+
+        [Fact]
+        public void FolderFromTheHistoryMenuIsPreanalysedWithItsLabels()
+        {
+            string karta = Ui.KopiaDanych("karta2");
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                Odczyt(f);
+                Ui.Zamknij(f);
+                f = Ui.Start();
+                ToolStripMenuItem plik = Ui.Pole<ToolStripMenuItem>(f, "plikToolStripMenuItem");
+                ToolStripMenuItem historia = Ui.Pole<ToolStripMenuItem>(f, "historiaWczytywanychFolderowMenuItem");
+                plik.ShowDropDown();
+                Ui.Pompuj(100);
+                Assert.Equal(karta, historia.DropDownItems[0].Text);
+                historia.ShowDropDown();
+                historia.DropDownItems[0].PerformClick();
+                Ui.Pompuj(200);
+                Assert.Equal(karta, Ui.Pole<TextBox>(f, "tSciezka").Text);
+                Assert.Equal(new object[] { "EJ_XYZ98765432_0001" }, Ui.Pole<ComboBox>(f, "etykiety").Items.Cast<object>());
+                Assert.True(Ui.Pole<Button>(f, "pOdczyt").Enabled);
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void ReadFiltersNarrowTheDaysAndAWrongRangeGetsTheProgramsMessage()
+        {
+            string karta = Ui.KopiaDanych();
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                Ui.Pole<RadioButton>(f, "rDaty").Checked = true;
+                DateTimePicker data1 = Ui.Pole<DateTimePicker>(f, "data1"), data2 = Ui.Pole<DateTimePicker>(f, "data2");
+                data2.Value = new DateTime(2016, 1, 5);
+                Odczyt(f);
+                Assert.Equal("Błędnie ustawione daty raportów!", okna.Wszystkie);
+                // a range over the turn of a month
+                data1.Value = new DateTime(2015, 12, 31);
+                data2.Value = new DateTime(2016, 1, 5);
+                okna.Teksty.Clear();
+                Odczyt(f);
+                Assert.Equal("Odczytano 2 poz.", okna.Wszystkie);
+                Assert.Equal(new[] { "1", "2" }, Kolumna(f, "listaDob"));
+                Assert.Equal(new[] { "CHLEB", "MASLO 200G", "MLEKO 3,2%", "PARKING", "PIWO JASNE 0,5L" }, Kolumna(f, "sprzedazLaczna"));
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void EachReadFilterKeepsWhatItNames()
+        {
+            string karta = Ui.KopiaDanych();
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                TextBox tNazwa = Ui.Pole<TextBox>(f, "tNazwa");
+                tNazwa.Text = "mleko";
+                Odczyt(f);
+                Assert.Equal(new[] { "1", "2" }, Kolumna(f, "listaDob"));
+                Assert.Equal("MLEKO 3,2%||4|12,20|False", Wiersz(f, "sprzedazLaczna", "MLEKO 3,2%"));
+                tNazwa.Text = "KAWA";
+                okna.Teksty.Clear();
+                Odczyt(f);
+                Assert.Equal("Nie znaleziono pozycji spełniających podane wymagania", okna.Wszystkie);
+                Ui.Kliknij(f, "pWyczysc_Click");
+
+                Ui.Pole<RadioButton>(f, "rNumery").Checked = true;
+                Ui.Pole<NumericUpDown>(f, "numer1").Value = 2;
+                Ui.Pole<NumericUpDown>(f, "numer2").Value = 3;
+                Odczyt(f);
+                Assert.Equal(new[] { "2", "3" }, Kolumna(f, "listaDob"));
+                Ui.Kliknij(f, "pWyczysc_Click");
+
+                Ui.Pole<ComboBox>(f, "etykiety").SelectedIndex = 0;   // *** Doby o nieznanej etykiecie ***
+                Odczyt(f);
+                Assert.Equal(new[] { "3" }, Kolumna(f, "listaDob"));
+                Ui.Kliknij(f, "pWyczysc_Click");
+
+                Ui.Pole<ComboBox>(f, "wStawka").SelectedItem = "C";
+                Odczyt(f);
+                Assert.Equal(new[] { "MLEKO 3,2%" }, Kolumna(f, "sprzedazLaczna"));
+                Ui.Kliknij(f, "pWyczysc_Click");
+
+                // hours 11:00-13:00 and no cancelled receipts: only the beer at 11:40 is left
+                CheckBox godziny = Ui.Pole<CheckBox>(f, "cSprzedazWGodzinach");
+                godziny.Checked = true;
+                Assert.True(Ui.Pole<godzmin>(f, "godzminOd").Enabled);
+                Ui.Pole<godzmin>(f, "godzminOd").ustaw("od", 11, 0);
+                Ui.Pole<godzmin>(f, "godzminDo").ustaw("do", 13, 0);
+                Ui.Pole<CheckBox>(f, "cAnulowane").Checked = false;
+                Odczyt(f);
+                Assert.Equal(new[] { "1" }, Kolumna(f, "listaDob"));
+                Assert.Equal(new[] { "PIWO JASNE 0,5L" }, Kolumna(f, "daneTowarow"));
+                Ui.Pole<godzmin>(f, "godzminOd").ustaw("od", 14, 0);
+                okna.Teksty.Clear();
+                Odczyt(f);
+                Assert.Equal("Nieprawidłowo ustawiony filtr godzinowy", okna.Wszystkie.TrimEnd('!', '.'));
+                godziny.Checked = false;
+                Assert.False(Ui.Pole<godzmin>(f, "godzminOd").Enabled);
+                Ui.Zamknij(f);
+            }
+        }
+    }
+}
