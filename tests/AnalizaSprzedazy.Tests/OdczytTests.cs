@@ -151,5 +151,96 @@ namespace AnalizaSprzedazy.Tests
                 Ui.Zamknij(f);
             }
         }
+
+        [Fact]
+        public void SelectingADayFillsItsGridsInfoAndDailyReport()
+        {
+            string karta = Ui.KopiaDanych("karta2");
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                Ui.Pole<CheckBox>(f, "cAnulowane").Checked = true;
+                Odczyt(f);
+                WybierzDobe(f, 1);
+                Assert.Equal(new[] { "CUKIER 1KG", "EKSPRES DO KAWY", "KAWA ZIARNISTA 1KG" }, Kolumna(f, "daneTowarow"));
+                Assert.Equal("EKSPRES DO KAWY|A|1|1 499,00|False", Wiersz(f, "daneTowarow", "EKSPRES DO KAWY"));
+                Assert.Equal("KAWA ZIARNISTA 1KG|A|2|106,20|True", Wiersz(f, "daneTowarow", "KAWA ZIARNISTA 1KG"));
+                Assert.Equal("CUKIER 1KG|B|0|0,00|True", Wiersz(f, "daneTowarow", "CUKIER 1KG"));
+                Assert.Equal("1/0002 (11.01.2016r, g. 09:30)", Kolumna(f, "poleInfo", 1)[0]);
+                Assert.Equal("Wartość raportu dobowego: 1 605,20. Suma wartości (bez rabatów i narzutów na paragon): 1 605,20", Ui.Wywolaj(f, "pobierzStatus"));
+
+                okna.Teksty.Clear();
+                Ui.Kliknij(f, "Form1_KeyDown", new KeyEventArgs(Keys.Control | Keys.R));
+                Assert.True(Ui.Czekaj(() => okna.Wszystkie.StartsWith("wydruki:")), okna.Wszystkie);
+                Assert.Contains("LACZNA NALEZNOSC                 1605,20", okna.Wszystkie);
+
+                WybierzDobe(f, 0);
+                Assert.Equal(new[] { "ŚMIETANA 18%", "ŻUBRÓWKA 0,5L" }, Kolumna(f, "daneTowarow"));
+                Assert.Equal("ŚMIETANA 18%|C|2|5,00|False", Wiersz(f, "daneTowarow", "ŚMIETANA 18%"));
+                Assert.Equal("OPAK. ZW. #2|3|2,40|1|0,80", Wiersz(f, "opakowania", "OPAK. ZW. #2"));
+                Assert.Equal("1/0001 (10.01.2016r, g. 10:05)", Kolumna(f, "poleInfo", 1)[0]);
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void DeletingADaysFileAsksRemovesBothFilesAndReadsAgain()
+        {
+            string karta = Ui.KopiaDanych();
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                Odczyt(f);
+                Ui.Kliknij(f, "listaDob_CellMouseUp", new DataGridViewCellMouseEventArgs(0, 2, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
+                okna.Teksty.Clear();
+                Ui.Pole<ToolStripMenuItem>(f, "menuDobyUsunPlikZDysku").PerformClick();
+                Ui.Pompuj(300);
+                string dat = Path.Combine(karta, "dziennik", "0003.dat");
+                Assert.Equal("Na pewno chcesz usunąć ten plik doby?\n" + dat + "\nPlik został usunięty z dysku.\nChcesz ponownie odczytać dane?\nWykonać odczyt danych?\nOdczytano 2 poz.", okna.Wszystkie);
+                Assert.False(File.Exists(dat) || File.Exists(Path.ChangeExtension(dat, "xml")));
+                Assert.Equal(new[] { "1", "2" }, Kolumna(f, "listaDob"));
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void AChangeInTheFolderAsksToAnalyseAndReadAgain()
+        {
+            string karta = Ui.KopiaDanych();
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                Odczyt(f);
+                okna.Teksty.Clear();
+                File.Copy(Path.Combine(karta, "dziennik", "0003.dat"), Path.Combine(karta, "dziennik", "0004.dat"));
+                File.Copy(Path.Combine(karta, "dziennik", "0003.xml"), Path.Combine(karta, "dziennik", "0004.xml"));
+                Assert.True(Ui.Czekaj(() => okna.Wszystkie.Contains("Odczytano")), okna.Wszystkie);
+                Assert.Equal("Nastąpiła zmiana danych w wybranym folderze.\nPrzeprowadzić ponowną analizę?\nWykonać odczyt danych?\nOdczytano 4 poz.", okna.Wszystkie);
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void ADayAfterTheValidityEndShowsF007spAndEveryActionShowsItAgain()
+        {
+            string karta = Ui.KopiaDanych();
+            string xml = Path.Combine(karta, "dziennik", "0003.xml");
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("06.01.2016", "30.01.2017"));
+            using (Okna okna = OknaProgramu())
+            {
+                Form1 f = Ui.Start(karta);
+                Odczyt(f);
+                Assert.Equal("Odczytano 3 poz.\nf007sp:", okna.Wszystkie);
+                Assert.Empty(Kolumna(f, "daneTowarow"));
+                Assert.Empty(Kolumna(f, "sprzedazLaczna"));
+                okna.Teksty.Clear();
+                Odczyt(f);
+                Ui.Kliknij(f, "wybierzFolderToolStripMenuItem_Click");
+                Ui.Kliknij(f, "Form1_KeyDown", new KeyEventArgs(Keys.Control | Keys.R));
+                Ui.Pompuj(300);
+                Assert.Equal("f007sp:\nf007sp:\nf007sp:", okna.Wszystkie);
+                Ui.Zamknij(f);
+            }
+        }
     }
 }
