@@ -35,6 +35,13 @@ namespace AnalizaSprzedazy.Tests
             return okna;
         }
 
+        /// <summary>A day's payment forms: the total in grosz and the hour it falls in.</summary>
+        static string Platnosci(Form1 f, int doba)
+        {
+            Hashtable p = Ui.Pole<Hashtable>(Ui.Pole<DataGridView>(f, "listaDob").Rows[doba].Cells[7].Value, "platnosci");
+            return string.Join("; ", p.Keys.Cast<string>().OrderBy(k => k).Select(k => k + " " + ((long[])p[k])[24] + "@" + System.Array.FindIndex((long[])p[k], v => v != 0)));
+        }
+
         static void Odczyt(Form1 f)
         {
             Ui.Kliknij(f, "pOdczyt_Click");
@@ -167,6 +174,8 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("KAWA ZIARNISTA 1KG|A|2|106,20|True", Wiersz(f, "daneTowarow", "KAWA ZIARNISTA 1KG"));
                 Assert.Equal("CUKIER 1KG|B|0|0,00|True", Wiersz(f, "daneTowarow", "CUKIER 1KG"));
                 Assert.Equal("1/0002 (11.01.2016r, g. 09:30)", Kolumna(f, "poleInfo", 1)[0]);
+                Assert.Equal("BON PLN 620@14; KARTA PLN 10000@14; PRZELEW PLN 149900@9", Platnosci(f, 1));
+                Assert.Equal("GOTÓWKA PLN 3499@10", Platnosci(f, 0));
                 Assert.Equal("Wartość raportu dobowego: 1 605,20. Suma wartości (bez rabatów i narzutów na paragon): 1 605,20", Ui.Wywolaj(f, "pobierzStatus"));
 
                 okna.Teksty.Clear();
