@@ -11,22 +11,28 @@ namespace AnalizaSprzedazy
     {
         private void daneTowarow_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // Issue: Preview filter, product drill-down and VAT-rate sums
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0) {
+                daneTowarow.CurrentCell = daneTowarow[0, e.RowIndex];
+                menuHistoriiGodzinowej.Show(Control.MousePosition);
+            }
         }
 
         private void menuHistoriiCalej_Opening(object sender, CancelEventArgs e)
         {
-            // Issue: Preview filter, product drill-down and VAT-rate sums
+            SprzedażCalaMenuSTrip.Text = Lang._Sprzedaz + " " + sprzedazLaczna.CurrentRow.Cells[0].Value;
         }
 
         private void menuHistoriiGodzinowej_Opening(object sender, CancelEventArgs e)
         {
-            // Issue: Preview filter, product drill-down and VAT-rate sums
+            sprzedażToolStripMenuItem.Text = Lang._Sprzedaz + " " + daneTowarow.CurrentRow.Cells[0].Value;
         }
 
         private void sprzedazLaczna_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // Issue: Preview filter, product drill-down and VAT-rate sums
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0) {
+                sprzedazLaczna.CurrentCell = sprzedazLaczna[0, e.RowIndex];
+                menuHistoriiCalej.Show(Control.MousePosition);
+            }
         }
     }
 }

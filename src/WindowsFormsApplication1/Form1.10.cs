@@ -140,28 +140,6 @@ namespace WindowsFormsApplication1 {
             
         }
 
-        private void daneTowarow_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e) {
-            if (e.Button == MouseButtons.Right && e.RowIndex >= 0) {
-                daneTowarow.CurrentCell = daneTowarow[0, e.RowIndex];
-                menuHistoriiGodzinowej.Show(Control.MousePosition);
-            }
-        }
-
-        private void menuHistoriiGodzinowej_Opening(object sender, CancelEventArgs e) {
-            sprzedażToolStripMenuItem.Text = "Historia ceny dla towaru " + daneTowarow.CurrentRow.Cells[0].Value;
-        }
-
-        private void sprzedazLaczna_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e) {
-            if (e.Button == MouseButtons.Right && e.RowIndex >= 0) {
-                sprzedazLaczna.CurrentCell = sprzedazLaczna[0, e.RowIndex];
-                menuHistoriiCalej.Show(Control.MousePosition);
-            }
-        }
-
-        private void menuHistoriiCalej_Opening(object sender, CancelEventArgs e) {
-            SprzedażCalaMenuSTrip.Text = "Historia ceny dla towaru " + sprzedazLaczna.CurrentRow.Cells[0].Value;
-        }
-
         private void ilośćParagonówToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 fileWatcher.EnableRaisingEvents = false;
