@@ -331,6 +331,8 @@ namespace AnalizaSprzedazy
 		public static string Blad_polaczenia = "Błąd połączenia";
 		public static string Blad_rozszerzony = "Błąd rozszerzony";
 		public static string Blad_skladni_rozkazu_przeslanego_z_komputera = "Błąd składni rozkazu przesłanego z komputera";
+		public static string Blad_usuwania_katalogu = "Błąd usuwania katalogu";
+		public static string Blad_usuwania_pliku = "Błąd usuwania pliku";
 		public static string Blad_w_pliku = "Błąd w pliku";
 		public static string Blad_weryfikacji = "Błąd weryfikacji";
 		public static string blad_weryfikacji_danych = "błąd weryfikacji danych";
@@ -348,6 +350,7 @@ namespace AnalizaSprzedazy
 		public static string brak_cala_doba = "brak (cała doba)";
 		public static string Brak_danych = "Brak danych!";
 		public static string Brak_danych_dla_tej_doby = "Brak danych dla tej doby";
+		public static string Brak_danych_do_eksportu = "Brak danych do eksportu!";
 		public static string Brak_danych_na_karcie = "Brak danych na karcie";
 		public static string Brak_danych_o_opakowaniach = "Brak danych o opakowaniach!";
 		public static string Brak_danych_o_sprzedazy = "Brak danych o sprzedaży!";
@@ -366,6 +369,7 @@ namespace AnalizaSprzedazy
 		public static string Brak_plikow_spelniajacych_podany_filtr = "Brak plików spełniających podany filtr";
 		public static string Brak_plikow_w_podanej_lokalizacji = "Brak plików w podanej lokalizacji";
 		public static string Brak_pliku = "Brak pliku";
+		public static string Brak_pliku_indexxml_w_podanej_lokalizacji = "Brak pliku index.xml w podanej lokalizacji";
 		public static string Brak_pliku_jezyka = "Brak pliku języka: ";
 		public static string Brak_STX_w_odpowiedzi = "Brak STX w odpowiedzi";
 		public static string Brak_wydrukow_spelniajacych_wybrane_filtry = "Brak wydruków spełniających wybrane filtry";
@@ -646,6 +650,7 @@ namespace AnalizaSprzedazy
 		public static string Podana_sciezka_nie_istniejeNie_mozna_zrobic_odczytu = "Podana ścieżka nie istnieje!\nNie można zrobić odczytu!";
 		public static string Podany_plik_nie_istnieje = "Podany plik nie istnieje";
 		public static string Podczas_odczytu_pojawily_sie_bledy = "Podczas odczytu pojawiły się błędy";
+		public static string Podczas_usuwania_pojawily_sie_bledy = "Podczas usuwania pojawiły się błędy";
 		public static string Podczas_wydruku_pojawily_sie_bledy = "Podczas wydruku pojawiły się błędy";
 		public static string Podczas_zapisu_pojawily_sie_bledy = "Podczas zapisu pojawiły się błędy";
 		public static string Podsumowanie_sprzedazy = "Podsumowanie sprzedaży";
@@ -782,11 +787,16 @@ namespace AnalizaSprzedazy
 		public static string Ustawienie_stawek = "Ustawienie stawek";
 		public static string Usun_filtr_podgladu = "Usuń filtr podglądu";
 		public static string Usun_plik_doby_z_dysku = "&Usuń plik doby z dysku";
+		public static string Usunietych_katalogow = "Usuniętych katalogów";
+		public static string Usunietych_plikow = "Usuniętych plików";
 		public static string Uwzgledniaj_paragony_anulowane = "Uwzględniaj paragony &anulowane";
 		public static string Uwzgledniaj_sprzedaz_tylko_w_godzinach = "Uwzględniaj sprzedaż tylko w godzinach";
 		public static string Uwzglednienie_paragonow_anulowanych = "Uwzględnienie paragonów anulowanych";
 		public static string Uzywaj_domyslnej_sciezki_otwarcia = "&Używaj domyślnej ścieżki otwarcia";
+		public static string W_danych_kopii_sa_bledy = "W danych kopii są błędy";
 		public static string w_dniu = "w dniu";
+		public static string W_podanej_lokalizacji_znaleziono_wiecej_niz__plik_indexxml = "W podanej lokalizacji znaleziono więcej niż 1 plik index.xml";
+		public static string W_podanej_sciezce_znajduja_sie_pliki_niebedace_czescia_danych_kopii_elektronicznejCzy_chcesz_je_usunac = "W podanej ścieżce znajdują się pliki niebędące częścią danych kopii elektronicznej\nCzy chcesz je usunąć?";
 		public static string Waluta = "Waluta";
 		public static string Wartosc = "Wartość";
 		public static string Wartosc_calk_zwrotow = "Wartość całk. zwrotów";
@@ -817,12 +827,14 @@ namespace AnalizaSprzedazy
 		public static string Wplata_do_kasy = "Wpłata do kasy";
 		public static string Wprowadzanie_naglowka = "Wprowadzanie nagłówka";
 		public static string Wprowadzenie_naglowka = "Wprowadzenie nagłówka";
+		public static string Wskazane_dane_kopii_elektronicznej_sa_prawidlowe = "Wskazane dane kopii elektronicznej są prawidłowe";
 		public static string Wszystkich_plikow = "Wszystkich plików";
 		public static string wszystkie_wydruki = "wszystkie wydruki";
 		public static string Wszystko = "&Wszystko";
 		public static string Wybierz_dane_do_wydruku = "Wybierz dane do wydruku";
 		public static string Wybierz_etykiete_karty = "Wybierz etykietę karty!";
 		public static string Wybierz_folder = "&Wybierz folder";
+		public static string Wybierz_folder_z_danymi = "Wybierz folder z danymi...";
 		public static string Wybierz_katalog = "Wybierz katalog!";
 		public static string Wybierz_opcje_filtrowania = "Wybierz opcje filtrowania!";
 		public static string Wybrany_jezyk_jest_juz_aktywny = "Wybrany język jest już aktywny";
@@ -859,6 +871,7 @@ namespace AnalizaSprzedazy
 		public static string Zamknij = "&Zamknij";
 		public static string Zapelnianie_pamieci_fiskalnej = "Zapełnianie pamięci fiskalnej";
 		public static string Zapis_zostal_przerwany = "Zapis został przerwany";
+		public static string Zapisano__poz = "Zapisano {0} poz.";
 		public static string Zapisz = "&Zapisz";
 		public static string Zapisz_wydruk_do_pliku_PDF = "Zapisz wydruk do pliku PDF";
 		public static string Zastosowano_filtr_odczytu = "(Zastosowano filtr odczytu)";

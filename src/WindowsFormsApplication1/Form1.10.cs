@@ -16,67 +16,6 @@ using System.Windows.Forms;
 namespace WindowsFormsApplication1 {
     public partial class Form1 : Form {
 
-        private void eksportTowarówToolStripMenuItem_Click(object sender, EventArgs e) {
-            if (sprzedazLaczna.RowCount == 0) {
-                blad("Brak danych do eksportu!");
-                return;
-            }
-
-            using (itemPriceForm f = new itemPriceForm()) {
-                if (f.ShowDialog(this) == DialogResult.OK) {
-                    bool zeroweCeny = true;
-
-                    if (f.cena != 0) {
-                        zeroweCeny = false;
-                    }
-
-                    sfd.FileName = "towary.txt";
-
-                    if (sfd.ShowDialog(this)==DialogResult.OK) {
-                        string plik = "#1\r\n#\r\n#\r\n";
-                        int numer = 1;
-                        foreach (DataGridViewRow row in sprzedazLaczna.Rows) {
-                            if (row.Visible) {
-                                string kod = row.Cells[0].Value.ToString();
-                                string cena;
-
-                                if (zeroweCeny) {
-                                    cena = "0";
-                                } else {
-                                    List<zmianaCeny> lista = (List<zmianaCeny>)listaZmianCen[kod];
-                                    cena = lista[lista.Count - 1].cena.Replace(",", "");
-                                }
-                                plik += "$" + (numer++).ToString().PadLeft(5, '0') + "\t" + kod + "\t" + wszystkieStawki[kod] + "\t1\t3\t1\t0\t0000000000000\t" + cena + "\t0\t0\t0\t0\t0\t0\t0\r\n";
-                            }
-                        }
-
-                        foreach (DataGridViewRow row in opakowaniaLacznie.Rows) {
-                            if (row.Visible) {
-                                string kod = row.Cells[0].Value.ToString();
-                                string cena;
-                                List<zmianaCeny> lista;
-
-                                if (zeroweCeny) {
-                                    cena = "0";
-                                } else {
-                                    lista = (List<zmianaCeny>)listaZmianCen[kod];
-                                    cena = "1";
-                                }
-                                plik += "$" + (numer++).ToString().PadLeft(5, '0') + "\t" + kod + "\t7\t1\t3\t1\t0\t0000000000000\t" + cena + "\t1\t0\t0\t0\t0\t0\t0\r\n";
-                            }
-                        }
-
-                        using (StreamWriter sw = new StreamWriter(sfd.FileName, false, Encoding.GetEncoding("cp852"))) {
-                            sw.Write(plik);
-                            sw.Close();
-                        }
-
-                        info("Zapisano " + (--numer) + " poz.");
-                    }
-                }
-            }
-        }
-
         private void historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem_Click(object sender, EventArgs e) {
             string kodTowaru = "";
             try {
