@@ -18,16 +18,17 @@ namespace AnalizaSprzedazy
         public const int pdf = 3;
 
         /// <summary>
-        /// What an export or a printout holds; pytanieXLS returns these as its wybor.
+        /// What an export or a printout holds; pytanieXLS returns these as its wybor, in the order
+        /// of its options (the export handlers switch 2 to the total sales, 3 to packaging per day).
         /// </summary>
         public enum eksportZawartosci
         {
             ZAWARTOSCDOBY_POJEDYNCZADOBA = 0,
             ZAWARTOSCDOBY_WSZYSTKIEDNI = 1,
             ZAWARTOSCDOBY_TYLKODOBYZSPRZEDAZA = 1,
-            OPAKOWANIADOBY_WSZYSTKIEDNI = 2,
-            OPAKOWANIADOBY_TYLKODOBYZOPAKOWANIAMIZWROTNYMI = 2,
-            ZAWARTOSCDOBY_LACZNIE = 3,
+            ZAWARTOSCDOBY_LACZNIE = 2,
+            OPAKOWANIADOBY_WSZYSTKIEDNI = 3,
+            OPAKOWANIADOBY_TYLKODOBYZOPAKOWANIAMIZWROTNYMI = 3,
             OPAKOWANIADOBY_LACZNIE = 4,
             LINIEPARAGONOWE_POJEDYNCZADOBA = 5,
             LINIEPARAGONOWE_WSZYSTKIEDNI = 6,
@@ -125,6 +126,13 @@ namespace AnalizaSprzedazy
             InitializeComponent();
             // Texts, lists and grid headers in the active language (Polski until Form1_Load reads the choice).
             ustawInterfejs();
+            // The PDF exports take Times New Roman and Courier New from c:\windows\Fonts; where that
+            // folder is missing (Mono), DejaVu stands in for them, with the Polish letters.
+            if (!System.IO.Directory.Exists("c:\\windows\\Fonts"))
+            {
+                iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/dejavu/DejaVuSerif.ttf", "Times New Roman");
+                iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/dejavu/DejaVuSansMono.ttf", "Courier New");
+            }
             // The only argument is a journal folder or a pointer file, or ASupd!!! after an update.
             string arg = string.Join(" ", parametry);
             if (arg == "ASupd!!!")

@@ -775,6 +775,8 @@ namespace AnalizaSprzedazy
 		public static string uslugaCzasowa = "Usługi czasowe";
 		public static string UslugiCzasowe_lacznie = "Usługi czasowe łącznie";
 		public static string uslugiCzasoweDziennie = "Usługi &czasowe w wybranym dniu godzinowo";
+		public static string uslugiCzasoweExportDziennie = "Usługi czasowe w wybranym dniu";
+		public static string uslugiCzasoweExportDzienPoDniu = "Usługi czasowe dzień po dniu";
 		public static string uslugiCzasoweExportTotal = "Usługi czasowe łącznie";
 		public static string uslugiCzasoweLacznie = "&Usługi czasowe w całym okresie";
 		public static string Ustawienia = "Ustawienia";

@@ -26,6 +26,12 @@ namespace AnalizaSprzedazy
             this.rZwrot = new System.Windows.Forms.RadioButton();
             this.rWszystkie = new System.Windows.Forms.RadioButton();
             this.rWybrany = new System.Windows.Forms.RadioButton();
+            this.rLinieDoby = new System.Windows.Forms.RadioButton();
+            this.rLinieDzienPoDniu = new System.Windows.Forms.RadioButton();
+            this.rLinieLacznie = new System.Windows.Forms.RadioButton();
+            this.rUslugiDoby = new System.Windows.Forms.RadioButton();
+            this.rUslugiDzienPoDniu = new System.Windows.Forms.RadioButton();
+            this.rUslugiLacznie = new System.Windows.Forms.RadioButton();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.cKomentarz = new System.Windows.Forms.CheckBox();
             this.panel1.SuspendLayout();
@@ -33,7 +39,7 @@ namespace AnalizaSprzedazy
             // 
             // pOK
             // 
-            this.pOK.Location = new System.Drawing.Point(12, 253);
+            this.pOK.Location = new System.Drawing.Point(12, 444);
             this.pOK.Name = "pOK";
             this.pOK.Size = new System.Drawing.Size(75, 23);
             this.pOK.TabIndex = 10;
@@ -44,7 +50,7 @@ namespace AnalizaSprzedazy
             // pAnuluj
             // 
             this.pAnuluj.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.pAnuluj.Location = new System.Drawing.Point(153, 253);
+            this.pAnuluj.Location = new System.Drawing.Point(153, 444);
             this.pAnuluj.Name = "pAnuluj";
             this.pAnuluj.Size = new System.Drawing.Size(75, 23);
             this.pAnuluj.TabIndex = 11;
@@ -64,6 +70,12 @@ namespace AnalizaSprzedazy
             // 
             // panel1
             // 
+            this.panel1.Controls.Add(this.rUslugiLacznie);
+            this.panel1.Controls.Add(this.rUslugiDzienPoDniu);
+            this.panel1.Controls.Add(this.rUslugiDoby);
+            this.panel1.Controls.Add(this.rLinieLacznie);
+            this.panel1.Controls.Add(this.rLinieDzienPoDniu);
+            this.panel1.Controls.Add(this.rLinieDoby);
             this.panel1.Controls.Add(this.rOpakowania);
             this.panel1.Controls.Add(this.rLaczna);
             this.panel1.Controls.Add(this.rZwrot);
@@ -71,7 +83,7 @@ namespace AnalizaSprzedazy
             this.panel1.Controls.Add(this.rWybrany);
             this.panel1.Location = new System.Drawing.Point(12, 30);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(219, 179);
+            this.panel1.Size = new System.Drawing.Size(219, 370);
             this.panel1.TabIndex = 3;
             // 
             // rOpakowania
@@ -84,6 +96,54 @@ namespace AnalizaSprzedazy
             this.rOpakowania.Text = "Opa&kowania zwrotne łącznie";
             this.rOpakowania.UseVisualStyleBackColor = true;
             this.rOpakowania.MouseHover += new System.EventHandler(this.rOpakowania_MouseHover);
+            // 
+            // rLinieDoby
+            // 
+            this.rLinieDoby.AutoSize = true;
+            this.rLinieDoby.Location = new System.Drawing.Point(25, 177);
+            this.rLinieDoby.Name = "rLinieDoby";
+            this.rLinieDoby.TabIndex = 5;
+            this.rLinieDoby.UseVisualStyleBackColor = true;
+            // 
+            // rLinieDzienPoDniu
+            // 
+            this.rLinieDzienPoDniu.AutoSize = true;
+            this.rLinieDzienPoDniu.Location = new System.Drawing.Point(25, 210);
+            this.rLinieDzienPoDniu.Name = "rLinieDzienPoDniu";
+            this.rLinieDzienPoDniu.TabIndex = 6;
+            this.rLinieDzienPoDniu.UseVisualStyleBackColor = true;
+            // 
+            // rLinieLacznie
+            // 
+            this.rLinieLacznie.AutoSize = true;
+            this.rLinieLacznie.Location = new System.Drawing.Point(25, 243);
+            this.rLinieLacznie.Name = "rLinieLacznie";
+            this.rLinieLacznie.TabIndex = 7;
+            this.rLinieLacznie.UseVisualStyleBackColor = true;
+            // 
+            // rUslugiDoby
+            // 
+            this.rUslugiDoby.AutoSize = true;
+            this.rUslugiDoby.Location = new System.Drawing.Point(25, 276);
+            this.rUslugiDoby.Name = "rUslugiDoby";
+            this.rUslugiDoby.TabIndex = 8;
+            this.rUslugiDoby.UseVisualStyleBackColor = true;
+            // 
+            // rUslugiDzienPoDniu
+            // 
+            this.rUslugiDzienPoDniu.AutoSize = true;
+            this.rUslugiDzienPoDniu.Location = new System.Drawing.Point(25, 309);
+            this.rUslugiDzienPoDniu.Name = "rUslugiDzienPoDniu";
+            this.rUslugiDzienPoDniu.TabIndex = 9;
+            this.rUslugiDzienPoDniu.UseVisualStyleBackColor = true;
+            // 
+            // rUslugiLacznie
+            // 
+            this.rUslugiLacznie.AutoSize = true;
+            this.rUslugiLacznie.Location = new System.Drawing.Point(25, 342);
+            this.rUslugiLacznie.Name = "rUslugiLacznie";
+            this.rUslugiLacznie.TabIndex = 10;
+            this.rUslugiLacznie.UseVisualStyleBackColor = true;
             // 
             // rLaczna
             // 
@@ -141,7 +201,7 @@ namespace AnalizaSprzedazy
             // 
             this.cKomentarz.AutoSize = true;
             this.cKomentarz.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cKomentarz.Location = new System.Drawing.Point(37, 215);
+            this.cKomentarz.Location = new System.Drawing.Point(37, 406);
             this.cKomentarz.Name = "cKomentarz";
             this.cKomentarz.Size = new System.Drawing.Size(171, 18);
             this.cKomentarz.TabIndex = 5;
@@ -155,7 +215,7 @@ namespace AnalizaSprzedazy
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.pAnuluj;
-            this.ClientSize = new System.Drawing.Size(248, 300);
+            this.ClientSize = new System.Drawing.Size(248, 491);
             this.Controls.Add(this.cKomentarz);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.label1);
@@ -188,5 +248,11 @@ namespace AnalizaSprzedazy
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.RadioButton rOpakowania;
         private System.Windows.Forms.CheckBox cKomentarz;
+        private System.Windows.Forms.RadioButton rLinieDoby;
+        private System.Windows.Forms.RadioButton rLinieDzienPoDniu;
+        private System.Windows.Forms.RadioButton rLinieLacznie;
+        private System.Windows.Forms.RadioButton rUslugiDoby;
+        private System.Windows.Forms.RadioButton rUslugiDzienPoDniu;
+        private System.Windows.Forms.RadioButton rUslugiLacznie;
     }
 }

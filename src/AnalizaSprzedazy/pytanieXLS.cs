@@ -13,8 +13,10 @@ namespace AnalizaSprzedazy
     public partial class pytanieXLS : Form
     {
         /// <summary>
-        /// Stays -1 after cancelling; OK sets 0 for the chosen day, 1 for every day, 2 for
-        /// packaging day by day, 3 for the period total and 4 for packaging totals.
+        /// Stays -1 after cancelling; OK sets the Form1.eksportZawartosci of the checked option: 0
+        /// for the chosen day, 1 for every day, 2 for the period total, 3 for packaging day by day,
+        /// 4 for packaging totals, 5-7 for receipt lines of the chosen day, day by day and in total,
+        /// and 8-10 for timed services the same way.
         /// </summary>
         public int wybor = -1;
         public string komentarz;
@@ -30,13 +32,21 @@ namespace AnalizaSprzedazy
 
         /// <summary>
         /// typ picks the format name appended to the caption and label: 0 xlsx, 1 txt, 2 csv, 3
-        /// pdf, 4 html. Value 5 replaces both with the print caption, and any other value leaves
-        /// them unchanged.
+        /// pdf, 4 html. Form1.eksportZawartosci.DRUKUJSPRZEDAZ replaces both with the print
+        /// caption, and any other value leaves them unchanged.
         /// </summary>
         public pytanieXLS(int typ)
         {
             InitializeComponent();
-            
+            rLinieDoby.Text = Lang.linieParagonoweZwrotowDziennie;
+            rLinieDzienPoDniu.Text = Lang.linieParagonoweZwrotowDzienPoDniu;
+            rLinieLacznie.Text = Lang.linieParagonoweZwrotowTotal;
+            rUslugiDoby.Text = Lang.uslugiCzasoweExportDziennie;
+            rUslugiDzienPoDniu.Text = Lang.uslugiCzasoweExportDzienPoDniu;
+            rUslugiLacznie.Text = Lang.uslugiCzasoweExportTotal;
+            pOK.Text = Lang.OK;
+            pAnuluj.Text = Lang.___Anuluj;
+
             switch (typ)
             {
                 case 0:
@@ -63,9 +73,9 @@ namespace AnalizaSprzedazy
                     rWszystkie.Enabled = false;
                     rZwrot.Enabled = false;
                     break;
-                case 5:
-                    this.Text = "Drukowanie";
-                    label1.Text = "Drukowanie";
+                case (int)Form1.eksportZawartosci.DRUKUJSPRZEDAZ:
+                    this.Text = Lang.Drukowanie;
+                    label1.Text = Lang.Drukowanie;
                     break;
                 default:
                     break;
@@ -86,14 +96,26 @@ namespace AnalizaSprzedazy
                 wybor = 0;
             else if (rWszystkie.Checked)
                 wybor = 1;
-            else if (rZwrot.Checked)
-                wybor = 2;
             else if (rLaczna.Checked)
+                wybor = 2;
+            else if (rZwrot.Checked)
                 wybor = 3;
             else if (rOpakowania.Checked)
                 {
                     wybor = 4;
                 }
+            else if (rLinieDoby.Checked)
+                wybor = 5;
+            else if (rLinieDzienPoDniu.Checked)
+                wybor = 6;
+            else if (rLinieLacznie.Checked)
+                wybor = 7;
+            else if (rUslugiDoby.Checked)
+                wybor = 8;
+            else if (rUslugiDzienPoDniu.Checked)
+                wybor = 9;
+            else if (rUslugiLacznie.Checked)
+                wybor = 10;
             // Text from an unticked or unconfirmed comment is dropped, so OK returns an empty
             // comment in that case.
             if(!komOK)
