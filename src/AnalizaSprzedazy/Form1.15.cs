@@ -533,6 +533,8 @@ namespace AnalizaSprzedazy
 						py = int.Parse(opcjeProgramu.py);
 						if (opcjeProgramu.autoWRestore == "1")
 						{
+							// Mono centres a CenterScreen form after Load, over the restored position
+							StartPosition = FormStartPosition.Manual;
 							Location = new Point(px, py);
 						}
 					}

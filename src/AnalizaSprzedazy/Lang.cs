@@ -367,6 +367,7 @@ namespace AnalizaSprzedazy
 		public static string Brak_plikow_w_podanej_lokalizacji = "Brak plików w podanej lokalizacji";
 		public static string Brak_pliku = "Brak pliku";
 		public static string Brak_pliku_jezyka = "Brak pliku języka: ";
+		public static string Brak_pliku_pomocy = "Brak pliku pomocy!";
 		public static string Brak_STX_w_odpowiedzi = "Brak STX w odpowiedzi";
 		public static string Brak_wydrukow_spelniajacych_wybrane_filtry = "Brak wydruków spełniających wybrane filtry";
 		public static string Brak_zakonczonych_paragonow = "Brak zakończonych paragonów";

@@ -466,15 +466,6 @@ namespace WindowsFormsApplication1 {
 
         }
 
-        private void pomocMenuItem_Click(object sender, EventArgs e) {
-            string s = Application.StartupPath + "\\as.chm";
-            if (!File.Exists(s)) {
-                blad("Brak pliku pomocy!");
-                return;
-            }
-            Help.ShowHelp(this, s);
-        }
-
         private void weryfikacjaKartyToolStripMenuItem_Click(object sender, EventArgs e) {
             if (listaDob.RowCount == 0) {
                 blad("Brak danych do weryfikacji!");
