@@ -120,7 +120,7 @@ namespace AnalizaSprzedazy.Tests
         }
 
         [Fact]
-        public void F1PokazujeOknoOProgramieZWersja()
+        public void OProgramiePokazujeWersje()
         {
             using (new FolderProgramu())
             using (Okna okna = new Okna())
@@ -134,7 +134,7 @@ namespace AnalizaSprzedazy.Tests
                     return true;
                 };
                 Form1 f = Ui.Start();
-                Ui.Wywolaj(f, "Form1_KeyDown", f, new KeyEventArgs(Keys.F1));
+                Ui.Pole<ToolStripMenuItem>(f, "oprogramieToolStripMenuItem").PerformClick();
                 Assert.Equal("Wersja 2.11b", wersja);
                 Ui.Zamknij(f);
             }
