@@ -299,6 +299,7 @@ namespace AnalizaSprzedazy
 		public static string _Zmiana_daty_i_czasu = "Zmiana daty i czasu";
 		public static string _Zmiana_waluty = "Zmiana waluty";
 		public static string Adobe_Acrobat_PDF = "Adobe Acrobat PDF";
+		public static string Aktualizacja_zostala_przerwana = "Aktualizacja została przerwana";
 		public static string Analiza_calosci = "Analiza całości";
 		public static string Analiza_dnia = "Analiza dnia";
 		public static string Analiza_sprzedazy = "Analiza sprzedaży";
@@ -318,6 +319,7 @@ namespace AnalizaSprzedazy
 		public static string Blad_CRC_odebranej_ramki_z_komputera = "Błąd CRC odebranej ramki z komputera";
 		public static string Blad_danych_lub_brak_pliku = "Błąd danych lub brak pliku";
 		public static string Blad_danych_raportu_dobowego = "Błąd danych raportu dobowego";
+		public static string Blad_dekompresji = "Błąd dekompresji:";
 		public static string Blad_komunikacji = "Błąd komunikacji";
 		public static string Blad_odczytu = "Błąd odczytu";
 		public static string Blad_odczytu_danych = "Błąd odczytu danych";
@@ -325,10 +327,12 @@ namespace AnalizaSprzedazy
 		public static string Blad_odczytu_paragonow = "Błąd odczytu paragonów";
 		public static string Blad_odczytu_pliku_xml = "Błąd odczytu pliku xml";
 		public static string Blad_odebranych_danych = "Błąd odebranych danych";
+		public static string Blad_odpowiedzi_z_serwera = "Błąd odpowiedzi z serwera!";
 		public static string Blad_otwarcia_pliku = "Błąd otwarcia pliku";
 		public static string Blad_parzystosci_w_komunikacji_miedzy_modemem_kasowym_a_kasa = "Błąd parzystości w komunikacji między modemem kasowym a kasą";
 		public static string Blad_poczas_backupu_karty = "Błąd poczas backupu karty";
 		public static string Blad_polaczenia = "Błąd połączenia";
+		public static string Blad_polaczenia_FTP = "Błąd połączenia FTP:";
 		public static string Blad_rozszerzony = "Błąd rozszerzony";
 		public static string Blad_skladni_rozkazu_przeslanego_z_komputera = "Błąd składni rozkazu przesłanego z komputera";
 		public static string Blad_w_pliku = "Błąd w pliku";
@@ -344,6 +348,7 @@ namespace AnalizaSprzedazy
 		public static string Blednie_ustawione_daty_raportow = "Błędnie ustawione daty raportów!";
 		public static string Blednie_ustawione_numery_raportow = "Błędnie ustawione numery raportów!";
 		public static string brak = "brak";
+		public static string Brak_biblioteki_IonicZipdll = "Brak biblioteki Ionic.Zip.dll!";
 		public static string Brak_bledu_danych = "Brak błędu danych";
 		public static string brak_cala_doba = "brak (cała doba)";
 		public static string Brak_danych = "Brak danych!";
@@ -385,6 +390,7 @@ namespace AnalizaSprzedazy
 		public static string Czekaj_trwa_analiza = "Czekaj, trwa analiza...";
 		public static string Czekaj_trwa_drukowanie = "Czekaj, trwa drukowanie...";
 		public static string Czekaj_trwa_odczyt = "Czekaj, trwa odczyt...";
+		public static string Czekaj_trwa_pobieranie = "Czekaj, trwa pobieranie...";
 		public static string Czekaj_trwa_zapis = "Czekaj, trwa zapis...";
 		public static string Czy_chcesz_przed_wydrukiem_zweryfikowac_dane_z_urzadzeniem = "Czy chcesz przed wydrukiem zweryfikować dane z urządzeniem?";
 		public static string Czy_na_pewno_zmienic_jezyk_na = "Czy na pewno zmienić język na ";
@@ -489,6 +495,9 @@ namespace AnalizaSprzedazy
 		public static string Informacja_podstawowe = "Informacja podstawowe:";
 		public static string Informacje = "Informacje";
 		public static string Jak_dziala_skojarzenie = "Jak działa skojarzenie?";
+		public static string Jest_dostepna_aktualizacja = "Jest dostępna aktualizacja";
+		public static string Jest_dostepna_aktualizacja_programuChcesz_ja_pobrac = "Jest dostępna aktualizacja programu.\nChcesz ją pobrać?";
+		public static string Jest_dostepna_nowsza_wersja_programuCzy_chcesz_ja_pobrac = "Jest dostępna nowsza wersja programu.\nCzy chcesz ją pobrać?";
 		public static string jest_na_koncu = "jest na końcu";
 		public static string jest_na_poczatku = "jest na początku";
 		public static string Jezyk = "Język";
@@ -561,6 +570,7 @@ namespace AnalizaSprzedazy
 		public static string Nie_mozna_wydrukowac_danych_z_kopii = "Nie można wydrukować danych z kopii";
 		public static string Nie_mozna_wykonac_wydruku = "Nie można wykonać wydruku";
 		public static string Nie_mozna_zainicjowac_drukarki_do_odczytu_Blad = "Nie można zainicjować drukarki do odczytu. Błąd";
+		public static string Nie_mozna_zaktualizowac = "Nie można zaktualizować!";
 		public static string Nie_mozna_zmienic_ustawien_skojarzenia_pliku_Uruchom_program_jako_administrator = "Nie można zmienić ustawień skojarzenia pliku! Uruchom program jako administrator";
 		public static string Nie_mozna_zrobic_eksportu_do_pdf = "Nie można zrobić eksportu do pdf";
 		public static string Nie_mozna_zrobic_eksportu_do_xlsx = "Nie można zrobić eksportu do xlsx";
@@ -660,6 +670,7 @@ namespace AnalizaSprzedazy
 		public static string Pokwitowanie_wplaty = "Pokwitowanie wpłaty";
 		public static string Pomoc = "&Pomoc";
 		public static string Poprzedni_wydruk = "Poprzedni wydruk";
+		public static string Posiadasz_aktualna_wersje_programu = "Posiadasz aktualną wersję programu";
 		public static string Potwierdzenie_wydania_dokumentu = "Potwierdzenie wydania dokumentu";
 		public static string Potwierdzenie_wydr_zaleglych_rapdob = "Potwierdzenie wydr. zaległych rap.dob.";
 		public static string Potwierdzenie_zapisu_na_karte = "Potwierdzenie zapisu na kartę";
@@ -667,6 +678,7 @@ namespace AnalizaSprzedazy
 		public static string Program = "Pro&gram";
 		public static string Program_nie_obsluguje_podlaczonego_urzadzenia = "Program nie obsługuje podłączonego urządzenia";
 		public static string Program_zostal_zaktualizowanyAktualna_wersja = "Program został zaktualizowany.\nAktualna wersja";
+		public static string Program_zostanie_zresetowany = "Program zostanie zresetowany";
 		public static string Przeglad_serwisowy = "Przegląd serwisowy";
 		public static string Przerwano_odczyt = "Przerwano odczyt";
 		public static string Przerwano_wydruk = "Przerwano wydruk";

@@ -11,48 +11,6 @@ using excelw;
 
 namespace WindowsFormsApplication1 {
     public partial class Form1 : Form {
-        private void ustawLabel(int color) {
-            if (statusStrip1.InvokeRequired)
-            {
-                ustawLabelDelegate d = new ustawLabelDelegate(ustawLabel);
-                statusStrip1.Invoke(d, new Object[] { color });
-            }
-            else
-            {
-                if (color < 0)
-                {
-                    labelA.BackColor = Color.Red;
-                    labelA.Text = "!";
-                }
-                else if (color == 1)
-                {
-                    labelA.BackColor = Color.Green;
-                    labelA.Text = "!";
-                }
-                else if (color == 0)
-                {
-                    labelA.BackColor = Color.Blue;
-                    labelA.Text = "-";
-                }
-            }
-        }
-
-        private void labelA_Click(object sender, EventArgs e)
-        {
-            if (jestBlad)
-            {
-                blad(podpowiedz);
-                return;
-            }
-            if (jestAktualizacja)
-            {
-                if (pytanie("Jest dostępna aktualizacja programu.\nChcesz ją pobrać?") == System.Windows.Forms.DialogResult.Yes)
-                    aktualizuj();
-            }
-            else
-                info(podpowiedz);
-        }
-
         #region MENU_GŁÓWNE
 
         private void toolStripMenuItem8_Click_1(object sender, EventArgs e)
