@@ -29,8 +29,8 @@ namespace AnalizaSprzedazy
         /// <summary>
         /// Maps the PrintoutName attribute of an Action element to the label shown in the type
         /// column. chkRow and cNiefiskalne_CheckedChanged filter rows by comparing these labels
-        /// with "paragon" and "raport dobowy", ignoring case, so renaming the "rcpt" or "rep.day"
-        /// label breaks those filters. The empty key maps to an empty label.
+        /// with Lang.Paragon and Lang._____Raport_dobowy, ignoring case: the labels Form1.ustawInterfejs
+        /// puts under "rcpt" and "rep.day" in the chosen language. The empty key maps to an empty label.
         /// </summary>
         public static Dictionary<string, string> printDictionary = new Dictionary<string, string>() {
 { "", "" },
@@ -247,7 +247,7 @@ namespace AnalizaSprzedazy
         /// <param name="s">Informacja do wyświetlenia.</param>
         public void blad(string s)
         {
-            MessageBox.Show(this, s, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this, s, Lang.Blad, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace AnalizaSprzedazy
         /// <param name="s">Informacja do wyświetlenia.</param>
         public void info(string s)
         {
-            MessageBox.Show(this, s, "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(this, s, Lang.Informacja, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace AnalizaSprzedazy
         public DialogResult pytanie(string s)
         {
             // The default button is the second one, so pressing Enter answers No.
-            return MessageBox.Show(this, s, "Pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
+            return MessageBox.Show(this, s, Lang.Pytanie, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
         }
 
         private void bDukuj_Click(object sender, EventArgs e)
@@ -400,7 +400,7 @@ namespace AnalizaSprzedazy
                     if (typUtraty == "rep.day")
                         numerParagonu = "";
                     if (anulowany)
-                        numerParagonu = "anulowany";
+                        numerParagonu = Lang.anulowany;
                     string str;
                     try
                     {
@@ -560,33 +560,33 @@ namespace AnalizaSprzedazy
 
         private void cParagony_CheckedChanged(object sender, EventArgs e)
         {
-            chkRow(cParagony, "paragon");
+            chkRow(cParagony, Lang.Paragon);
         }
 
         private void cRaport_CheckedChanged(object sender, EventArgs e)
         {
-            chkRow(cRaport, "raport dobowy");
+            chkRow(cRaport, Lang._____Raport_dobowy);
         }
 
         /// <summary>
-        /// Handles the "others" category, meaning every row whose label is neither "paragon" nor
-        /// "raport dobowy", including rows with an unknown printout type.
+        /// Handles the "others" category, meaning every row whose label is neither Lang.Paragon nor
+        /// Lang._____Raport_dobowy, including rows with an unknown printout type.
         /// </summary>
         private void cNiefiskalne_CheckedChanged(object sender, EventArgs e)
         {
             if (cNiefiskalne.Checked)
             {
                 foreach (DataGridViewRow row in listaWydrukow.Rows)
-                    if (!((row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals("paragon", StringComparison.InvariantCultureIgnoreCase))
-                        || (row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals("raport dobowy", StringComparison.InvariantCultureIgnoreCase))))
+                    if (!((row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals(Lang.Paragon, StringComparison.InvariantCultureIgnoreCase))
+                        || (row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals(Lang._____Raport_dobowy, StringComparison.InvariantCultureIgnoreCase))))
                         row.Visible = true;
             }
             else
             {
                 foreach (DataGridViewRow row in listaWydrukow.Rows)
                 {
-                    if (!((row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals("paragon", StringComparison.InvariantCultureIgnoreCase))
-                        || (row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals("raport dobowy", StringComparison.InvariantCultureIgnoreCase))))
+                    if (!((row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals(Lang.Paragon, StringComparison.InvariantCultureIgnoreCase))
+                        || (row.Cells[KOLUMNA_TYP_WYDRUKU].Value.ToString().Equals(Lang._____Raport_dobowy, StringComparison.InvariantCultureIgnoreCase))))
                     {
                         if (row.Selected)
                             selHidden = true;
@@ -628,7 +628,7 @@ namespace AnalizaSprzedazy
                 // is asked below instead. The file's attributes are reset before deletion so that
                 // a read-only file can still be removed.
                 SaveFileDialog dialogzapisu = new SaveFileDialog();
-                dialogzapisu.Filter = "Adobe Acrobat PDF (*.pdf)|*.pdf";
+                dialogzapisu.Filter = Lang.Adobe_Acrobat_PDF + " (*.pdf)|*.pdf";
                 dialogzapisu.FileName = "";
                 dialogzapisu.CreatePrompt = false;
                 dialogzapisu.OverwritePrompt = false;
@@ -641,7 +641,7 @@ namespace AnalizaSprzedazy
                 {
                     if (File.Exists(nazwapliku))
                     {
-                        if (pytanie("Plik " + nazwapliku + " już istnieje.\r\nSkasować?") == DialogResult.Yes)
+                        if (pytanie(string.Format(Lang.Plik__juz_istniejeSkasowac, nazwapliku)) == DialogResult.Yes)
                         {
                             File.SetAttributes(nazwapliku, FileAttributes.Normal);
                             File.Delete(nazwapliku);
@@ -655,7 +655,7 @@ namespace AnalizaSprzedazy
                 catch (Exception ex)
                 {
                     fileFunctions.loguj(ex.ToString());
-                    blad("Brak dostępu do pliku");
+                    blad(Lang.Brak_dostepu_do_pliku);
                     return;
                 }
                 FileStream plikpdf = new FileStream(nazwapliku, FileMode.Create);
@@ -668,7 +668,7 @@ namespace AnalizaSprzedazy
                 ppf.PageEvent = new peh();
                 dok.AddAuthor("TELNELIX S.A.");
                 dok.AddSubject("Analiza karty pamięci");
-                dok.AddTitle("Kopie wydruków");
+                dok.AddTitle(Lang.Kopie_wydrukow);
                 dok.AddCreationDate();
                 dok.Open();
                 FontFactory.RegisterDirectory(@"c:\windows\Fonts");
@@ -684,7 +684,7 @@ namespace AnalizaSprzedazy
                 // This is the same single-byte ISO-8859-2 encoding that was used for danePliku, so
                 // each byte index in tmp lines up with the same character index in sx.
                 Encoding encoding = Encoding.GetEncoding("ISO8859-2");
-                Paragraph teksty = new Paragraph("Numer unikatowy: " + numerUnikatowy + "; data raportu: " + dataRaportu + "; numer raportu: " + numerRaportu + "\n\n", cp_a);
+                Paragraph teksty = new Paragraph(Lang.Numer_unikatowy + ": " + numerUnikatowy + "; " + Lang.data_raportu + ": " + dataRaportu + "; " + Lang.numer_raportu + ": " + numerRaportu + "\n\n", cp_a);
                 dok.Add(teksty);
                 teksty = new Paragraph();
                 teksty.Alignment = Element.ALIGN_LEFT;
@@ -823,10 +823,10 @@ namespace AnalizaSprzedazy
             // when none occurred.
             if (errors != "")
             {
-                blad("Podczas zapisu pojawiły się błędy:\r\n" + errors);
+                blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\r\n" + errors);
                 return;
             }
-            info("Dane zostały zapisane");
+            info(Lang.Dane_zostaly_zapisane);
         }
 
         private void wydrukKopii_Click(object sender, EventArgs e)
@@ -866,7 +866,7 @@ namespace AnalizaSprzedazy
                 {
                     if (connectDialog.numerUnikatowy != numerUnikatowy)
                     {
-                        blad("Błąd weryfikacji!\nNiezgodny numer unikatowy!");
+                        blad(Lang.Blad_weryfikacjiNiezgodny_numer_unikatowy);
                     }
                     else
                     {
