@@ -910,9 +910,10 @@ namespace AnalizaSprzedazy
             int paragonStart = 0; int paragonKoniec = 0;
             // Rows are scanned in grid order. The first selected row with a receipt number gives
             // the start, and the last gives the end. Selected receipts 5, 7 and 9 request 5 to 9.
+            // A cancelled receipt shows Lang.anulowany in place of its number and is passed over.
             foreach (DataGridViewRow row in listaWydrukow.Rows)
             {
-                if (row.Selected && (row.Cells[1].Value.ToString() != ""))
+                if (row.Selected && (row.Cells[1].Value.ToString() != "") && !Convert.ToBoolean(row.Cells[KOLUMNA_ANULOWANE].Value))
                 {
                     if (paragonStart == 0)
                         paragonStart = Int32.Parse(row.Cells[1].Value.ToString());
