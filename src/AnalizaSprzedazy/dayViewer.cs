@@ -424,8 +424,9 @@ namespace AnalizaSprzedazy
                 Close();
             }
             // Read after the XML so that the stored offsets index this text. The first row is then
-            // shown without waiting for a selection.
-            danePliku = File.ReadAllText(plik, Encoding.GetEncoding("ISO-8859-2"));
+            // shown without waiting for a selection. As in Form1's printout windows, '|' stands for
+            // 'Ś', one character for one, so the offsets stay valid.
+            danePliku = File.ReadAllText(plik, Encoding.GetEncoding("ISO-8859-2")).Replace('|', 'Ś');
             dodajDane(0);
         }
 

@@ -204,19 +204,23 @@ namespace AnalizaSprzedazy.Tests
         {
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczyt(Ui.Start(Ui.KopiaDanych()), okna);
-                string tekst = null;
+                Form1 f = Odczyt(Ui.Start(Ui.KopiaDanych("karta2")), okna);
+                string raport = null, tekst = null;
                 Podglad(f, okna, v =>
                 {
-                    Zaznacz(v, 3);
+                    Zaznacz(v, 2);
+                    raport = Ui.Pole<RichTextBox>(v, "poleText").Text;
+                    Zaznacz(v, 0);
                     tekst = Ui.Pole<RichTextBox>(v, "poleText").Text;
                 });
                 Assert.Equal("", okna.Wszystkie);
-                Assert.Contains("nr wydr.4\n", tekst);
-                Assert.Contains("MASLO 200G", tekst);
-                Assert.Contains("ZAPŁACONO BON PLN", tekst);
-                Assert.DoesNotContain("nr wydr.1", tekst);
-                Assert.DoesNotContain("RAPORT DOBOWY", tekst);
+                Assert.Contains("RAPORT FISKALNY DOBOWY", raport);
+                Assert.DoesNotContain("nr wydr.1", raport);
+                // the receipt's own lines, Polish letters and the '|' the register writes for 'Ś'
+                Assert.Contains("nr wydr.1\n", tekst);
+                Assert.Contains("ŻUBRÓWKA 0,5L\n", tekst);
+                Assert.Contains("ŚMIETANA 18%", tekst);
+                Assert.DoesNotContain("RAPORT", tekst);
                 Ui.Zamknij(f);
             }
         }
