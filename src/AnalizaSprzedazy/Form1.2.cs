@@ -225,6 +225,7 @@ namespace AnalizaSprzedazy
 				sprzedazLaczna.Rows.Clear();
 				opakowaniaLacznie.Rows.Clear();
 				platnosciWCalymOkresieMenuItem.DropDownItems.Clear();
+				usługiCzasoweWCałymOkresieToolStripMenuItem.DropDownItems.Clear();
 
 				if (cStawka.Checked)
 				{

@@ -3,6 +3,8 @@
  * read and opens Wykres.
  */
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -10,74 +12,433 @@ namespace AnalizaSprzedazy
 {
     public partial class Form1 : Form
     {
-        private void bestselleryToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            // Issue: Charts
+        private void bestselleryToolStripMenuItem_Click(object sender, EventArgs e) {
+            try {
+                fileWatcher.EnableRaisingEvents = false;
+                List<nv> towary = new List<nv>();
+                if (daneTowarow.RowCount == 0) {
+                    blad(Lang.Brak_danych_o_sprzedazy);
+                    return;
+                }
+                foreach (DataGridViewRow dr in daneTowarow.Rows) {
+                    if (dr.Visible) {
+                        nv tw = new nv();
+                        tw.name = dr.Cells[0].Value.ToString();
+                        tw.value = double.Parse(dr.Cells[2].Value.ToString());
+                        towary.Add(tw);
+                    }
+                }
+
+                towary.Sort(new Comparison<nv>((nv nv1, nv nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
+                int liczba = 10;
+
+                if (towary.Count > 10) {
+                    for (; liczba < towary.Count && towary[liczba - 1].value == towary[liczba].value; liczba++) ;
+                } else {
+                    liczba = towary.Count;
+                }
+
+                string tytul = Lang.Bestsellery_w_wybranym_dniu.Replace("&", "") + ": " + listaDob.CurrentRow.Cells[1].Value;
+
+                string[] ss = new string[liczba];
+                double[] dd = new double[liczba];
+
+                for (int i = 0; i < liczba; i++) {
+                    ss[i] = towary[i].name;
+                    dd[i] = towary[i].value;
+                }
+
+                new Wykres(ss, dd, tytul).ShowDialog(this);
+            } finally {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
-        private void bestselleryZaCałyOkresToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            // Issue: Charts
+        private void bestselleryZaCałyOkresToolStripMenuItem_Click(object sender, EventArgs e) {
+            try {
+                fileWatcher.EnableRaisingEvents = false;
+                List<nv> towary = new List<nv>();
+
+                foreach (DataGridViewRow dr in sprzedazLaczna.Rows) {
+                    if (dr.Visible) {
+                        nv tw = new nv();
+                        tw.name = dr.Cells[0].Value.ToString();
+                        tw.value = double.Parse(dr.Cells[2].Value.ToString());
+                        towary.Add(tw);
+                    }
+                }
+
+                towary.Sort(new Comparison<nv>((nv nv1, nv nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
+                int liczba = 10;
+
+                if (towary.Count > 10) {
+                    for (; liczba < towary.Count && towary[liczba - 1].value == towary[liczba].value; liczba++) ;
+                } else {
+                    liczba = towary.Count;
+                }
+
+                string tytul = Lang.Bestsellery_w_calym_okresie.Replace("&", "");
+
+                string[] ss = new string[liczba];
+                double[] dd = new double[liczba];
+
+                for (int i = 0; i < liczba; i++) {
+                    ss[i] = towary[i].name;
+                    dd[i] = towary[i].value;
+                }
+
+                new Wykres(ss, dd, tytul).ShowDialog(this);
+            } finally {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
+        /// <summary>
+        /// Charts one bar per listed day, labelled with column 1.
+        /// </summary>
         private void dobowyDlaCałegoOkresuToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue: Charts
+            try
+            {
+                fileWatcher.EnableRaisingEvents = false;
+                double[] ilosc = new double[listaDob.RowCount];
+                string[] dni = new string[listaDob.RowCount];
+                for (int i = 0; i < listaDob.RowCount; i++)
+                {
+                    // Column 5 must hold a boxed double, or this cast throws.
+                    ilosc[i] = (double) listaDob.Rows[i].Cells[5].Value;
+                    dni[i] = listaDob.Rows[i].Cells[1].Value.ToString();
+                }
+                Wykres wyk = new Wykres(dni, ilosc, Lang.Sprzedaz_w_calym_okresie.Replace("&", ""));
+                wyk.ShowDialog(this);
+            }
+            finally
+            {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
-        private void formyPłatnościToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
-        {
-            // Issue: Charts
+        private void formyPłatnościToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e) {
+            try {
+                fileWatcher.EnableRaisingEvents = false;
+                string formaPlatnosci = e.ClickedItem.Text;
+                DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                double[] wartosci = new double[24];
+
+                if (formaPlatnosci == platnosciLacznie) {
+                    foreach (string s in daneDoby.platnosci.Keys) {
+                        for (int i = 0; i < 24; i++) {
+                            wartosci[i] += ((long[])daneDoby.platnosci[s])[i] / 100.0;
+                        }
+                    }
+                } else {
+                    for (int i = 0; i < 24; i++) {
+                        wartosci[i] = ((long[])daneDoby.platnosci[formaPlatnosci])[i]/100.0;
+                    }
+                }
+
+                string tytul = formaPlatnosci + "; " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
+                string[] godziny=new string[24];
+
+                for (int i = 0; i < godziny.Length;i++){ godziny[i] = i.ToString(); }
+
+                new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+            } finally {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
+        /// <summary>
+        /// Shows a 24-bar chart of the current day's hourly sales. The file watcher stays off while
+        /// the modal chart is open.
+        /// </summary>
         private void godzinowyDlaWybranejDobyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue: Charts
+            try
+            {
+                fileWatcher.EnableRaisingEvents = false;
+                double[] ilosc = ((DaneDoby)listaDob.CurrentRow.Cells[7].Value).sprzedazGodzinowa;
+                string godziny = Lang.Sprzedaz_w_wybranym_dniu_godzinowo.Replace("&", "") + ": " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " +
+                                 listaDob.CurrentRow.Cells[1].Value.ToString() + "; " +
+                                 listaDob.CurrentRow.Cells[2].Value.ToString();
+                string[] godz = new string[24];
+                for (int i = 0; i < godz.Length; i++)
+                    godz[i] = i.ToString();
+                Wykres wyk = new Wykres(godz, ilosc, godziny);
+                wyk.ShowDialog(this);
+            }
+            finally
+            {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
-        private void historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            // Issue: Charts
+        private void historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem_Click(object sender, EventArgs e) {
+            string kodTowaru = "";
+            try {
+                if (taby.SelectedTab == tabSprzedaz) {
+                    kodTowaru = daneTowarow.CurrentRow.Cells[0].Value.ToString();
+                }
+
+                if (taby.SelectedTab == tabLaczna) {
+                    kodTowaru = sprzedazLaczna.CurrentRow.Cells[0].Value.ToString();
+                }
+            } catch (Exception exp) {
+                fileFunctions.loguj(exp.ToString());
+                kodTowaru = "";
+            }
+
+            if (kodTowaru == "") {
+                blad(Lang.Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej);
+                return;
+            }
+
+            List<zmianaCeny> lsk = ((List<zmianaCeny>)listaZmianCen[kodTowaru]);
+            
+            using (historySaleForm hsf = new historySaleForm(lsk, kodTowaru,null)) {
+                hsf.ShowDialog(this);
+            }
+            
         }
 
-        private void historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            // Issue: Charts
+        private void historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem_Click(object sender, EventArgs e) {
+            string kodTowaru = "";
+            try {
+                if (taby.SelectedTab == tabSprzedaz) {
+                    kodTowaru = daneTowarow.CurrentRow.Cells[0].Value.ToString();
+                }
+
+                if (taby.SelectedTab == tabLaczna) {
+                    kodTowaru = sprzedazLaczna.CurrentRow.Cells[0].Value.ToString();
+                }
+            } catch (Exception exp) {
+                fileFunctions.loguj(exp.ToString());
+                kodTowaru = "";
+            }
+
+            if (kodTowaru == "") {
+                blad(Lang.Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej);
+                return;
+            }
+
+            string dzien = listaDob.CurrentRow.Cells[1].Value.ToString();
+            List<zmianaCeny> lsk = ((List<zmianaCeny>)listaZmianCen[kodTowaru]).FindAll(new Predicate<zmianaCeny>((zmianaCeny zc) => { return zc.data.IndexOf(dzien) >= 0; }));
+
+
+            if (lsk.Count == 0) {
+                blad(Lang.Brak_sprzedazy_towaru + " " + kodTowaru + " " + Lang.w_dniu + " " + dzien);
+                return;
+            }
+
+            using (historySaleForm hsf = new historySaleForm(lsk, kodTowaru, dzien)) {
+                hsf.ShowDialog(this);
+            }
+            
         }
 
         private void hourSaleButton_Click(object sender, EventArgs e)
         {
-            // Issue: Charts
+            menuBars.Show(Control.MousePosition);
         }
 
-        private void ilośćParagonówToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            // Issue: Charts
+        private void ilośćParagonówToolStripMenuItem_Click(object sender, EventArgs e) {
+            try {
+                fileWatcher.EnableRaisingEvents = false;
+                int[] tablica = ((DaneDoby)listaDob.CurrentRow.Cells[7].Value).iloscParagonowGodzinowa;
+                double[] wartosci = new double[tablica.Length];
+                for (int i = 0; i < tablica.Length; i++) {
+                    wartosci[i] = tablica[i];
+                }
+
+
+
+                string tytul = Lang.Ilosc_paragonow_w_wybranym_dniu_godzinowo.Replace("&", "") + ": " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
+                string[] godziny = new string[24];
+                for (int i = 0; i < godziny.Length; i++) { godziny[i] = i.ToString(); }
+
+                new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+            }finally{
+                fileWatcher.EnableRaisingEvents = true;
+            }
+        
         }
 
-        private void menuBars_Opening(object sender, CancelEventArgs e)
-        {
-            // Issue: Charts
+        /// <summary>
+        /// Relabels the day's charts for the current day and fills the day's payment forms and
+        /// timed services. With no day chosen (nothing read) the menu does not open.
+        /// </summary>
+        private void menuBars_Opening(object sender, CancelEventArgs e) {
+
+            if (listaDob.CurrentRow == null) {
+                e.Cancel = true;
+                blad(Lang.Nie_odczytano_zadnych_danych);
+                return;
+            }
+
+            string dobaInfo = " (" + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value + ", " + listaDob.CurrentRow.Cells[1].Value + ")" ;
+
+            string towar = "";
+            if (taby.SelectedTab == tabSprzedaz && daneTowarow.CurrentRow != null) {
+                towar = daneTowarow.CurrentRow.Cells[0].Value.ToString();
+            }
+
+            if (taby.SelectedTab == tabLaczna && sprzedazLaczna.CurrentCell != null) {
+                towar = sprzedazLaczna.CurrentRow.Cells[0].Value.ToString();
+            }
+
+            if (towar == "") {
+                historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem.Visible = false;
+                historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem.Visible = false;
+                toolStripMenuItem10.Visible = false;
+            } else {
+                historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem.Visible = true;
+                historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem.Visible = true;
+                toolStripMenuItem10.Visible = true;
+                historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem.Text = Lang.Historia_ceny_sprzedazy_produktu_w_wybranym_dniu + " \"" + towar + "\"" + dobaInfo;
+                historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem.Text = Lang.Historia_ceny_sprzedazy_produktu_w_calym_okresie + " \"" + towar + "\"";
+            }
+
+            godzinowyDlaWybranejDobyToolStripMenuItem.Text = Lang.Sprzedaz_w_wybranym_dniu_godzinowo + dobaInfo;
+            bestselleryToolStripMenuItem.Text = Lang.Bestsellery_w_wybranym_dniu + dobaInfo;
+            ilośćParagonówToolStripMenuItem.Text = Lang.Ilosc_paragonow_w_wybranym_dniu_godzinowo + dobaInfo;
+            formyPłatnościToolStripMenuItem.Text = Lang.Formy_platnosci_w_wybranym_dniu_godzinowo + dobaInfo;
+            usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.Text = Lang.uslugiCzasoweDziennie + dobaInfo;
+
+            formyPłatnościToolStripMenuItem.DropDownItems.Clear();
+            DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+
+            Hashtable formy = daneDoby.platnosci;
+
+            if (formy.Count > 0) {
+                formyPłatnościToolStripMenuItem.Enabled = true;
+
+                foreach (string s in formy.Keys) {
+                    formyPłatnościToolStripMenuItem.DropDownItems.Add(s);
+                }
+
+                if (formy.Count >1) {
+                    formyPłatnościToolStripMenuItem.DropDownItems.Add(new ToolStripSeparator());
+                    formyPłatnościToolStripMenuItem.DropDownItems.Add(platnosciLacznie);
+                }
+            } else {
+                formyPłatnościToolStripMenuItem.Enabled = false;
+            }
+
+            usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.DropDownItems.Clear();
+            List<string> uslugi = daneDoby.nazwyUslugCzasowych;
+
+            if (uslugi != null) {
+                usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.Enabled = true;
+
+                foreach (string s in uslugi) {
+                    usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.DropDownItems.Add(s);
+                }
+
+                if (uslugi.Count >1) {
+                    usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.DropDownItems.Add(new ToolStripSeparator());
+                    usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.DropDownItems.Add(uslugiCzasoweLacznie);
+                }
+            } else {
+                usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.Enabled = false;
+            }
         }
 
         private void toolStripMenuItem7_Click(object sender, EventArgs e)
         {
-            // Issue: Charts
+            godzinowyDlaWybranejDobyToolStripMenuItem.PerformClick();
         }
 
-        private void toolStripMenuItem8_Click(object sender, EventArgs e)
-        {
-            // Issue: Charts
+        private void toolStripMenuItem8_Click(object sender, EventArgs e) {
+            try {
+                fileWatcher.EnableRaisingEvents = false;
+                double[] wartosci = new double[listaDob.RowCount];
+                string[] daty = new string[listaDob.RowCount];
+
+                for (int i = 0; i < listaDob.RowCount; i++) {
+                    DaneDoby o = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
+                    wartosci[i] = double.Parse(o.iloscParagonow);
+                    daty[i] = listaDob.Rows[i].Cells[1].Value.ToString();
+                }
+
+                new Wykres(daty, wartosci, Lang.Ilosc_paragonow_w_calym_okresie.Replace("&", "")).ShowDialog(this);
+            } finally {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
+        /// <summary>
+        /// Charts, day by day, how many timed services of the chosen price list (or of all, for the
+        /// "total" entry) the day holds.
+        /// </summary>
         private void usługiCzasoweWCałymOkresieToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            // Issue: Charts
+            try
+            {
+                fileWatcher.EnableRaisingEvents = false;
+                String nazwaUslugi = e.ClickedItem.Text;
+                double[] wartosci = new double[listaDob.RowCount];
+                String[] opisy = new String[listaDob.RowCount];
+                for (int j = 0; j < listaDob.RowCount; j++)
+                {
+                    DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+                    foreach (Paragon paragon in daneDoby.listaParagonow)
+                    {
+                        if (paragon.uslugiCzasowe != null)
+                        {
+                            foreach (UslugaCzasowa usluga in paragon.uslugiCzasowe)
+                            {
+                                if (nazwaUslugi == uslugiCzasoweLacznie || usluga.numerCennika.ToString() == nazwaUslugi)
+                                {
+                                    wartosci[j] += 1;
+                                }
+                            }
+                        }
+                    }
+                    opisy[j] = listaDob.Rows[j].Cells[1].Value.ToString();
+                }
+                new Wykres(opisy, wartosci, Lang.uslugaCzasowa + " \"" + nazwaUslugi + "\"").ShowDialog(this);
+            }
+            finally
+            {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
 
+        /// <summary>
+        /// Charts how many timed services of the chosen price list (or of all, for the "total"
+        /// entry) began in each hour of the current day.
+        /// </summary>
         private void usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            // Issue: Charts
+            try
+            {
+                fileWatcher.EnableRaisingEvents = false;
+                String nazwaUslugi = e.ClickedItem.Text;
+                DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                double[] wartosci = new double[24];
+                foreach (Paragon paragon in daneDoby.listaParagonow)
+                {
+                    if (paragon.uslugiCzasowe != null)
+                    {
+                        foreach (UslugaCzasowa usluga in paragon.uslugiCzasowe)
+                        {
+                            if (nazwaUslugi == uslugiCzasoweLacznie || usluga.numerCennika.ToString() == nazwaUslugi)
+                            {
+                                wartosci[usluga.poczatekUslugi.Hour] += 1;
+                            }
+                        }
+                    }
+                }
+                string tytul = Lang.uslugaCzasowa + " \"" + nazwaUslugi + "\"; " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
+                string[] godziny = new string[24];
+                for (int i = 0; i < godziny.Length; i++) { godziny[i] = i.ToString(); }
+
+                new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+            }
+            finally
+            {
+                fileWatcher.EnableRaisingEvents = true;
+            }
         }
     }
 }

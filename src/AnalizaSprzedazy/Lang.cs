@@ -368,6 +368,7 @@ namespace AnalizaSprzedazy
 		public static string Brak_pliku = "Brak pliku";
 		public static string Brak_pliku_jezyka = "Brak pliku języka: ";
 		public static string Brak_STX_w_odpowiedzi = "Brak STX w odpowiedzi";
+		public static string Brak_sprzedazy_towaru = "Brak sprzedaży towaru";
 		public static string Brak_wydrukow_spelniajacych_wybrane_filtry = "Brak wydruków spełniających wybrane filtry";
 		public static string Brak_zakonczonych_paragonow = "Brak zakończonych paragonów";
 		public static string Byte = " bajt";
@@ -825,6 +826,7 @@ namespace AnalizaSprzedazy
 		public static string Wybierz_folder = "&Wybierz folder";
 		public static string Wybierz_katalog = "Wybierz katalog!";
 		public static string Wybierz_opcje_filtrowania = "Wybierz opcje filtrowania!";
+		public static string Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej = "Wybierz towar na zakładce sprzedaży dziennej lub łącznej!";
 		public static string Wybrany_jezyk_jest_juz_aktywny = "Wybrany język jest już aktywny";
 		public static string Wybrany_plik_jezyka_jest_przeznaczony_do_starszej_wersji_programuMoga_pojawic_sie_nieprawidlowosci_w_dzialaniuNa_pewno_zmienic = "Wybrany plik języka jest przeznaczony do starszej wersji programu.\nMogą pojawić się nieprawidłowości w działaniu.\nNa pewno zmienić?";
 		public static string Wyczysc_parametry = "&Wyczyść parametry";

@@ -713,17 +713,6 @@ namespace WindowsFormsApplication1
 		}
 		#endregion
 
-		private void hourSaleButton_Click(object sender, EventArgs e)
-		{
-			menuBars.Show(Control.MousePosition);
-		}
-
-		private void toolStripMenuItem7_Click(object sender, EventArgs e)
-		{
-			godzinowyDlaWybranejDobyToolStripMenuItem.PerformClick();
-		}
-
-
 		/// <summary>
 		/// Opens dayViewer for the right-clicked day. The names of the currently visible rows of
 		/// daneTowarow and the hour filter settings are passed on.
@@ -751,59 +740,5 @@ namespace WindowsFormsApplication1
 			godzminDo.Enabled = godzminOd.Enabled = cSprzedazWGodzinach.Checked;
 		}
 
-		#region Wykresy
-		/// <summary>
-		/// Shows a 24-bar chart of the current day's hourly sales. The file watcher stays off while
-		/// the modal chart is open.
-		/// </summary>
-		private void godzinowyDlaWybranejDobyToolStripMenuItem_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				fileWatcher.EnableRaisingEvents = false;
-				int ktoryWiersz = (int) listaDob.CurrentRow.Cells[6].Value;
-				// The value in column 6 of the current row is used as the row index. Element 19 of
-				// that row's column-7 array holds the hourly amounts, labelled 0 to 23.
-				double[] ilosc = (double[]) ((object[]) (listaDob.Rows[ktoryWiersz].Cells[7].Value))[19];
-				string godziny = "Sprzedaż godzinowa: doba nr " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " +
-								 listaDob.CurrentRow.Cells[1].Value.ToString() + "; " +
-								 listaDob.CurrentRow.Cells[2].Value.ToString();
-				string[] godz = new string[24];
-				for (int i = 0; i < godz.Length; i++)
-					godz[i] = i.ToString();
-				Wykres wyk = new Wykres(godz, ilosc, godziny);
-				wyk.ShowDialog(this);
-			}
-			finally
-			{
-				fileWatcher.EnableRaisingEvents = true;
-			}
-		}
-
-		/// <summary>
-		/// Charts one bar per listed day, labelled with column 1.
-		/// </summary>
-		private void dobowyDlaCałegoOkresuToolStripMenuItem_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				fileWatcher.EnableRaisingEvents = false;
-				double[] ilosc = new double[listaDob.RowCount];
-				string[] dni = new string[listaDob.RowCount];
-				for (int i = 0; i < listaDob.RowCount; i++)
-				{
-					// Column 5 must hold a boxed double, or this cast throws.
-					ilosc[i] = (double) listaDob.Rows[i].Cells[5].Value;
-					dni[i] = listaDob.Rows[i].Cells[1].Value.ToString();
-				}
-				Wykres wyk = new Wykres(dni, ilosc, "Sprzedaż okresowa");
-				wyk.ShowDialog(this);
-			}
-			finally
-			{
-				fileWatcher.EnableRaisingEvents = true;
-			}
-		}
-		#endregion
 	}
 }
