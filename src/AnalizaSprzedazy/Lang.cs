@@ -299,6 +299,7 @@ namespace AnalizaSprzedazy
 		public static string _Zmiana_daty_i_czasu = "Zmiana daty i czasu";
 		public static string _Zmiana_waluty = "Zmiana waluty";
 		public static string Adobe_Acrobat_PDF = "Adobe Acrobat PDF";
+		public static string Aktualizacja_zostala_przerwana = "Aktualizacja została przerwana";
 		public static string Analiza_calosci = "Analiza całości";
 		public static string Analiza_dnia = "Analiza dnia";
 		public static string Analiza_sprzedazy = "Analiza sprzedaży";
@@ -318,6 +319,7 @@ namespace AnalizaSprzedazy
 		public static string Blad_CRC_odebranej_ramki_z_komputera = "Błąd CRC odebranej ramki z komputera";
 		public static string Blad_danych_lub_brak_pliku = "Błąd danych lub brak pliku";
 		public static string Blad_danych_raportu_dobowego = "Błąd danych raportu dobowego";
+		public static string Blad_dekompresji = "Błąd dekompresji:";
 		public static string Blad_komunikacji = "Błąd komunikacji";
 		public static string Blad_odczytu = "Błąd odczytu";
 		public static string Blad_odczytu_danych = "Błąd odczytu danych";
@@ -325,12 +327,16 @@ namespace AnalizaSprzedazy
 		public static string Blad_odczytu_paragonow = "Błąd odczytu paragonów";
 		public static string Blad_odczytu_pliku_xml = "Błąd odczytu pliku xml";
 		public static string Blad_odebranych_danych = "Błąd odebranych danych";
+		public static string Blad_odpowiedzi_z_serwera = "Błąd odpowiedzi z serwera!";
 		public static string Blad_otwarcia_pliku = "Błąd otwarcia pliku";
 		public static string Blad_parzystosci_w_komunikacji_miedzy_modemem_kasowym_a_kasa = "Błąd parzystości w komunikacji między modemem kasowym a kasą";
 		public static string Blad_poczas_backupu_karty = "Błąd poczas backupu karty";
 		public static string Blad_polaczenia = "Błąd połączenia";
+		public static string Blad_polaczenia_FTP = "Błąd połączenia FTP:";
 		public static string Blad_rozszerzony = "Błąd rozszerzony";
 		public static string Blad_skladni_rozkazu_przeslanego_z_komputera = "Błąd składni rozkazu przesłanego z komputera";
+		public static string Blad_usuwania_katalogu = "Błąd usuwania katalogu";
+		public static string Blad_usuwania_pliku = "Błąd usuwania pliku";
 		public static string Blad_w_pliku = "Błąd w pliku";
 		public static string Blad_weryfikacji = "Błąd weryfikacji";
 		public static string blad_weryfikacji_danych = "błąd weryfikacji danych";
@@ -344,10 +350,12 @@ namespace AnalizaSprzedazy
 		public static string Blednie_ustawione_daty_raportow = "Błędnie ustawione daty raportów!";
 		public static string Blednie_ustawione_numery_raportow = "Błędnie ustawione numery raportów!";
 		public static string brak = "brak";
+		public static string Brak_biblioteki_IonicZipdll = "Brak biblioteki Ionic.Zip.dll!";
 		public static string Brak_bledu_danych = "Brak błędu danych";
 		public static string brak_cala_doba = "brak (cała doba)";
 		public static string Brak_danych = "Brak danych!";
 		public static string Brak_danych_dla_tej_doby = "Brak danych dla tej doby";
+		public static string Brak_danych_do_eksportu = "Brak danych do eksportu!";
 		public static string Brak_danych_na_karcie = "Brak danych na karcie";
 		public static string Brak_danych_o_opakowaniach = "Brak danych o opakowaniach!";
 		public static string Brak_danych_o_sprzedazy = "Brak danych o sprzedaży!";
@@ -366,7 +374,9 @@ namespace AnalizaSprzedazy
 		public static string Brak_plikow_spelniajacych_podany_filtr = "Brak plików spełniających podany filtr";
 		public static string Brak_plikow_w_podanej_lokalizacji = "Brak plików w podanej lokalizacji";
 		public static string Brak_pliku = "Brak pliku";
+		public static string Brak_pliku_indexxml_w_podanej_lokalizacji = "Brak pliku index.xml w podanej lokalizacji";
 		public static string Brak_pliku_jezyka = "Brak pliku języka: ";
+		public static string Brak_pliku_pomocy = "Brak pliku pomocy!";
 		public static string Brak_STX_w_odpowiedzi = "Brak STX w odpowiedzi";
 		public static string Brak_sprzedazy_towaru = "Brak sprzedaży towaru";
 		public static string Brak_wydrukow_spelniajacych_wybrane_filtry = "Brak wydruków spełniających wybrane filtry";
@@ -385,6 +395,7 @@ namespace AnalizaSprzedazy
 		public static string Czekaj_trwa_analiza = "Czekaj, trwa analiza...";
 		public static string Czekaj_trwa_drukowanie = "Czekaj, trwa drukowanie...";
 		public static string Czekaj_trwa_odczyt = "Czekaj, trwa odczyt...";
+		public static string Czekaj_trwa_pobieranie = "Czekaj, trwa pobieranie...";
 		public static string Czekaj_trwa_zapis = "Czekaj, trwa zapis...";
 		public static string Czy_chcesz_przed_wydrukiem_zweryfikowac_dane_z_urzadzeniem = "Czy chcesz przed wydrukiem zweryfikować dane z urządzeniem?";
 		public static string Czy_na_pewno_zmienic_jezyk_na = "Czy na pewno zmienić język na ";
@@ -489,6 +500,9 @@ namespace AnalizaSprzedazy
 		public static string Informacja_podstawowe = "Informacja podstawowe:";
 		public static string Informacje = "Informacje";
 		public static string Jak_dziala_skojarzenie = "Jak działa skojarzenie?";
+		public static string Jest_dostepna_aktualizacja = "Jest dostępna aktualizacja";
+		public static string Jest_dostepna_aktualizacja_programuChcesz_ja_pobrac = "Jest dostępna aktualizacja programu.\nChcesz ją pobrać?";
+		public static string Jest_dostepna_nowsza_wersja_programuCzy_chcesz_ja_pobrac = "Jest dostępna nowsza wersja programu.\nCzy chcesz ją pobrać?";
 		public static string jest_na_koncu = "jest na końcu";
 		public static string jest_na_poczatku = "jest na początku";
 		public static string Jezyk = "Język";
@@ -561,6 +575,7 @@ namespace AnalizaSprzedazy
 		public static string Nie_mozna_wydrukowac_danych_z_kopii = "Nie można wydrukować danych z kopii";
 		public static string Nie_mozna_wykonac_wydruku = "Nie można wykonać wydruku";
 		public static string Nie_mozna_zainicjowac_drukarki_do_odczytu_Blad = "Nie można zainicjować drukarki do odczytu. Błąd";
+		public static string Nie_mozna_zaktualizowac = "Nie można zaktualizować!";
 		public static string Nie_mozna_zmienic_ustawien_skojarzenia_pliku_Uruchom_program_jako_administrator = "Nie można zmienić ustawień skojarzenia pliku! Uruchom program jako administrator";
 		public static string Nie_mozna_zrobic_eksportu_do_pdf = "Nie można zrobić eksportu do pdf";
 		public static string Nie_mozna_zrobic_eksportu_do_xlsx = "Nie można zrobić eksportu do xlsx";
@@ -647,6 +662,7 @@ namespace AnalizaSprzedazy
 		public static string Podana_sciezka_nie_istniejeNie_mozna_zrobic_odczytu = "Podana ścieżka nie istnieje!\nNie można zrobić odczytu!";
 		public static string Podany_plik_nie_istnieje = "Podany plik nie istnieje";
 		public static string Podczas_odczytu_pojawily_sie_bledy = "Podczas odczytu pojawiły się błędy";
+		public static string Podczas_usuwania_pojawily_sie_bledy = "Podczas usuwania pojawiły się błędy";
 		public static string Podczas_wydruku_pojawily_sie_bledy = "Podczas wydruku pojawiły się błędy";
 		public static string Podczas_zapisu_pojawily_sie_bledy = "Podczas zapisu pojawiły się błędy";
 		public static string Podsumowanie_sprzedazy = "Podsumowanie sprzedaży";
@@ -660,6 +676,7 @@ namespace AnalizaSprzedazy
 		public static string Pokwitowanie_wplaty = "Pokwitowanie wpłaty";
 		public static string Pomoc = "&Pomoc";
 		public static string Poprzedni_wydruk = "Poprzedni wydruk";
+		public static string Posiadasz_aktualna_wersje_programu = "Posiadasz aktualną wersję programu";
 		public static string Potwierdzenie_wydania_dokumentu = "Potwierdzenie wydania dokumentu";
 		public static string Potwierdzenie_wydr_zaleglych_rapdob = "Potwierdzenie wydr. zaległych rap.dob.";
 		public static string Potwierdzenie_zapisu_na_karte = "Potwierdzenie zapisu na kartę";
@@ -667,6 +684,7 @@ namespace AnalizaSprzedazy
 		public static string Program = "Pro&gram";
 		public static string Program_nie_obsluguje_podlaczonego_urzadzenia = "Program nie obsługuje podłączonego urządzenia";
 		public static string Program_zostal_zaktualizowanyAktualna_wersja = "Program został zaktualizowany.\nAktualna wersja";
+		public static string Program_zostanie_zresetowany = "Program zostanie zresetowany";
 		public static string Przeglad_serwisowy = "Przegląd serwisowy";
 		public static string Przerwano_odczyt = "Przerwano odczyt";
 		public static string Przerwano_wydruk = "Przerwano wydruk";
@@ -776,6 +794,8 @@ namespace AnalizaSprzedazy
 		public static string uslugaCzasowa = "Usługi czasowe";
 		public static string UslugiCzasowe_lacznie = "Usługi czasowe łącznie";
 		public static string uslugiCzasoweDziennie = "Usługi &czasowe w wybranym dniu godzinowo";
+		public static string uslugiCzasoweExportDziennie = "Usługi czasowe w wybranym dniu";
+		public static string uslugiCzasoweExportDzienPoDniu = "Usługi czasowe dzień po dniu";
 		public static string uslugiCzasoweExportTotal = "Usługi czasowe łącznie";
 		public static string uslugiCzasoweLacznie = "&Usługi czasowe w całym okresie";
 		public static string Ustawienia = "Ustawienia";
@@ -783,11 +803,16 @@ namespace AnalizaSprzedazy
 		public static string Ustawienie_stawek = "Ustawienie stawek";
 		public static string Usun_filtr_podgladu = "Usuń filtr podglądu";
 		public static string Usun_plik_doby_z_dysku = "&Usuń plik doby z dysku";
+		public static string Usunietych_katalogow = "Usuniętych katalogów";
+		public static string Usunietych_plikow = "Usuniętych plików";
 		public static string Uwzgledniaj_paragony_anulowane = "Uwzględniaj paragony &anulowane";
 		public static string Uwzgledniaj_sprzedaz_tylko_w_godzinach = "Uwzględniaj sprzedaż tylko w godzinach";
 		public static string Uwzglednienie_paragonow_anulowanych = "Uwzględnienie paragonów anulowanych";
 		public static string Uzywaj_domyslnej_sciezki_otwarcia = "&Używaj domyślnej ścieżki otwarcia";
+		public static string W_danych_kopii_sa_bledy = "W danych kopii są błędy";
 		public static string w_dniu = "w dniu";
+		public static string W_podanej_lokalizacji_znaleziono_wiecej_niz__plik_indexxml = "W podanej lokalizacji znaleziono więcej niż 1 plik index.xml";
+		public static string W_podanej_sciezce_znajduja_sie_pliki_niebedace_czescia_danych_kopii_elektronicznejCzy_chcesz_je_usunac = "W podanej ścieżce znajdują się pliki niebędące częścią danych kopii elektronicznej\nCzy chcesz je usunąć?";
 		public static string Waluta = "Waluta";
 		public static string Wartosc = "Wartość";
 		public static string Wartosc_calk_zwrotow = "Wartość całk. zwrotów";
@@ -818,12 +843,14 @@ namespace AnalizaSprzedazy
 		public static string Wplata_do_kasy = "Wpłata do kasy";
 		public static string Wprowadzanie_naglowka = "Wprowadzanie nagłówka";
 		public static string Wprowadzenie_naglowka = "Wprowadzenie nagłówka";
+		public static string Wskazane_dane_kopii_elektronicznej_sa_prawidlowe = "Wskazane dane kopii elektronicznej są prawidłowe";
 		public static string Wszystkich_plikow = "Wszystkich plików";
 		public static string wszystkie_wydruki = "wszystkie wydruki";
 		public static string Wszystko = "&Wszystko";
 		public static string Wybierz_dane_do_wydruku = "Wybierz dane do wydruku";
 		public static string Wybierz_etykiete_karty = "Wybierz etykietę karty!";
 		public static string Wybierz_folder = "&Wybierz folder";
+		public static string Wybierz_folder_z_danymi = "Wybierz folder z danymi...";
 		public static string Wybierz_katalog = "Wybierz katalog!";
 		public static string Wybierz_opcje_filtrowania = "Wybierz opcje filtrowania!";
 		public static string Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej = "Wybierz towar na zakładce sprzedaży dziennej lub łącznej!";
@@ -861,6 +888,7 @@ namespace AnalizaSprzedazy
 		public static string Zamknij = "&Zamknij";
 		public static string Zapelnianie_pamieci_fiskalnej = "Zapełnianie pamięci fiskalnej";
 		public static string Zapis_zostal_przerwany = "Zapis został przerwany";
+		public static string Zapisano__poz = "Zapisano {0} poz.";
 		public static string Zapisz = "&Zapisz";
 		public static string Zapisz_wydruk_do_pliku_PDF = "Zapisz wydruk do pliku PDF";
 		public static string Zastosowano_filtr_odczytu = "(Zastosowano filtr odczytu)";
