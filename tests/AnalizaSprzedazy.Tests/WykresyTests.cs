@@ -204,7 +204,10 @@ namespace AnalizaSprzedazy.Tests
                 TabControl taby = Pozycja<TabControl>("taby");
                 taby.SelectedTab = Pozycja<TabPage>("tabLaczna");
                 Ui.Pompuj(100);
-                w = Wykres(() => Pozycja<ToolStripMenuItem>("historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem"));
+                // the total grid's context menu "Sprzedaż CHLEB" is wired to the period history
+                Pozycja<ToolStripMenuItem>("SprzedażCalaMenuSTrip").PerformClick();
+                Assert.True(Ui.Czekaj(() => wykresy.Count == 2, 5000), o.Wszystkie);
+                w = wykresy[1];
                 Assert.Equal("Historia sprzedaży towaru CHLEB", inne[1].Text);
                 Assert.Equal(new[] { 2.0, 1.0, 10.0 }, w.Wartosci);
 
