@@ -100,10 +100,14 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(50.3, w.Wartosci.Sum(), 6);
                 Assert.Equal("Sprzedaż w wybranym dniu &godzinowo (doba numer 2, 05.01.2016)", Pozycja<ToolStripMenuItem>("godzinowyDlaWybranejDobyToolStripMenuItem").Text);
 
-                // the day list's "Wykres sprzedaży" opens the same chart
+                // right-click on day 1, "Wykres sprzedaży": the same chart for that day
+                DataGridView listaDob = Pozycja<DataGridView>("listaDob");
+                Ui.Wywolaj(f, "listaDob_CellMouseUp", listaDob, new DataGridViewCellMouseEventArgs(0, 0, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
                 Pozycja<ToolStripMenuItem>("menuDobyWykresSprzedazy").PerformClick();
                 Assert.True(Ui.Czekaj(() => wykresy.Count == 2, 5000), o.Wszystkie);
-                Assert.Equal(w.Wartosci, wykresy[1].Wartosci);
+                Pozycja<ContextMenuStrip>("menuDoby").Close();
+                Assert.Equal("Sprzedaż w wybranym dniu godzinowo: doba numer 1; 04.01.2016; ABC12345678", wykresy[1].Tytul);
+                Assert.Equal(9.9, wykresy[1]["9"], 6);
 
                 w = Wykres(() => Pozycja<ToolStripMenuItem>("dobowyDlaCałegoOkresuToolStripMenuItem"));
                 Assert.Equal("Sprzedaż w całym okresie", w.Tytul);
