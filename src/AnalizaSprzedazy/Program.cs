@@ -12,7 +12,9 @@ using System.Reflection;
 namespace AnalizaSprzedazy {
     public partial class Form1 : Form {
 
-        void usun() {
+        // The poller closes the splash it was started for: the field may already hold the next
+        // job's splash, which its own poller closes.
+        void usun(Splash splash) {
             Thread.Sleep(200);
             while (true) {
                 if (splash != null && splash.koniec) {
@@ -27,8 +29,8 @@ namespace AnalizaSprzedazy {
         }
 
         void pokazSplash() {
-            splash = new Splash();
-            var th1 = new Thread(usun) { IsBackground = true };
+            Splash s = splash = new Splash();
+            var th1 = new Thread(() => usun(s)) { IsBackground = true };
             th1.Start();
             // ShowDialog blocks until the poller closes the splash.
             splash.ShowDialog();
