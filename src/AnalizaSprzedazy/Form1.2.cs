@@ -1115,6 +1115,9 @@ namespace AnalizaSprzedazy
 				{
 					listaDob.Rows[0].Cells[0].Selected = true;
 					listaDob.Rows[0].Selected = true;
+					// Mono leaves the keyboard focus on the disabled read button; the day list takes
+					// it, so the form's shortcuts (Ctrl+R) work.
+					listaDob.Focus();
 					wpiszInfo(((string)listaDob.Rows[0].Cells[4].Value));
 					wpiszDane(0);
 				}
