@@ -1113,13 +1113,15 @@ namespace AnalizaSprzedazy
 
 				if (listaDob.RowCount > 0)
 				{
-					listaDob.Rows[0].Cells[0].Selected = true;
-					listaDob.Rows[0].Selected = true;
+					// The day chosen before a repeated read stays current; its data, not the first
+					// day's, fill the grids.
+					listaDob.CurrentRow.Cells[0].Selected = true;
+					listaDob.CurrentRow.Selected = true;
 					// Mono leaves the keyboard focus on the disabled read button; the day list takes
 					// it, so the form's shortcuts (Ctrl+R) work.
 					listaDob.Focus();
-					wpiszInfo(((string)listaDob.Rows[0].Cells[4].Value));
-					wpiszDane(0);
+					wpiszInfo(((string)listaDob.CurrentRow.Cells[4].Value));
+					wpiszDane(listaDob.CurrentRow.Index);
 				}
 				else
 				{

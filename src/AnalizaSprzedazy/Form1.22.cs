@@ -87,6 +87,9 @@ namespace AnalizaSprzedazy
 				// The watcher is turned off so these deletions raise no file events. The finally
 				// block turns it back on, also after an early return.
 				fileWatcher.EnableRaisingEvents = false;
+				// Mono still delivers the watcher's events for these deletions; the latch of
+				// zmianaPliku keeps them from asking a second time.
+				wZmianie = true;
 				string name = listaDob[3, wierszDoby].Value.ToString();
 				if (!File.Exists(name))
 				{
@@ -104,6 +107,7 @@ namespace AnalizaSprzedazy
 				if(pytanie("Plik został usunięty z dysku.\nChcesz ponownie odczytać dane?") == DialogResult.Yes)
 				{
 					ponownyOdczyt = true;
+					wZmianie = false;
 					zmianaPliku();
 				}
 				else ponownyOdczyt = false;
@@ -117,6 +121,7 @@ namespace AnalizaSprzedazy
 			finally
 			{
 				fileWatcher.EnableRaisingEvents = true;
+				wZmianie = false;
 			}
 		}
     }

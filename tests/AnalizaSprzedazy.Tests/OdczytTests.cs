@@ -179,6 +179,9 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("GOTÓWKA PLN 3499@10", Platnosci(f, 0));
                 Assert.Equal("Wartość raportu dobowego: 1 605,20. Suma wartości (bez rabatów i narzutów na paragon): 1 605,20", Ui.Wywolaj(f, "pobierzStatus"));
 
+                Odczyt(f);   // a repeated read keeps the chosen day, in the grids as in the info panel
+                Assert.Equal(new[] { "CUKIER 1KG", "EKSPRES DO KAWY", "KAWA ZIARNISTA 1KG" }, Kolumna(f, "daneTowarow"));
+                Assert.Equal("1/0002 (11.01.2016r, g. 09:30)", Kolumna(f, "poleInfo", 1)[0]);
                 okna.Teksty.Clear();
                 Ui.Kliknij(f, "Form1_KeyDown", new KeyEventArgs(Keys.Control | Keys.R));
                 Assert.True(Ui.Czekaj(() => okna.Wszystkie.StartsWith("wydruki:")), okna.Wszystkie);
