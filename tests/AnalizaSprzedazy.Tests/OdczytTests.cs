@@ -168,6 +168,7 @@ namespace AnalizaSprzedazy.Tests
                 Form1 f = Ui.Start(karta);
                 Ui.Pole<CheckBox>(f, "cAnulowane").Checked = true;
                 Odczyt(f);
+                Assert.True(Ui.Pole<DataGridView>(f, "listaDob").Focused);   // the keys (Ctrl+R) go to the day list
                 WybierzDobe(f, 1);
                 Assert.Equal(new[] { "CUKIER 1KG", "EKSPRES DO KAWY", "KAWA ZIARNISTA 1KG" }, Kolumna(f, "daneTowarow"));
                 Assert.Equal("EKSPRES DO KAWY|A|1|1 499,00|False", Wiersz(f, "daneTowarow", "EKSPRES DO KAWY"));
@@ -178,6 +179,9 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("GOTÓWKA PLN 3499@10", Platnosci(f, 0));
                 Assert.Equal("Wartość raportu dobowego: 1 605,20. Suma wartości (bez rabatów i narzutów na paragon): 1 605,20", Ui.Wywolaj(f, "pobierzStatus"));
 
+                Odczyt(f);   // a repeated read keeps the chosen day, in the grids as in the info panel
+                Assert.Equal(new[] { "CUKIER 1KG", "EKSPRES DO KAWY", "KAWA ZIARNISTA 1KG" }, Kolumna(f, "daneTowarow"));
+                Assert.Equal("1/0002 (11.01.2016r, g. 09:30)", Kolumna(f, "poleInfo", 1)[0]);
                 okna.Teksty.Clear();
                 Ui.Kliknij(f, "Form1_KeyDown", new KeyEventArgs(Keys.Control | Keys.R));
                 Assert.True(Ui.Czekaj(() => okna.Wszystkie.StartsWith("wydruki:")), okna.Wszystkie);
