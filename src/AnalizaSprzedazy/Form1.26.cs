@@ -9,14 +9,26 @@ namespace AnalizaSprzedazy
 {
     public partial class Form1 : Form
     {
-        private void toolStripMenuItem11_Click(object sender, EventArgs e)
-        {
-            // Issue: Printing: reports, filtered receipt copies and the printout window
-        }
-
         private void toolStripMenuItem8_Click_1(object sender, EventArgs e)
         {
-            // Issue: Printing: reports, filtered receipt copies and the printout window
+            PrintDialog pr = new PrintDialog();
+            pr.UseEXDialog = true;
+            if (prints.ps != null)
+                pr.PrinterSettings = prints.ps;
+            if (pr.ShowDialog(this) == DialogResult.OK)
+            {
+                prints.ps = pr.PrinterSettings;       
+                drukowanieZFiltrem(false);
+            }
+        }
+
+        private void toolStripMenuItem11_Click(object sender, EventArgs e)
+        {
+            nazwaPliku = zapiszPlik(3);
+            if (nazwaPliku != "")
+            {
+                drukowanieZFiltrem(true);
+            }
         }
     }
 }

@@ -145,6 +145,11 @@ namespace AnalizaSprzedazy
         void pdoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
+            // The page is laid out in points: Mono (libgdiplus) puts text drawn in the printer's
+            // default 1/100-inch units at 100/72 of its place, so the lower part of a page was lost.
+            g.PageUnit = GraphicsUnit.Point;
+            RectangleF marginBounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+            float szerokoscPapieru = e.PageSettings.PaperSize.Width * 0.72f;
             int linesPrinted = 0;
             int columnNumber = 0;
 
@@ -158,13 +163,13 @@ namespace AnalizaSprzedazy
             // For example, 900 units at a 12-unit line gives 75, minus 3 and 2, leaving 70 rows.
             // HeaderLinesCount here is whatever the previous page left, because the loop below may
             // change it.
-            int maxLine = (int)((e.MarginBounds.Bottom - e.MarginBounds.Top) / lineHeight - HeaderLinesCount - FooterLinesCount);
+            int maxLine = (int)((marginBounds.Bottom - marginBounds.Top) / lineHeight - HeaderLinesCount - FooterLinesCount);
 
-            float topLeftY = e.MarginBounds.Top;
+            float topLeftY = marginBounds.Top;
 
-            float columnTop = (HeaderLinesCount * lineHeight) + e.MarginBounds.Top;
+            float columnTop = (HeaderLinesCount * lineHeight) + marginBounds.Top;
             // The footer starts one row below the last possible body row.
-            float extraStuffTop = e.MarginBounds.Top + ((HeaderLinesCount + maxLine + 1) * lineHeight);
+            float extraStuffTop = marginBounds.Top + ((HeaderLinesCount + maxLine + 1) * lineHeight);
 
             currentPageNumber++;
             bool wydrukowano = false;
@@ -209,18 +214,18 @@ namespace AnalizaSprzedazy
                         // rysowanie naglówków
                         g.DrawString(textNaglowka1,
                             f_main, new SolidBrush(Color.Black),
-                            (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka1, f_main).Width) / 2, topLeftY);
+                            (szerokoscPapieru - g.MeasureString(textNaglowka1, f_main).Width) / 2, topLeftY);
 
                         // If the second header fits the paper width in f_main, it is centered on
                         // the paper rather than on the margins. Otherwise it is drawn in 6-point
                         // type as two pieces split at character 90.
                         SizeF b = g.MeasureString(textNaglowka2, f_main);
 
-                        if (b.Width < e.PageSettings.PaperSize.Width)
+                        if (b.Width < szerokoscPapieru)
                         {
                             g.DrawString(textNaglowka2,
                             f_main, new SolidBrush(Color.Black),
-                            (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
+                            (szerokoscPapieru - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
                         }
                         else
                         {
@@ -228,17 +233,17 @@ namespace AnalizaSprzedazy
                             Font c = new Font(f_main.FontFamily, 6, FontStyle.Regular);
                             g.DrawString(textNaglowka2.Substring(0, 90),
                                 c, new SolidBrush(Color.Black),
-                                (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
+                                (szerokoscPapieru - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
                             g.DrawString(textNaglowka2.Substring(90, textNaglowka2.Length - 90),
                                         new Font(f_main.FontFamily, 6, FontStyle.Regular), new SolidBrush(Color.Black),
-                                        (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
+                                        (szerokoscPapieru - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
                         }
 
                         // Draws a rule under the header, two header-text heights below the top
                         // margin.
                         g.DrawLine(Pens.Black,
-                     e.MarginBounds.Left, topLeftY + g.MeasureString(textNaglowka2, f_main).Height * 2,
-                             e.MarginBounds.Right, topLeftY + g.MeasureString(textNaglowka2, f_main).Height * 2);
+                     marginBounds.Left, topLeftY + g.MeasureString(textNaglowka2, f_main).Height * 2,
+                             marginBounds.Right, topLeftY + g.MeasureString(textNaglowka2, f_main).Height * 2);
                             wydrukowano = true;
                         }
                     }
@@ -250,7 +255,7 @@ namespace AnalizaSprzedazy
                     }
                     // Each column sits a whole column width further from the left margin.
                     // PrintLine reads the current line from printedLineNumber itself.
-                    PrintLine(g, e.MarginBounds.Left + columnNumber * columnWidth, columnTop);
+                    PrintLine(g, marginBounds.Left + columnNumber * columnWidth, columnTop);
 
                     columnTop += lineHeight;
                     linesPrinted++;
@@ -264,7 +269,7 @@ namespace AnalizaSprzedazy
                         if (columnNumber < maxColumnsCount)
                         {
                             linesPrinted = 0;
-                            columnTop = (HeaderLinesCount * lineHeight) + e.MarginBounds.Top;
+                            columnTop = (HeaderLinesCount * lineHeight) + marginBounds.Top;
                         }
                         else
                         {
@@ -285,18 +290,18 @@ namespace AnalizaSprzedazy
             // The footer is a rule, then the version and print-time line, then the page number one
             // row lower, all centered on the paper width.
             g.DrawLine(Pens.Black,
-                     e.MarginBounds.Left, extraStuffTop,
-                             e.MarginBounds.Right, extraStuffTop);
+                     marginBounds.Left, extraStuffTop,
+                             marginBounds.Right, extraStuffTop);
 
             string currentPage = string.Format(Lang.TELNELIX_Analiza_sprzedazy_wersja__Wydrukowano_, Form1.wersja, dataWydruku);
             g.DrawString(currentPage,
                 f_main, new SolidBrush(Color.Black),
-                (e.PageSettings.PaperSize.Width - g.MeasureString(currentPage, f_main).Width) / 2, extraStuffTop);
+                (szerokoscPapieru - g.MeasureString(currentPage, f_main).Width) / 2, extraStuffTop);
 
             currentPage = string.Format(Lang._Strona + " {0} ", currentPageNumber);
             g.DrawString(currentPage,
                 f_main, new SolidBrush(Color.Black),
-                (e.PageSettings.PaperSize.Width - g.MeasureString(currentPage, f_main).Width) / 2, extraStuffTop + lineHeight);
+                (szerokoscPapieru - g.MeasureString(currentPage, f_main).Width) / 2, extraStuffTop + lineHeight);
         }
         /// <summary>
         /// The print time is taken once in pdoc_BeginPrint, so every page of a job shows the same

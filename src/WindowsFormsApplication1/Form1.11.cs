@@ -55,28 +55,6 @@ namespace WindowsFormsApplication1 {
 
         #region MENU_GŁÓWNE
 
-        private void toolStripMenuItem8_Click_1(object sender, EventArgs e)
-        {
-            PrintDialog pr = new PrintDialog();
-            pr.UseEXDialog = true;
-            if (prints.ps != null)
-                pr.PrinterSettings = prints.ps;
-            if (pr.ShowDialog(this) == DialogResult.OK)
-            {
-                prints.ps = pr.PrinterSettings;       
-                drukowanieZFiltrem(false);
-            }
-        }
-
-        private void toolStripMenuItem11_Click(object sender, EventArgs e)
-        {
-            nazwaPliku = zapiszPlik(3);
-            if (nazwaPliku != "")
-            {
-                drukowanieZFiltrem(true);
-            }
-        }
-
         #endregion
 
         #region MENU_NARZĘDZIA
