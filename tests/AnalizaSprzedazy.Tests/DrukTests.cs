@@ -51,6 +51,26 @@ namespace AnalizaSprzedazy.Tests
             return f;
         }
 
+        /// <summary>In dataPrintForm, ticks only the given printout types (by position) and prints.</summary>
+        internal static void WybierzWydruki(Form o, bool tylkoNiepuste, params int[] typy)
+        {
+            Ui.Pole<CheckBox>(o, "cWszystko").Checked = false;
+            foreach (int t in typy) Ui.Pole<CheckedListBox>(o, "cLista").SetItemChecked(t, true);
+            Ui.Pole<CheckBox>(o, "cDrukujTylkoNiepusteDoby").Checked = tylkoNiepuste;
+            Ui.Pole<Button>(o, "pDrukuj").PerformClick();
+        }
+
+        /// <summary>In Mono's save dialog, types the path as the file name and presses Save.</summary>
+        internal static bool Zapisz(Form o, string plik)
+        {
+            if (o.Text != "Save As") return false;
+            o.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = plik;
+            o.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            return true;
+        }
+
+        static string Pdf(string plik) { return Uruchom("pdftotext", "-layout \"" + plik + "\" -"); }
+
         [Fact]
         public void RaportSprzedazyDobyWychodziNaDrukarce()
         {
@@ -61,15 +81,180 @@ namespace AnalizaSprzedazy.Tests
                 Form1 f = Odczytaj(okna);
                 okna.Obsluz = o =>
                 {
-                    File.AppendAllText("/tmp/h5-okna.txt", o.GetType().FullName + " " + o.Text + "\n");
-                    if (o is pytanieXLS) { Ui.Pole<Button>(o, "pOK").PerformClick(); return true; }
-                    return false;
+                    if (!(o is pytanieXLS)) return false;
+                    Ui.Pole<Button>(o, "pOK").PerformClick();   // the chosen day
+                    return true;
                 };
                 Ui.Kliknij(f, "drukowanieToolStripMenuItem_Click");
                 string tekst = NowyWydruk(folder, bylo, okna);
-                File.WriteAllText("/tmp/h5-raport.txt", tekst);
-                Assert.Contains("CHLEB", tekst);
+                Assert.Contains("Print", okna.Wszystkie);   // the print dialog, answered OK
+                Assert.Matches(@"1\)\s+CHLEB\s+\| B \|\s+3 \|\s+10,50", tekst);
+                Assert.Matches(@"4\)\s+PIWO JASNE 0,5L\s+\| A \|\s+2 \|\s+7,60", tekst);
+                Assert.Matches(@"1\)\s+OPAK. ZW. #1\s+\|\s+2 \|\s+1,00 \|\s+2 \|\s+1,00", tekst);
+                Assert.Contains("Strona 1", tekst);
                 Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void KopieParagonowNaDrukarceDobaNaStronie()
+        {
+            string folder = Drukarka();
+            HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
+            using (Okna okna = new Okna())
+            {
+                Form1 f = Odczytaj(okna);
+                okna.Obsluz = o =>
+                {
+                    if (!(o is dataPrintForm)) return false;
+                    WybierzWydruki(o, false, 0);   // Paragon
+                    return true;
+                };
+                Ui.Kliknij(f, "toolStripMenuItem8_Click_1");
+                string tekst = NowyWydruk(folder, bylo, okna);
+                Assert.Contains("Dane zostały wydrukowane", okna.Wszystkie);
+                // a page per day, each with its header; the day without receipts says so
+                string[] strony = tekst.Split('\f').Where(s => s.Trim() != "").ToArray();
+                Assert.Equal(3, strony.Length);
+                Assert.Contains("Numer unikatowy: ABC12345678; data: 04.01.2016; numer: 1", strony[0]);
+                Assert.Contains("Filtr:Paragon;", strony[0]);
+                Assert.Contains("Numer unikatowy: ABC12345678; data: 06.01.2016; numer: 3", strony[2]);
+                Assert.Contains("Brak wydruk", strony[2]);
+                Assert.Contains("PIWO JASNE 0,5L            2 x4,00 8,00A", strony[0]);
+                Assert.Contains("PARAGON ANULOWANY", strony[0]);
+                Assert.DoesNotContain("RAPORT FISKALNY DOBOWY", tekst);
+                Assert.DoesNotContain("ZWROT OPAKOWAN", tekst);
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void KopieParagonowDoPdf()
+        {
+            string plik = Path.GetTempFileName() + ".pdf";
+            using (Okna okna = new Okna())
+            {
+                Form1 f = Odczytaj(okna);
+                okna.Obsluz = o =>
+                {
+                    if (o is dataPrintForm) { WybierzWydruki(o, true, 0); return true; }
+                    return Zapisz(o, plik);
+                };
+                Ui.Kliknij(f, "toolStripMenuItem11_Click");
+                Assert.Contains("Dane zostały zapisane w pliku pdf", okna.Wszystkie);
+                string tekst = Pdf(plik);
+                // a page for each day with receipts: their text under the day's header
+                string[] strony = tekst.Split('\f').Where(s => s.Trim() != "").ToArray();
+                Assert.Equal(2, strony.Length);
+                Assert.Contains("Filtr:Paragon;", strony[0]);
+                Assert.Contains("Numer unikatowy: ABC12345678; data raportu: 04.01.2016; numer raportu: 1", strony[0]);
+                Assert.Contains("Numer unikatowy: ABC12345678; data raportu: 05.01.2016; numer raportu: 2", strony[1]);
+                Assert.Contains("PIWO JASNE 0,5L", strony[0]);
+                Assert.Contains("PARAGON ANULOWANY", strony[0]);
+                Assert.DoesNotContain("RAPORT FISKALNY DOBOWY", tekst);
+                Assert.DoesNotContain("ZWROT OPAKOWAN", tekst);
+                File.Delete(plik);
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void KopieBezWyboruLubBezPasujacychWydrukowMowiaCoNieTak()
+        {
+            string plik = Path.GetTempFileName() + ".pdf";
+            using (Okna okna = new Okna())
+            {
+                Form1 f = Odczytaj(okna);
+                okna.Obsluz = o =>
+                {
+                    if (o is dataPrintForm)
+                    {
+                        o.BeginInvoke(new Action(() =>
+                        {
+                            WybierzWydruki(o, true);   // nothing ticked: said, and the dialog stays
+                            Assert.Contains("Zaznacz dane do wydruku", okna.Wszystkie);
+                            WybierzWydruki(o, true, 25);   // Kwit parkingowy: the journal has none
+                        }));
+                        return true;
+                    }
+                    return Zapisz(o, plik);
+                };
+                Ui.Kliknij(f, "toolStripMenuItem11_Click");
+                Assert.Contains("Brak wydruków spełniających wybrane filtry", okna.Wszystkie);
+                Assert.False(File.Exists(plik));
+                Ui.Zamknij(f);
+            }
+        }
+
+        [Fact]
+        public void OknoWydrukowDrukujeIZapisujePdf()
+        {
+            string folder = Drukarka();
+            HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
+            string plik = Path.GetTempFileName() + ".pdf";
+            // the window saves a PDF only with pdfw.dll beside the program (here: the test runner)
+            string pdfw = Path.Combine(Application.StartupPath, "pdfw.dll");
+            bool bylPdfw = File.Exists(pdfw);
+            if (!bylPdfw) File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "iTextSharp.LGPLv2.Core.dll"), pdfw);
+            try
+            {
+                using (Okna okna = new Okna())
+                {
+                    Form1 f = Odczytaj(okna);
+                    okna.Obsluz = o =>
+                    {
+                        if (!(o is wydruki)) return Zapisz(o, plik);
+                        o.BeginInvoke(new Action(() =>
+                        {
+                            Ui.Kliknij(o, "toolStripMenuItem4_Click");          // Drukuj
+                            Ui.Kliknij(o, "zapiszDoPDFToolStripMenuItem_Click"); // Zapisz do PDF
+                            o.Close();
+                        }));
+                        return true;
+                    };
+                    Ui.Kliknij(f, "pPokazRaport_Click");   // the daily report in the wydruki window
+                    string tekst = NowyWydruk(folder, bylo, okna);
+                    Assert.Contains("RAPORT FISKALNY DOBOWY", tekst);
+                    Assert.Contains("LACZNA NALEZNOSC                   21,00", tekst);
+                    Assert.Contains("Dane zostały zapisane", okna.Wszystkie);
+                    tekst = Pdf(plik);
+                    Assert.Contains("RAPORT FISKALNY DOBOWY", tekst);
+                    Assert.Contains("LACZNA NALEZNOSC", tekst);
+                    Ui.Zamknij(f);
+                }
+            }
+            finally
+            {
+                if (!bylPdfw) File.Delete(pdfw);
+                File.Delete(plik);
+            }
+        }
+
+        /// <summary>
+        /// prints.wydrukTekstu turns each line's control sequences into chunks tagged with their
+        /// generator (what the printer and the windows draw): ESC ! g switches the generator, ESC %
+        /// n c repeats c (n - 32) times (0xFE: '-'), ESC space (logo) and ESC " a b (bar code) draw
+        /// nothing, other ESC x are dropped, a trailing CR goes, and a sequence cut off at the end
+        /// of the line keeps the text before it.
+        /// </summary>
+        [Fact]
+        public void PrintsDzieliLinieNaKawalkiWgSekwencjiSterujacych()
+        {
+            Type prints = typeof(Form1).Assembly.GetType("AnalizaSprzedazy.prints");
+            List<X10Line> linie = Ui.Pole<List<X10Line>>(prints, "printOuts");
+            linie.Clear();
+            using (RichTextBox pole = new RichTextBox())
+            {
+                Ui.Wywolaj(prints, "wydrukTekstu",
+                    "\x1b SKLEP\x1b!#SUMA\x1b!\" 9,90\r\n" +
+                    "\x1b%#=\x1b%(\u0163|\x1b\"ab\x1bXok\n" +
+                    "KONIEC\x1b!", pole, true);
+                string[] opis = linie.Select(l => string.Join("+", l.printLine.Select(c => c.txt + "/" + c.generator.ToString("x")))).ToArray();
+                Assert.Equal(new[] { "SKLEP/22+SUMA/23+ 9,90/22", "===--------|ok/22", "KONIEC/22" }, opis);
+                string[] tekst = pole.Text.Split('\n');
+                Assert.Equal("SKLEPSUMA 9,90", tekst[0]);
+                Assert.Equal("===--------|ok", tekst[1]);
+                Assert.Equal("KONIEC", tekst[2]);
             }
         }
     }
