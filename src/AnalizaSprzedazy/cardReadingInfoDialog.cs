@@ -722,10 +722,10 @@ namespace AnalizaSprzedazy
         /// </summary>
         private static bool wewnatrzKatalogu(string sciezka, string katalog)
         {
-            string baza = Path.GetFullPath(katalog).TrimEnd('\\');
-            string pelna = Path.GetFullPath(sciezka).TrimEnd('\\');
+            string baza = Path.GetFullPath(katalog.Replace('\\', '/')).TrimEnd(Path.DirectorySeparatorChar);
+            string pelna = Path.GetFullPath(sciezka.Replace('\\', '/')).TrimEnd(Path.DirectorySeparatorChar);
             return pelna.Equals(baza, StringComparison.OrdinalIgnoreCase)
-                || pelna.StartsWith(baza + "\\", StringComparison.OrdinalIgnoreCase);
+                || pelna.StartsWith(baza + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
