@@ -69,7 +69,12 @@ namespace AnalizaSprzedazy.Tests
         {
             okna.Obsluz = f =>
             {
-                if (f is connectDialog) f.BeginInvoke((Action)(() => Ui.Kliknij(f, "bPolacz_Click")));
+                if (f is connectDialog)
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        Ui.Kliknij(f, "bPolacz_Click");
+                        if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
+                    }));
                 else if (f is dataBackupForm)
                     f.BeginInvoke((Action)(() =>
                     {
@@ -139,6 +144,106 @@ namespace AnalizaSprzedazy.Tests
                 }
                 DataGridView listaDob = Ui.Pole<DataGridView>(f, "listaDob");
                 Assert.True(Ui.Czekaj(() => listaDob.RowCount == 3), listaDob.RowCount + okna.Wszystkie);
+                Ui.Zamknij(f);
+            }
+        }
+
+        /// <summary>The card's files (relative, '/') found in the backup.</summary>
+        static string[] Pobrane(string karta, string kopia)
+        {
+            return Directory.GetFiles(karta, "*", SearchOption.AllDirectories).Select(z => z.Substring(karta.Length + 1))
+                .Where(z => File.Exists(Cel(kopia, z))).OrderBy(z => z).ToArray();
+        }
+
+        [Fact]
+        public void IncrementalCopyFetchesOnlyTheChangedFile()
+        {
+            string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
+            string zmieniony = Path.Combine(karta, "dziennik", "2016", "01", "R_20160105_ABC12345678_0002.dat");
+            connectDialog.polaczonyZKasaPrzezLAN = false;
+            using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
+            {
+                Form1 f = Ui.Start();
+                using (new KasaLAN(karta))
+                    Kopia(f, okna, kopia, "1", "1");
+                Assert.Equal(10, Pobrane(karta, kopia).Length);
+                File.AppendAllText(zmieniony, "X");
+                File.SetLastWriteTime(zmieniony, new DateTime(2016, 1, 8, 9, 0, 0));
+                using (new KasaLAN(karta))
+                {
+                    string log = Kopia(f, okna, kopia, "0", "1");
+                    Assert.Equal(1, log.Split('\n').Count(l => l.Contains(Lang.Rozpoczeto_pobieranie_pliku)));
+                    Assert.Contains(Lang.Rozpoczeto_pobieranie_pliku + " R_20160105_ABC12345678_0002.dat", log);
+                }
+                Assert.Equal(File.ReadAllBytes(zmieniony), File.ReadAllBytes(Cel(kopia, "dziennik/2016/01/R_20160105_ABC12345678_0002.dat")));
+                Ui.Zamknij(f);
+            }
+        }
+
+        /// <summary>One backup of a fresh card into a fresh folder; returns the files it wrote.</summary>
+        static string[] Jedna(string filtr, string[] wybierz = null, bool przerwij = false)
+        {
+            string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
+            connectDialog.polaczonyZKasaPrzezLAN = false;
+            using (new KasaLAN(karta))
+            using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
+            {
+                Form1 f = Ui.Start();
+                string log = Kopia(f, okna, kopia, "1", filtr, wybierz, przerwij);
+                Ui.Zamknij(f);
+                Assert.True(!przerwij || log.Contains(Lang.Przerwano_odczyt), log);
+                return Pobrane(karta, kopia);
+            }
+        }
+
+        [Fact]
+        public void DateFilterFetchesOnlyTheDaysInTheRange()
+        {
+            Assert.Equal(new[] { "dziennik/2016/01/R_20160105_ABC12345678_0002.dat", "dziennik/2016/01/R_20160105_ABC12345678_0002.xml" },
+                Jedna("2|2016|01|05|2016|01|05"));
+        }
+
+        [Fact]
+        public void NumberFilterFetchesOnlyTheReportsInTheRange()
+        {
+            Assert.Equal(new[] { "dziennik/2016/01/R_20160105_ABC12345678_0002.dat", "dziennik/2016/01/R_20160105_ABC12345678_0002.xml",
+                "dziennik/2016/01/R_20160106_ABC12345678_0003.dat", "dziennik/2016/01/R_20160106_ABC12345678_0003.xml" },
+                Jedna("3|0002|0003"));
+        }
+
+        [Fact]
+        public void ListFilterFetchesOnlyTheChosenFiles()
+        {
+            Assert.Equal(new[] { "dziennik/2016/01/R_20160106_ABC12345678_0003.xml", "metryka.txt" },
+                Jedna("4", new[] { "_0003.xml", "metryka.txt" }));
+        }
+
+        [Fact]
+        public void CancelStopsBetweenFiles()
+        {
+            Assert.Single(Jedna("1", przerwij: true));
+        }
+
+        [Fact]
+        public void NoRegisterOrNoFolderGetsTheProgramsMessage()
+        {
+            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Zapisz("connectType", "1");
+            KasaLAN.Zapisz("connectLAN", "127.0.0.1|" + KasaLAN.Port + "|" + KasaLAN.Haslo + "|1|9600");
+            string plik = Path.GetTempFileName();
+            using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
+            {
+                Form1 f = Ui.Start();
+                Kopia(f, okna, plik, "1", "1");
+                Assert.Contains("Błąd połączenia", okna.Wszystkie);
+                Assert.DoesNotContain(Lang.Wybierz_katalog, okna.Wszystkie);
+                using (new KasaLAN(KasaLAN.Karta()))
+                {
+                    Kopia(f, okna, "", "1", "1");
+                    Assert.Contains(Lang.Wybierz_katalog, okna.Wszystkie);
+                    Kopia(f, okna, Path.Combine(plik, "kopia"), "1", "1");
+                    Assert.Contains(string.Format(Lang.Brak_katalogu__i_nie_mozna_go_utworzyc, Path.Combine(plik, "kopia")), okna.Wszystkie);
+                }
                 Ui.Zamknij(f);
             }
         }
