@@ -25,9 +25,14 @@ namespace AnalizaSprzedazy.Tests
                 "--family lan --tcp", Port.ToString(), "--password", Haslo, "--root", karta }.Concat(opcje)))
             { UseShellExecute = false, RedirectStandardError = true });
             p.StandardError.ReadLine();
-            // The connect dialog restores the saved LAN connection (its tab, address and password).
-            KasaLAN.Zapisz("connectType", "1");
-            KasaLAN.Zapisz("connectLAN", "127.0.0.1|" + Port + "|" + Haslo + "|1|9600");
+            Ustaw();
+        }
+
+        /// <summary>The connect dialog restores the saved LAN connection (its tab, address and password).</summary>
+        public static void Ustaw()
+        {
+            Zapisz("connectType", "1");
+            Zapisz("connectLAN", "127.0.0.1|" + Port + "|" + Haslo + "|1|9600");
         }
 
         /// <summary>Saves a setting through the program's rejestr.</summary>
@@ -228,8 +233,7 @@ namespace AnalizaSprzedazy.Tests
         public void NoRegisterOrNoFolderGetsTheProgramsMessage()
         {
             connectDialog.polaczonyZKasaPrzezLAN = false;
-            KasaLAN.Zapisz("connectType", "1");
-            KasaLAN.Zapisz("connectLAN", "127.0.0.1|" + KasaLAN.Port + "|" + KasaLAN.Haslo + "|1|9600");
+            KasaLAN.Ustaw();
             string plik = Path.GetTempFileName();
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {
