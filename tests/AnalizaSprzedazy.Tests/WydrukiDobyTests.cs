@@ -156,6 +156,13 @@ namespace AnalizaSprzedazy.Tests
                 Assert.StartsWith("             SKLEP TESTOWY\n", tekst);
                 Assert.Contains("nr wydr.1\n", tekst);
                 Assert.DoesNotContain("nr wydr.2", tekst);
+
+                // a day whose file is gone gets the program's message
+                string dat = (string)Ui.Pole<DataGridView>(f, "listaDob").Rows[0].Cells[3].Value;
+                Ui.Pole<FileSystemWatcher>(f, "fileWatcher").EnableRaisingEvents = false;
+                File.Delete(dat);
+                Ui.Pole<ToolStripMenuItem>(f, "menuDobyPokazWydruki").PerformClick();
+                Assert.Contains("Plik " + dat + " nie istnieje!", okna.Teksty);
                 Ui.Zamknij(f);
             }
         }
