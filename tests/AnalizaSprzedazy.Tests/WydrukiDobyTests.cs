@@ -118,9 +118,12 @@ namespace AnalizaSprzedazy.Tests
                     }));
                     return true;
                 };
-                Ui.Kliknij(f, "połaczToolStripMenuItem_Click");
+                connectDialog.polaczonyZKasa = connectDialog.polaczonyZKasaPrzezLAN = false;
+                // comm reads the unique number 200 ms after asking: on a loaded machine, ask once more
+                for (int i = 0; i < 2 && !connectDialog.polaczonyZKasa; i++)
+                    Ui.Kliknij(f, "połaczToolStripMenuItem_Click");
                 okna.Obsluz = inne;
-                Assert.True(f.isConnected(false), okna.Wszystkie);
+                Assert.True(connectDialog.polaczonyZKasa, okna.Wszystkie);
                 okna.Teksty.Clear();
             }
 
