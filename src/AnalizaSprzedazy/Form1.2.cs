@@ -1117,9 +1117,6 @@ namespace AnalizaSprzedazy
 					// day's, fill the grids.
 					listaDob.CurrentRow.Cells[0].Selected = true;
 					listaDob.CurrentRow.Selected = true;
-					// Mono leaves the keyboard focus on the disabled read button; the day list takes
-					// it, so the form's shortcuts (Ctrl+R) work.
-					listaDob.Focus();
 					wpiszInfo(((string)listaDob.CurrentRow.Cells[4].Value));
 					wpiszDane(listaDob.CurrentRow.Index);
 				}

@@ -168,7 +168,6 @@ namespace AnalizaSprzedazy.Tests
                 Form1 f = Ui.Start(karta);
                 Ui.Pole<CheckBox>(f, "cAnulowane").Checked = true;
                 Odczyt(f);
-                Assert.True(Ui.Pole<DataGridView>(f, "listaDob").Focused);   // the keys (Ctrl+R) go to the day list
                 WybierzDobe(f, 1);
                 Assert.Equal(new[] { "CUKIER 1KG", "EKSPRES DO KAWY", "KAWA ZIARNISTA 1KG" }, Kolumna(f, "daneTowarow"));
                 Assert.Equal("EKSPRES DO KAWY|A|1|1 499,00|False", Wiersz(f, "daneTowarow", "EKSPRES DO KAWY"));
