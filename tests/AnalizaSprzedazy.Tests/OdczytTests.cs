@@ -77,6 +77,14 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(new object[] { "EJ_XYZ98765432_0001" }, Ui.Pole<ComboBox>(f, "etykiety").Items.Cast<object>());
                 Assert.True(Ui.Pole<Button>(f, "pOdczyt").Enabled);
                 Ui.Zamknij(f);
+                // a pointer file (.ekps) names the folder on its first line
+                string wskaznik = Path.Combine(Path.GetTempPath(), "h1-" + Guid.NewGuid().ToString("N") + ".ekps");
+                File.WriteAllText(wskaznik, karta + "\r\n");
+                f = Ui.Start(wskaznik);
+                Assert.Equal(karta, Ui.Pole<TextBox>(f, "tSciezka").Text);
+                Assert.True(Ui.Pole<Button>(f, "pOdczyt").Enabled);
+                Ui.Zamknij(f);
+                File.Delete(wskaznik);
             }
         }
 
