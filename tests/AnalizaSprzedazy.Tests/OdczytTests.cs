@@ -200,6 +200,8 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("OPAK. ZW. #2|3|2,40|1|0,80", Wiersz(f, "opakowania", "OPAK. ZW. #2"));
                 Assert.Equal("1/0001 (10.01.2016r, g. 10:05)", Kolumna(f, "poleInfo", 1)[0]);
                 Ui.Zamknij(f);
+                // the read kept the ticked box in the settings; later tests start without it
+                Ui.Wywolaj(typeof(Form1).Assembly.GetType("AnalizaSprzedazy.rejestr"), "zapisRejestru", "chkAnul", "0");
             }
         }
 
