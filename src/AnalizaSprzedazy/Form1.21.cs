@@ -124,12 +124,13 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
-        /// Sets vuoleBR when the journal's date (dd.MM.yyyy) lies after the validity end.
+        /// Sets vuoleBR when the journal's date (day.month.year, 04.01.2016 or 4.1.2016) lies after the
+        /// validity end.
         /// </summary>
         void controllaladata(string data)
         {
             DateTime d;
-            if (DateTime.TryParseExact(data.Trim(), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+            if (DateTime.TryParseExact(data.Trim(), "d.M.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
                 && d > koniecWaznosci)
             {
                 vuoleBR = true;

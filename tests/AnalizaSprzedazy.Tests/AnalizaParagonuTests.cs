@@ -72,7 +72,7 @@ namespace AnalizaSprzedazy.Tests
             Form1 f = new Form1(new string[0]);
             Ui.Wywolaj(f, "controllaladata", "29.01.2017");
             Assert.False(Ui.Pole<bool>(f, "vuoleBR"));
-            Ui.Wywolaj(f, "controllaladata", "30.01.2017");
+            Ui.Wywolaj(f, "controllaladata", "30.1.2017");
             Assert.True(Ui.Pole<bool>(f, "vuoleBR"));
             f.Dispose();
         }
