@@ -19,6 +19,8 @@ namespace AnalizaSprzedazy.Tests
         static Form1 Odczytaj(Okna okna)
         {
             Form1 f = Ui.Start(Ui.KopiaDanych());
+            // cancelled receipts left out (the box is kept in the settings between runs)
+            Ui.Pole<CheckBox>(f, "cAnulowane").Checked = false;
             Ui.Kliknij(f, "pOdczyt_Click");
             DataGridView daneTowarow = Ui.Pole<DataGridView>(f, "daneTowarow");
             Assert.True(Ui.Czekaj(() => daneTowarow.RowCount > 0), okna.Wszystkie);
