@@ -87,6 +87,10 @@ namespace AnalizaSprzedazy.Tests
 
         public static void Zamknij(Form f)
         {
+            // the designer's folder watcher is not among the components Dispose frees, and each
+            // one left open holds one of the user's 128 inotify instances
+            if (f is Form1)
+                Pole<FileSystemWatcher>(f, "fileWatcher").Dispose();
             f.Close();
             f.Dispose();
             Pompuj(100);
