@@ -91,8 +91,8 @@ namespace AnalizaSprzedazy
 						return;
 					};
 				};
-				string dataOd = data1.Value.ToShortDateString();
-				string dataDo = data2.Value.ToShortDateString();
+				string dataOd = data1.Value.ToString("yyyy-MM-dd");
+				string dataDo = data2.Value.ToString("yyyy-MM-dd");
 
 				if (rDaty.Checked)
 				{
@@ -225,6 +225,7 @@ namespace AnalizaSprzedazy
 				sprzedazLaczna.Rows.Clear();
 				opakowaniaLacznie.Rows.Clear();
 				platnosciWCalymOkresieMenuItem.DropDownItems.Clear();
+				usługiCzasoweWCałymOkresieToolStripMenuItem.DropDownItems.Clear();
 
 				if (cStawka.Checked)
 				{
@@ -424,8 +425,8 @@ namespace AnalizaSprzedazy
 						{
 							if (rDaty.Checked)
 							{
-								string OOdData = data1.Value.ToShortDateString();
-								string DDoData = data2.Value.ToShortDateString();
+								string OOdData = data1.Value.ToString("yyyy-MM-dd");
+								string DDoData = data2.Value.ToString("yyyy-MM-dd");
 								OOdData = OOdData.Replace("-", "");
 								DDoData = DDoData.Replace("-", "");
 
@@ -1113,10 +1114,12 @@ namespace AnalizaSprzedazy
 
 				if (listaDob.RowCount > 0)
 				{
-					listaDob.Rows[0].Cells[0].Selected = true;
-					listaDob.Rows[0].Selected = true;
-					wpiszInfo(((string)listaDob.Rows[0].Cells[4].Value));
-					wpiszDane(0);
+					// The day chosen before a repeated read stays current; its data, not the first
+					// day's, fill the grids.
+					listaDob.CurrentRow.Cells[0].Selected = true;
+					listaDob.CurrentRow.Selected = true;
+					wpiszInfo(((string)listaDob.CurrentRow.Cells[4].Value));
+					wpiszDane(listaDob.CurrentRow.Index);
 				}
 				else
 				{

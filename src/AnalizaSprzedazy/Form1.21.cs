@@ -48,6 +48,7 @@ namespace AnalizaSprzedazy
                 {
                     if (connectDialog.polaczonyZKasa) statusPolaczenie.Text = comm.typPodlaczonejKasy + "/" + connectDialog.portPolaczenia + "/" + connectDialog.predkoscPolaczenia;
                     else statusPolaczenie.Text = comm.typPodlaczonejKasy + "/" + lann.ip + ":" + lann.port;
+                    ustawStatus(Lang.Numer_unikatowy + ": " + connectDialog.numerUnikatowy);
                     return true;
                 }
                 else
@@ -123,12 +124,13 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
-        /// Sets vuoleBR when the journal's date (dd.MM.yyyy) lies after the validity end.
+        /// Sets vuoleBR when the journal's date (day.month.year, 04.01.2016 or 4.1.2016) lies after the
+        /// validity end.
         /// </summary>
         void controllaladata(string data)
         {
             DateTime d;
-            if (DateTime.TryParseExact(data.Trim(), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+            if (DateTime.TryParseExact(data.Trim(), "d.M.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
                 && d > koniecWaznosci)
             {
                 vuoleBR = true;
