@@ -490,7 +490,8 @@ namespace AnalizaSprzedazy
                 chartsButton.PerformClick();
                 e.SuppressKeyPress = true;
             }
-            if (e.Control && e.KeyCode == Keys.K)
+            // Mono's PerformClick fires a disabled button too: the copies wait for a read.
+            if (e.Control && e.KeyCode == Keys.K && bDrukujKopie.Enabled)
             {
                 bDrukujKopie.PerformClick();
                 e.SuppressKeyPress = true;

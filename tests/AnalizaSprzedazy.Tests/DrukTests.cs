@@ -147,8 +147,8 @@ namespace AnalizaSprzedazy.Tests
                 string[] strony = tekst.Split('\f').Where(s => s.Trim() != "").ToArray();
                 Assert.Equal(2, strony.Length);
                 Assert.Contains("Filtr:Paragon;", strony[0]);
-                Assert.Contains("Numer unikatowy: ABC12345678; data raportu: 04.01.2016; numer raportu: 1", strony[0]);
-                Assert.Contains("Numer unikatowy: ABC12345678; data raportu: 05.01.2016; numer raportu: 2", strony[1]);
+                Assert.Matches(@"Numer unikatowy: ABC12345678; data raportu: 04.01.2016; numer\s+raportu: 1", strony[0]);
+                Assert.Matches(@"Numer unikatowy: ABC12345678; data raportu: 05.01.2016; numer\s+raportu: 2", strony[1]);
                 Assert.Contains("PIWO JASNE 0,5L", strony[0]);
                 Assert.Contains("PARAGON ANULOWANY", strony[0]);
                 Assert.DoesNotContain("RAPORT FISKALNY DOBOWY", tekst);
@@ -227,6 +227,58 @@ namespace AnalizaSprzedazy.Tests
             {
                 if (!bylPdfw) File.Delete(pdfw);
                 File.Delete(plik);
+            }
+        }
+
+        [Fact]
+        public void PodgladWydrukowDobyDrukujeZaznaczonyParagon()
+        {
+            string folder = Drukarka();
+            HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
+            using (Okna okna = new Okna())
+            {
+                Form1 f = Odczytaj(okna);
+                okna.Obsluz = o =>
+                {
+                    if (!(o is dayViewer)) return false;
+                    o.BeginInvoke(new Action(() =>
+                    {
+                        DataGridView lista = Ui.Pole<DataGridView>(o, "listaWydrukow");
+                        lista.ClearSelection();
+                        lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2").Selected = true;
+                        Ui.Kliknij(o, "bDukuj_Click");   // Drukuj (Alt+D)
+                        o.Close();
+                    }));
+                    return true;
+                };
+                Ui.Kliknij(f, "mPokazWydruki_Click");   // Pokaż wydruki (Ctrl+F5) of the first day
+                string tekst = NowyWydruk(folder, bylo, okna);
+                Assert.Contains("PIWO JASNE 0,5L            2 x4,00 8,00A", tekst);
+                Assert.Contains("nr wydr.2", tekst);
+                Assert.DoesNotContain("nr wydr.1", tekst);
+                Ui.Zamknij(f);
+            }
+        }
+
+        /// <summary>
+        /// Before a read the print commands do nothing (the menu and the toolbar wait for data):
+        /// Ctrl+K opens no copy menu, even though Mono's PerformClick fires a disabled button.
+        /// </summary>
+        [Fact]
+        public void BezOdczytuDrukowanieNicNieRobi()
+        {
+            string folder = Drukarka();
+            HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
+            using (Okna okna = new Okna())
+            {
+                Form1 f = Ui.Start(Ui.KopiaDanych());
+                Ui.Wywolaj(f, "Form1_KeyDown", f, new KeyEventArgs(Keys.Control | Keys.K));
+                Ui.Kliknij(f, "drukowanieToolStripMenuItem_Click");   // Ctrl+Shift+P
+                Ui.Pompuj(1000);
+                Assert.False(Ui.Pole<ContextMenuStrip>(f, "menuDrukowanieWydrukow").Visible);
+                Assert.Empty(okna.Teksty);
+                Assert.False(Directory.GetFiles(folder).Any(p => !bylo.Contains(p)));
+                Ui.Zamknij(f);
             }
         }
 
