@@ -567,7 +567,7 @@ namespace AnalizaSprzedazy
                                     // code. 34 skips two more bytes. Any other value is dropped.
                                     byte ostatnia_czcionka = 34;
                                     string bytesWYD = "";
-                                    byte[] bytes = System.Text.Encoding.Default.GetBytes(e);
+                                    byte[] bytes = uni.GetBytes(e);   // one byte a character, as e is indexed by it
                                     int ktoryByte = -1;
                                     try
                                     {

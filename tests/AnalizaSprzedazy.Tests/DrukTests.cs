@@ -186,6 +186,47 @@ namespace AnalizaSprzedazy.Tests
             }
         }
 
+        /// <summary>
+        /// Copies of a K10 register's printouts go through the control sequences of their text:
+        /// the third day becomes a K10 day whose deposit printout is styled, with Polish letters
+        /// (the journal's ISO-8859-2) before and after the sequences.
+        /// </summary>
+        [Fact]
+        public void KopieK10CzytajaSekwencjeSterujacePrzyPolskichLiterach()
+        {
+            string karta = Ui.KopiaDanych();
+            string dat = Path.Combine(karta, "dziennik", "0003.dat"), xml = Path.ChangeExtension(dat, "xml");
+            System.Text.Encoding iso = System.Text.Encoding.GetEncoding("ISO-8859-2");
+            string tekst = File.ReadAllText(dat, iso);
+            string wplata = tekst.Substring(0, 326)
+                .Replace("             WPŁATA DO KASY", "\x1b!#WPŁATA DO KASY\x1b!\"")
+                .Replace("GOTÓWKA PLN", "\x1b%(\u0163\nGOTÓWKA PLN");
+            File.WriteAllText(dat, wplata + tekst.Substring(326), iso);
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("model=\"Jota E\"", "model=\"K10\"")
+                .Replace("EndPosition=\"325\"", "EndPosition=\"" + (wplata.Length - 1) + "\"")
+                .Replace("BeginPosition=\"326\" EndPosition=\"737\"", "BeginPosition=\"" + wplata.Length + "\" EndPosition=\"" + (wplata.Length + 411) + "\""));
+            string plik = Path.GetTempFileName() + ".pdf";
+            using (Okna okna = new Okna())
+            {
+                Form1 f = Ui.Start(karta);
+                Ui.Kliknij(f, "pOdczyt_Click");
+                Assert.True(Ui.Czekaj(() => Ui.Pole<DataGridView>(f, "listaDob").RowCount == 3), okna.Wszystkie);
+                okna.Obsluz = o =>
+                {
+                    if (o is dataPrintForm) { WybierzWydruki(o, true, 11); return true; }   // Wpłata do kasy
+                    return Zapisz(o, plik);
+                };
+                Ui.Kliknij(f, "toolStripMenuItem11_Click");
+                Assert.Contains("Dane zostały zapisane w pliku pdf", okna.Wszystkie);
+                string[] linie = Pdf(plik).Split('\n').Select(l => l.Trim()).ToArray();
+                Assert.Contains("WPŁATA DO KASY", linie);
+                Assert.Contains("--------", linie);
+                Assert.Contains(linie, l => l.StartsWith("GOTÓWKA PLN") && l.EndsWith("200,00"));
+                File.Delete(plik);
+                Ui.Zamknij(f);
+            }
+        }
+
         [Fact]
         public void OknoWydrukowDrukujeIZapisujePdf()
         {
