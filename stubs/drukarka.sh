@@ -4,7 +4,8 @@
 # when it is not running, adds the queue "PDF" (cups-pdf) as the default printer and points
 # cups-pdf's output at one fixed folder, whoever prints and whatever $HOME is (cups-pdf's own
 # default, ${HOME}/PDF, is the printing user's home from /etc/passwd). Each job becomes
-# <folder>/<document name>-job_<N>.pdf; read it back with pdftotext (poppler-utils).
+# <folder>/<title>-job_<N>.pdf (Mono's jobs come untitled: Untitled__cups-pdf_...-job_<N>.pdf);
+# read it back with pdftotext (poppler-utils).
 #
 # Usage: stubs/drukarka.sh [FOLDER]   (default /var/spool/cups-pdf/drukarka)
 # Prints the folder on stdout. Safe to run again: it only does what is missing. Needs root.
