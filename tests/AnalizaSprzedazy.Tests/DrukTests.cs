@@ -33,13 +33,23 @@ namespace AnalizaSprzedazy.Tests
             }
         }
 
-        /// <summary>Waits for a PDF that was not in the folder before and returns its text.</summary>
-        internal static string NowyWydruk(string folder, HashSet<string> bylo, Okna okna)
+        /// <summary>
+        /// Waits for a complete PDF that was not in the folder before and whose text is the job's
+        /// (other runs may print at the same time), and returns its text.
+        /// </summary>
+        internal static string NowyWydruk(string folder, HashSet<string> bylo, Okna okna, Func<string, bool> nasz)
         {
-            string plik = null;
-            Assert.True(Ui.Czekaj(() => (plik = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(p => !bylo.Contains(p) && new FileInfo(p).Length > 0)) != null, 30000), okna.Wszystkie);
-            Ui.Pompuj(500);
-            return Uruchom("pdftotext", "-layout \"" + plik + "\" -");
+            string tekst = null;
+            Assert.True(Ui.Czekaj(() => Directory.GetFiles(folder, "*.pdf").Where(p => !bylo.Contains(p) && Zapisany(p))
+                .Any(p => { bylo.Add(p); return nasz(tekst = Pdf(p)); }), 30000), okna.Wszystkie);
+            return tekst;
+        }
+
+        /// <summary>cups-pdf has written the whole file: it ends with the PDF trailer.</summary>
+        static bool Zapisany(string plik)
+        {
+            byte[] b = File.ReadAllBytes(plik);
+            return System.Text.Encoding.ASCII.GetString(b, Math.Max(0, b.Length - 16), Math.Min(16, b.Length)).Contains("%%EOF");
         }
 
         static Form1 Odczytaj(Okna okna)
@@ -69,6 +79,24 @@ namespace AnalizaSprzedazy.Tests
             return true;
         }
 
+        /// <summary>
+        /// Runs akcja on a window once its Load has returned (Mono shows it while Load still pumps
+        /// messages), then closes it.
+        /// </summary>
+        static bool PoZaladowaniu(Form o, Action akcja)
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                if (new StackTrace().GetFrames().Any(r => r.GetMethod().Name.EndsWith("_Load"))) return;
+                t.Dispose();
+                try { akcja(); }
+                finally { o.Close(); }
+            };
+            t.Start();
+            return true;
+        }
+
         static string Pdf(string plik) { return Uruchom("pdftotext", "-layout \"" + plik + "\" -"); }
 
         [Fact]
@@ -86,7 +114,7 @@ namespace AnalizaSprzedazy.Tests
                     return true;
                 };
                 Ui.Kliknij(f, "drukowanieToolStripMenuItem_Click");
-                string tekst = NowyWydruk(folder, bylo, okna);
+                string tekst = NowyWydruk(folder, bylo, okna, t => t.Contains("OPAKOWANIA"));
                 Assert.Contains("Print", okna.Wszystkie);   // the print dialog, answered OK
                 Assert.Matches(@"1\)\s+CHLEB\s+\| B \|\s+3 \|\s+10,50", tekst);
                 Assert.Matches(@"4\)\s+PIWO JASNE 0,5L\s+\| A \|\s+2 \|\s+7,60", tekst);
@@ -111,7 +139,7 @@ namespace AnalizaSprzedazy.Tests
                     return true;
                 };
                 Ui.Kliknij(f, "toolStripMenuItem8_Click_1");
-                string tekst = NowyWydruk(folder, bylo, okna);
+                string tekst = NowyWydruk(folder, bylo, okna, t => t.Contains("Filtr:Paragon;"));
                 Assert.Contains("Dane zostały wydrukowane", okna.Wszystkie);
                 // a page per day, each with its header; the day without receipts says so
                 string[] strony = tekst.Split('\f').Where(s => s.Trim() != "").ToArray();
@@ -172,7 +200,6 @@ namespace AnalizaSprzedazy.Tests
                         o.BeginInvoke(new Action(() =>
                         {
                             WybierzWydruki(o, true);   // nothing ticked: said, and the dialog stays
-                            Assert.Contains("Zaznacz dane do wydruku", okna.Wszystkie);
                             WybierzWydruki(o, true, 25);   // Kwit parkingowy: the journal has none
                         }));
                         return true;
@@ -180,7 +207,7 @@ namespace AnalizaSprzedazy.Tests
                     return Zapisz(o, plik);
                 };
                 Ui.Kliknij(f, "toolStripMenuItem11_Click");
-                Assert.Contains("Brak wydruków spełniających wybrane filtry", okna.Wszystkie);
+                Assert.Equal("Odczytano 3 poz.\nZaznacz dane do wydruku\nCzy chcesz przed wydrukiem zweryfikować dane z urządzeniem?\nBrak wydruków spełniających wybrane filtry", okna.Wszystkie);
                 Assert.False(File.Exists(plik));
                 Ui.Zamknij(f);
             }
@@ -245,16 +272,14 @@ namespace AnalizaSprzedazy.Tests
                     okna.Obsluz = o =>
                     {
                         if (!(o is wydruki)) return Zapisz(o, plik);
-                        o.BeginInvoke(new Action(() =>
+                        return PoZaladowaniu(o, () =>
                         {
                             Ui.Kliknij(o, "toolStripMenuItem4_Click");          // Drukuj
                             Ui.Kliknij(o, "zapiszDoPDFToolStripMenuItem_Click"); // Zapisz do PDF
-                            o.Close();
-                        }));
-                        return true;
+                        });
                     };
                     Ui.Kliknij(f, "pPokazRaport_Click");   // the daily report in the wydruki window
-                    string tekst = NowyWydruk(folder, bylo, okna);
+                    string tekst = NowyWydruk(folder, bylo, okna, t => t.Contains("RAPORT FISKALNY DOBOWY") && !t.Contains("PARAGON FISKALNY"));
                     Assert.Contains("RAPORT FISKALNY DOBOWY", tekst);
                     Assert.Contains("LACZNA NALEZNOSC                   21,00", tekst);
                     Assert.Contains("Dane zostały zapisane", okna.Wszystkie);
@@ -282,18 +307,16 @@ namespace AnalizaSprzedazy.Tests
                 okna.Obsluz = o =>
                 {
                     if (!(o is dayViewer)) return false;
-                    o.BeginInvoke(new Action(() =>
+                    return PoZaladowaniu(o, () =>
                     {
                         DataGridView lista = Ui.Pole<DataGridView>(o, "listaWydrukow");
                         lista.ClearSelection();
                         lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "2").Selected = true;
                         Ui.Kliknij(o, "bDukuj_Click");   // Drukuj (Alt+D)
-                        o.Close();
-                    }));
-                    return true;
+                    });
                 };
                 Ui.Kliknij(f, "mPokazWydruki_Click");   // Pokaż wydruki (Ctrl+F5) of the first day
-                string tekst = NowyWydruk(folder, bylo, okna);
+                string tekst = NowyWydruk(folder, bylo, okna, t => t.Contains("nr wydr.2") && !t.Contains("nr wydr.1"));
                 Assert.Contains("PIWO JASNE 0,5L            2 x4,00 8,00A", tekst);
                 Assert.Contains("nr wydr.2", tekst);
                 Assert.DoesNotContain("nr wydr.1", tekst);
@@ -308,8 +331,6 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void BezOdczytuDrukowanieNicNieRobi()
         {
-            string folder = Drukarka();
-            HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
             using (Okna okna = new Okna())
             {
                 Form1 f = Ui.Start(Ui.KopiaDanych());
@@ -318,7 +339,6 @@ namespace AnalizaSprzedazy.Tests
                 Ui.Pompuj(1000);
                 Assert.False(Ui.Pole<ContextMenuStrip>(f, "menuDrukowanieWydrukow").Visible);
                 Assert.Empty(okna.Teksty);
-                Assert.False(Directory.GetFiles(folder).Any(p => !bylo.Contains(p)));
                 Ui.Zamknij(f);
             }
         }
