@@ -11,28 +11,38 @@ using Xunit;
 
 namespace AnalizaSprzedazy.Tests
 {
-    /// <summary>stubs/kasa.py serving a card on 127.0.0.1, as the LAN modem of a Kasa E.</summary>
+    /// <summary>
+    /// stubs/kasa.py serving a card on 127.0.0.1, as the LAN modem of a Kasa E: on the first free
+    /// port of 5170-5178 (5179 stays free: no register there).
+    /// </summary>
     sealed class KasaLAN : IDisposable
     {
-        public const int Port = 5170;
+        public static int Port = 5170;
+        public const int PortBrak = 5179;
         public const string Haslo = "HASLO123";
         readonly Process p;
 
         public KasaLAN(string karta, params string[] opcje)
         {
             string stubs = Path.Combine(Path.GetDirectoryName(typeof(KasaLAN).Assembly.Location), "..", "..", "..", "..", "..", "stubs");
-            p = Process.Start(new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(stubs, "kasa.py"),
-                "--family lan --tcp", Port.ToString(), "--password", Haslo, "--root", karta }.Concat(opcje)))
-            { UseShellExecute = false, RedirectStandardError = true });
-            p.StandardError.ReadLine();
-            Ustaw();
+            for (Port = 5170; ; Port++)
+            {
+                p = Process.Start(new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(stubs, "kasa.py"),
+                    "--family lan --tcp", Port.ToString(), "--password", Haslo, "--root", karta }.Concat(opcje)))
+                { UseShellExecute = false, RedirectStandardError = true });
+                string linia = p.StandardError.ReadLine() ?? "";
+                if (linia.StartsWith("kasa.py:")) break;
+                p.WaitForExit();
+                Assert.True(Port < PortBrak - 1, linia);
+            }
+            Ustaw(Port);
         }
 
         /// <summary>The connect dialog restores the saved LAN connection (its tab, address and password).</summary>
-        public static void Ustaw()
+        public static void Ustaw(int port)
         {
             Zapisz("connectType", "1");
-            Zapisz("connectLAN", "127.0.0.1|" + Port + "|" + Haslo + "|1|9600");
+            Zapisz("connectLAN", "127.0.0.1|" + port + "|" + Haslo + "|1|9600");
         }
 
         /// <summary>Saves a setting through the program's rejestr.</summary>
@@ -43,7 +53,7 @@ namespace AnalizaSprzedazy.Tests
 
         public void Dispose()
         {
-            p.Kill();
+            if (!p.HasExited) p.Kill();
             p.WaitForExit();
         }
 
@@ -174,6 +184,7 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(10, Pobrane(karta, kopia).Length);
                 File.AppendAllText(zmieniony, "X");
                 File.SetLastWriteTime(zmieniony, new DateTime(2016, 1, 8, 9, 0, 0));
+                connectDialog.polaczonyZKasaPrzezLAN = false;
                 using (new KasaLAN(karta))
                 {
                     string log = Kopia(f, okna, kopia, "0", "1");
@@ -233,7 +244,7 @@ namespace AnalizaSprzedazy.Tests
         public void NoRegisterOrNoFolderGetsTheProgramsMessage()
         {
             connectDialog.polaczonyZKasaPrzezLAN = false;
-            KasaLAN.Ustaw();
+            KasaLAN.Ustaw(KasaLAN.PortBrak);
             string plik = Path.GetTempFileName();
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {

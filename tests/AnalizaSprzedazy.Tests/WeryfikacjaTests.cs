@@ -93,7 +93,7 @@ namespace AnalizaSprzedazy.Tests
         {
             using (Okna okna = new Okna())
             {
-                KasaLAN.Ustaw();
+                KasaLAN.Ustaw(KasaLAN.PortBrak);
                 Form1 okno = Start(okna, false);
                 bool dialog = false;
                 Func<Form, bool> obsluz = okna.Obsluz;
