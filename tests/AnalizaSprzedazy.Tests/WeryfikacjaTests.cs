@@ -102,8 +102,8 @@ namespace AnalizaSprzedazy.Tests
                 Assert.True(dialog, okna.Wszystkie);
                 Assert.Contains("Błąd połączenia", okna.Wszystkie);
                 // Another register (its own number, its own day 1) answers "not verified".
-                string inna = Ui.KopiaDanych();
-                File.AppendAllText(Path.Combine(inna, "dziennik", "0001.dat"), "X");
+                string inna = Ui.KopiaDanych(), dat = Path.Combine(inna, "dziennik", "0001.dat");
+                File.WriteAllText(dat, "X" + File.ReadAllText(dat));
                 using (new KasaLAN(inna, "--unique", "XYZ00000000"))
                     Assert.Equal(CheckState.Indeterminate, Weryfikuj(okno, 1));
                 Assert.Equal(Lang.Blad_weryfikacjiNiezgodny_numer_unikatowy, okna.Teksty.Last());
