@@ -225,6 +225,7 @@ namespace AnalizaSprzedazy
 				sprzedazLaczna.Rows.Clear();
 				opakowaniaLacznie.Rows.Clear();
 				platnosciWCalymOkresieMenuItem.DropDownItems.Clear();
+				usługiCzasoweWCałymOkresieToolStripMenuItem.DropDownItems.Clear();
 
 				if (cStawka.Checked)
 				{
@@ -1113,10 +1114,12 @@ namespace AnalizaSprzedazy
 
 				if (listaDob.RowCount > 0)
 				{
-					listaDob.Rows[0].Cells[0].Selected = true;
-					listaDob.Rows[0].Selected = true;
-					wpiszInfo(((string)listaDob.Rows[0].Cells[4].Value));
-					wpiszDane(0);
+					// The day chosen before a repeated read stays current; its data, not the first
+					// day's, fill the grids.
+					listaDob.CurrentRow.Cells[0].Selected = true;
+					listaDob.CurrentRow.Selected = true;
+					wpiszInfo(((string)listaDob.CurrentRow.Cells[4].Value));
+					wpiszDane(listaDob.CurrentRow.Index);
 				}
 				else
 				{
