@@ -38,6 +38,17 @@ namespace AnalizaSprzedazy.Tests
             Ustaw(Port);
         }
 
+        /// <summary>
+        /// Not connected, as when the program starts: the LAN connect sets neither comm's protocol
+        /// nor its model, which an earlier serial connection in the same run may have changed.
+        /// </summary>
+        public static void Rozlacz()
+        {
+            connectDialog.polaczonyZKasa = connectDialog.polaczonyZKasaPrzezLAN = false;
+            comm.typProtokolu = comm.typEsc;
+            comm.model = 0;
+        }
+
         /// <summary>The connect dialog restores the saved LAN connection (its tab, address and password).</summary>
         public static void Ustaw(int port)
         {
@@ -142,7 +153,7 @@ namespace AnalizaSprzedazy.Tests
         public void FullCopyWritesEveryFileWithItsDateAndReadsAsAJournal()
         {
             string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             using (new KasaLAN(karta))
             using (Okna okna = new Okna { Odpowiedz = DialogResult.Yes })
             {
@@ -175,7 +186,7 @@ namespace AnalizaSprzedazy.Tests
         {
             string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
             string zmieniony = Path.Combine(karta, "dziennik", "2016", "01", "R_20160105_ABC12345678_0002.dat");
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {
                 Form1 f = Ui.Start();
@@ -184,7 +195,7 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(10, Pobrane(karta, kopia).Length);
                 File.AppendAllText(zmieniony, "X");
                 File.SetLastWriteTime(zmieniony, new DateTime(2016, 1, 8, 9, 0, 0));
-                connectDialog.polaczonyZKasaPrzezLAN = false;
+                KasaLAN.Rozlacz();
                 using (new KasaLAN(karta))
                 {
                     string log = Kopia(f, okna, kopia, "0", "1");
@@ -200,7 +211,7 @@ namespace AnalizaSprzedazy.Tests
         static string[] Jedna(string filtr, string[] wybierz = null, bool przerwij = false)
         {
             string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             using (new KasaLAN(karta))
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {
@@ -243,7 +254,7 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void NoRegisterOrNoFolderGetsTheProgramsMessage()
         {
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             KasaLAN.Ustaw(KasaLAN.PortBrak);
             string plik = Path.GetTempFileName();
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })

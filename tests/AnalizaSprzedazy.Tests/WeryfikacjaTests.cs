@@ -25,7 +25,7 @@ namespace AnalizaSprzedazy.Tests
                 dat[13] = (byte)'s';
                 File.WriteAllBytes(Path.Combine(karta, "dziennik", "0002.dat"), dat);
             }
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             okna.Obsluz = f =>
             {
                 if (f is connectDialog)
