@@ -122,7 +122,8 @@ namespace AnalizaSprzedazy.Tests
                     RichTextBox rtb = Ui.Pole<RichTextBox>(f, "rtb");
                     t.Tick += (s, e) =>
                     {
-                        if (b.Text == Lang.Zamknij) { t.Stop(); log(rtb.Text); b.PerformClick(); }
+                        if (f.IsDisposed) t.Stop();
+                        else if (b.Text == Lang.Zamknij) { t.Stop(); log(rtb.Text); b.PerformClick(); }
                         else if (przerwij && rtb.Text.Contains(Lang.Rozpoczeto_pobieranie_pliku)) { przerwij = false; b.PerformClick(); }
                     };
                     t.Start();
