@@ -424,8 +424,9 @@ namespace AnalizaSprzedazy
                 Close();
             }
             // Read after the XML so that the stored offsets index this text. The first row is then
-            // shown without waiting for a selection.
-            danePliku = File.ReadAllText(plik, Encoding.GetEncoding("ISO-8859-2"));
+            // shown without waiting for a selection. As in Form1's printout windows, '|' stands for
+            // 'Ś', one character for one, so the offsets stay valid.
+            danePliku = File.ReadAllText(plik, Encoding.GetEncoding("ISO-8859-2")).Replace('|', 'Ś');
             dodajDane(0);
         }
 
@@ -910,9 +911,10 @@ namespace AnalizaSprzedazy
             int paragonStart = 0; int paragonKoniec = 0;
             // Rows are scanned in grid order. The first selected row with a receipt number gives
             // the start, and the last gives the end. Selected receipts 5, 7 and 9 request 5 to 9.
+            // A cancelled receipt shows Lang.anulowany in place of its number and is passed over.
             foreach (DataGridViewRow row in listaWydrukow.Rows)
             {
-                if (row.Selected && (row.Cells[1].Value.ToString() != ""))
+                if (row.Selected && (row.Cells[1].Value.ToString() != "") && !Convert.ToBoolean(row.Cells[KOLUMNA_ANULOWANE].Value))
                 {
                     if (paragonStart == 0)
                         paragonStart = Int32.Parse(row.Cells[1].Value.ToString());
