@@ -11,28 +11,49 @@ using Xunit;
 
 namespace AnalizaSprzedazy.Tests
 {
-    /// <summary>stubs/kasa.py serving a card on 127.0.0.1, as the LAN modem of a Kasa E.</summary>
+    /// <summary>
+    /// stubs/kasa.py serving a card on 127.0.0.1, as the LAN modem of a Kasa E: on the first free
+    /// port of 5170-5178 (5179 stays free: no register there).
+    /// </summary>
     sealed class KasaLAN : IDisposable
     {
-        public const int Port = 5170;
+        public static int Port = 5170;
+        public const int PortBrak = 5179;
         public const string Haslo = "HASLO123";
         readonly Process p;
 
         public KasaLAN(string karta, params string[] opcje)
         {
             string stubs = Path.Combine(Path.GetDirectoryName(typeof(KasaLAN).Assembly.Location), "..", "..", "..", "..", "..", "stubs");
-            p = Process.Start(new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(stubs, "kasa.py"),
-                "--family lan --tcp", Port.ToString(), "--password", Haslo, "--root", karta }.Concat(opcje)))
-            { UseShellExecute = false, RedirectStandardError = true });
-            p.StandardError.ReadLine();
-            Ustaw();
+            for (Port = 5170; ; Port++)
+            {
+                p = Process.Start(new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(stubs, "kasa.py"),
+                    "--family lan --tcp", Port.ToString(), "--password", Haslo, "--root", karta }.Concat(opcje)))
+                { UseShellExecute = false, RedirectStandardError = true });
+                string linia = p.StandardError.ReadLine() ?? "";
+                if (linia.StartsWith("kasa.py:")) break;
+                p.WaitForExit();
+                Assert.True(Port < PortBrak - 1, linia);
+            }
+            Ustaw(Port);
+        }
+
+        /// <summary>
+        /// Not connected, as when the program starts: the LAN connect sets neither comm's protocol
+        /// nor its model, which an earlier serial connection in the same run may have changed.
+        /// </summary>
+        public static void Rozlacz()
+        {
+            connectDialog.polaczonyZKasa = connectDialog.polaczonyZKasaPrzezLAN = false;
+            comm.typProtokolu = comm.typEsc;
+            comm.model = 0;
         }
 
         /// <summary>The connect dialog restores the saved LAN connection (its tab, address and password).</summary>
-        public static void Ustaw()
+        public static void Ustaw(int port)
         {
             Zapisz("connectType", "1");
-            Zapisz("connectLAN", "127.0.0.1|" + Port + "|" + Haslo + "|1|9600");
+            Zapisz("connectLAN", "127.0.0.1|" + port + "|" + Haslo + "|1|9600");
         }
 
         /// <summary>Saves a setting through the program's rejestr.</summary>
@@ -43,7 +64,7 @@ namespace AnalizaSprzedazy.Tests
 
         public void Dispose()
         {
-            p.Kill();
+            if (!p.HasExited) p.Kill();
             p.WaitForExit();
         }
 
@@ -101,7 +122,8 @@ namespace AnalizaSprzedazy.Tests
                     RichTextBox rtb = Ui.Pole<RichTextBox>(f, "rtb");
                     t.Tick += (s, e) =>
                     {
-                        if (b.Text == Lang.Zamknij) { t.Stop(); log(rtb.Text); b.PerformClick(); }
+                        if (f.IsDisposed) t.Stop();
+                        else if (b.Text == Lang.Zamknij) { t.Stop(); log(rtb.Text); b.PerformClick(); }
                         else if (przerwij && rtb.Text.Contains(Lang.Rozpoczeto_pobieranie_pliku)) { przerwij = false; b.PerformClick(); }
                     };
                     t.Start();
@@ -132,7 +154,7 @@ namespace AnalizaSprzedazy.Tests
         public void FullCopyWritesEveryFileWithItsDateAndReadsAsAJournal()
         {
             string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             using (new KasaLAN(karta))
             using (Okna okna = new Okna { Odpowiedz = DialogResult.Yes })
             {
@@ -165,7 +187,7 @@ namespace AnalizaSprzedazy.Tests
         {
             string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
             string zmieniony = Path.Combine(karta, "dziennik", "2016", "01", "R_20160105_ABC12345678_0002.dat");
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {
                 Form1 f = Ui.Start();
@@ -174,6 +196,7 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(10, Pobrane(karta, kopia).Length);
                 File.AppendAllText(zmieniony, "X");
                 File.SetLastWriteTime(zmieniony, new DateTime(2016, 1, 8, 9, 0, 0));
+                KasaLAN.Rozlacz();
                 using (new KasaLAN(karta))
                 {
                     string log = Kopia(f, okna, kopia, "0", "1");
@@ -189,7 +212,7 @@ namespace AnalizaSprzedazy.Tests
         static string[] Jedna(string filtr, string[] wybierz = null, bool przerwij = false)
         {
             string karta = KasaLAN.Karta(), kopia = Path.Combine(Path.GetTempPath(), "as-kopia-" + Guid.NewGuid().ToString("N"));
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             using (new KasaLAN(karta))
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {
@@ -232,8 +255,8 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void NoRegisterOrNoFolderGetsTheProgramsMessage()
         {
-            connectDialog.polaczonyZKasaPrzezLAN = false;
-            KasaLAN.Ustaw();
+            KasaLAN.Rozlacz();
+            KasaLAN.Ustaw(KasaLAN.PortBrak);
             string plik = Path.GetTempFileName();
             using (Okna okna = new Okna { Odpowiedz = DialogResult.No })
             {

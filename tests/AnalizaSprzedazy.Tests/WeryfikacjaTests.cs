@@ -25,7 +25,7 @@ namespace AnalizaSprzedazy.Tests
                 dat[13] = (byte)'s';
                 File.WriteAllBytes(Path.Combine(karta, "dziennik", "0002.dat"), dat);
             }
-            connectDialog.polaczonyZKasaPrzezLAN = false;
+            KasaLAN.Rozlacz();
             okna.Obsluz = f =>
             {
                 if (f is connectDialog)
@@ -93,7 +93,7 @@ namespace AnalizaSprzedazy.Tests
         {
             using (Okna okna = new Okna())
             {
-                KasaLAN.Ustaw();
+                KasaLAN.Ustaw(KasaLAN.PortBrak);
                 Form1 okno = Start(okna, false);
                 bool dialog = false;
                 Func<Form, bool> obsluz = okna.Obsluz;
@@ -102,8 +102,8 @@ namespace AnalizaSprzedazy.Tests
                 Assert.True(dialog, okna.Wszystkie);
                 Assert.Contains("Błąd połączenia", okna.Wszystkie);
                 // Another register (its own number, its own day 1) answers "not verified".
-                string inna = Ui.KopiaDanych();
-                File.AppendAllText(Path.Combine(inna, "dziennik", "0001.dat"), "X");
+                string inna = Ui.KopiaDanych(), dat = Path.Combine(inna, "dziennik", "0001.dat");
+                File.WriteAllText(dat, "X" + File.ReadAllText(dat));
                 using (new KasaLAN(inna, "--unique", "XYZ00000000"))
                     Assert.Equal(CheckState.Indeterminate, Weryfikuj(okno, 1));
                 Assert.Equal(Lang.Blad_weryfikacjiNiezgodny_numer_unikatowy, okna.Teksty.Last());
