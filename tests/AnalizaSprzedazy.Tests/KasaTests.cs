@@ -76,7 +76,11 @@ namespace AnalizaSprzedazy.Tests
                     if (!(f is connectDialog)) return false;
                     f.BeginInvoke((Action)(() =>
                     {
+                        // the direct tab, the first option and 9600: other tests' choices are kept in rejestr
+                        Ui.Pole<TabControl>(f, "taby").SelectedIndex = 0;
+                        Ui.Pole<RadioButton>(f, "kasyESC").Checked = true;
                         Ui.Pole<ComboBox>(f, "cPorty").SelectedItem = Kasa.Port;
+                        Ui.Pole<ComboBox>(f, "cPredkosc").Text = "9600";
                         Ui.Kliknij(f, "bPolacz_Click");
                         if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
                     }));
@@ -84,7 +88,7 @@ namespace AnalizaSprzedazy.Tests
                 };
                 Form1 okno = Ui.Start();
                 Ui.Kliknij(okno, "połaczToolStripMenuItem_Click");
-                Assert.Equal("Jota E 4095 PLU/" + Kasa.Port + "/9600", Ui.Pole<ToolStripStatusLabel>(okno, "statusPolaczenie").Text);
+                Assert.True("Jota E 4095 PLU/" + Kasa.Port + "/9600" == Ui.Pole<ToolStripStatusLabel>(okno, "statusPolaczenie").Text, okna.Wszystkie);
                 Assert.Equal("Numer unikatowy: ABC12345678", okno.pobierzStatus());
                 Assert.True(okno.isConnected(false));
                 connectDialog.polaczonyZKasa = false;
