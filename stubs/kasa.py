@@ -13,7 +13,7 @@ Families (--family), each on one transport:
   esc   "Kasa E" register, ESC commands, serial (--serial PATH); also answers the Mera/printer
         ESC B0..B3 commands (ls verification, HE copy printing), which the program may choose
   mera  Mera E variant (same wire, model 128 by default: the program then uses ESC B0..B3)
-  stx   K10/K11/D10/Zeta, STX frames, serial (--serial PATH) or TCP ("Wi-Fi", --tcp PORT);
+  stx   K10/K11/D10/Zeta, STX frames, serial (--serial PATH);
         models 149/150 also answer ESC FE, as a Zeta/D10 found through the ESC dialog option
   df5e  DF5e, STX..ETX+XOR frames, serial (--serial PATH)
   lan   "Kasa E" behind the LAN modem, lann.cs framing and password, TCP 127.0.0.1:--tcp PORT
@@ -29,7 +29,7 @@ definition of the program's Crc16 (src/AnalizaSprzedazy/Crc16.cs), written here 
 byte then its high byte. Request checksums are only logged when they differ (--strict-crc: LAN
 answers status 1, "CRC error in the PC frame").
 """
-import argparse, errno, hashlib, json, os, re, select, socket, socketserver, sys, threading, time, tty
+import argparse, errno, hashlib, json, os, re, select, socketserver, sys, time, tty
 
 ACK, NAK, ESC, STX, ETX = 0x06, 0x15, 0x1B, 0x02, 0x03
 LAN_PREFIX = bytes([0x45, 0x4C, 0x5A, 0x41, 0x42])  # the 5-letter prefix lann.cs writes and checks
@@ -624,7 +624,7 @@ def main():
     ap.add_argument('--family', required=True, choices=['esc', 'mera', 'stx', 'df5e', 'lan'])
     ap.add_argument('--root', required=True, help='card folder to serve')
     ap.add_argument('--serial', help='tty to serve on (the stand-in end of the socat pty pair)')
-    ap.add_argument('--tcp', type=int, help='TCP port on 127.0.0.1 (lan, or stx as "Wi-Fi")')
+    ap.add_argument('--tcp', type=int, help='TCP port on 127.0.0.1 (lan)')
     ap.add_argument('--model', type=int, help='ESC model byte or STX C value (defaults: esc/lan 154, mera 128, stx 147)')
     ap.add_argument('--version', type=int, default=None, help='ESC version byte (1) / DF5e version digits (3)')
     ap.add_argument('--unique', help='unique number (default: from metryka.txt)')
@@ -651,29 +651,9 @@ def main():
               file=sys.stderr, flush=True)
         srv.serve_forever()
     dev = {'esc': EscDevice, 'mera': MeraDevice, 'stx': StxDevice, 'df5e': Df5eDevice}[a.family](card, a)
-    if a.tcp and a.family == 'stx':
-        ls = socket.create_server(('127.0.0.1', a.tcp))
-        print('kasa.py: stx family on 127.0.0.1:%d (Wi-Fi)' % a.tcp, file=sys.stderr, flush=True)
-        while True:
-            conn, _ = ls.accept()
-            threading.Thread(target=serve_tcp, args=(StxDevice(card, a), conn), daemon=True).start()
     if not a.serial:
-        ap.error('%s needs --serial PATH%s' % (a.family, ' or --tcp PORT' if a.family == 'stx' else ''))
+        ap.error('%s needs --serial PATH' % a.family)
     serve_serial(dev, a.serial)
-
-
-def serve_tcp(dev, conn):
-    dev.send, buf = conn.sendall, b''
-    while True:
-        data = conn.recv(4096)
-        if not data:
-            return
-        buf += data
-        while buf:
-            n = dev.parse(buf)
-            if not n:
-                break
-            buf = buf[n:]
 
 
 if __name__ == '__main__':
