@@ -125,11 +125,7 @@ namespace AnalizaSprzedazy
 			}
 			foreach (FieldInfo pole in polaTekstow())
 			{
-				string tekst;
-				if (!tekstyPodstawowe.TryGetValue(pole.Name, out tekst))
-				{
-					continue;
-				}
+				string tekst = tekstyPodstawowe[pole.Name];
 				if (teksty != null)
 				{
 					string przetlumaczony = teksty[pole.Name] as string;
