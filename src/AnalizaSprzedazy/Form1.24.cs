@@ -15,38 +15,15 @@ namespace AnalizaSprzedazy
         private void bestselleryToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 fileWatcher.EnableRaisingEvents = false;
-                List<nv> towary = new List<nv>();
                 if (daneTowarow.RowCount == 0) {
                     blad(Lang.Brak_danych_o_sprzedazy);
                     return;
                 }
-                foreach (DataGridViewRow dr in daneTowarow.Rows) {
-                    if (dr.Visible) {
-                        nv tw = new nv();
-                        tw.name = dr.Cells[0].Value.ToString();
-                        tw.value = double.Parse(dr.Cells[2].Value.ToString());
-                        towary.Add(tw);
-                    }
-                }
-
-                towary.Sort(new Comparison<nv>((nv nv1, nv nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
-                int liczba = 10;
-
-                if (towary.Count > 10) {
-                    for (; liczba < towary.Count && towary[liczba - 1].value == towary[liczba].value; liczba++) ;
-                } else {
-                    liczba = towary.Count;
-                }
+                string[] ss;
+                double[] dd;
+                bestsellery(daneTowarow, out ss, out dd);
 
                 string tytul = Lang.Bestsellery_w_wybranym_dniu.Replace("&", "") + ": " + listaDob.CurrentRow.Cells[1].Value;
-
-                string[] ss = new string[liczba];
-                double[] dd = new double[liczba];
-
-                for (int i = 0; i < liczba; i++) {
-                    ss[i] = towary[i].name;
-                    dd[i] = towary[i].value;
-                }
 
                 new Wykres(ss, dd, tytul).ShowDialog(this);
             } finally {
@@ -57,39 +34,49 @@ namespace AnalizaSprzedazy
         private void bestselleryZaCałyOkresToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 fileWatcher.EnableRaisingEvents = false;
-                List<nv> towary = new List<nv>();
-
-                foreach (DataGridViewRow dr in sprzedazLaczna.Rows) {
-                    if (dr.Visible) {
-                        nv tw = new nv();
-                        tw.name = dr.Cells[0].Value.ToString();
-                        tw.value = double.Parse(dr.Cells[2].Value.ToString());
-                        towary.Add(tw);
-                    }
-                }
-
-                towary.Sort(new Comparison<nv>((nv nv1, nv nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
-                int liczba = 10;
-
-                if (towary.Count > 10) {
-                    for (; liczba < towary.Count && towary[liczba - 1].value == towary[liczba].value; liczba++) ;
-                } else {
-                    liczba = towary.Count;
-                }
+                string[] ss;
+                double[] dd;
+                bestsellery(sprzedazLaczna, out ss, out dd);
 
                 string tytul = Lang.Bestsellery_w_calym_okresie.Replace("&", "");
-
-                string[] ss = new string[liczba];
-                double[] dd = new double[liczba];
-
-                for (int i = 0; i < liczba; i++) {
-                    ss[i] = towary[i].name;
-                    dd[i] = towary[i].value;
-                }
 
                 new Wykres(ss, dd, tytul).ShowDialog(this);
             } finally {
                 fileWatcher.EnableRaisingEvents = true;
+            }
+        }
+
+        /// <summary>
+        /// The names and quantities of the ten best-selling visible products of the table (more
+        /// when the tenth ties with the next), best first.
+        /// </summary>
+        private void bestsellery(DataGridView tabela, out string[] ss, out double[] dd) {
+            List<nv> towary = new List<nv>();
+
+            foreach (DataGridViewRow dr in tabela.Rows) {
+                if (dr.Visible) {
+                    nv tw = new nv();
+                    tw.name = dr.Cells[0].Value.ToString();
+                    tw.value = double.Parse(dr.Cells[2].Value.ToString());
+                    towary.Add(tw);
+                }
+            }
+
+            towary.Sort(new Comparison<nv>((nv nv1, nv nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
+            int liczba = 10;
+
+            if (towary.Count > 10) {
+                for (; liczba < towary.Count && towary[liczba - 1].value == towary[liczba].value; liczba++) ;
+            } else {
+                liczba = towary.Count;
+            }
+
+            ss = new string[liczba];
+            dd = new double[liczba];
+
+            for (int i = 0; i < liczba; i++) {
+                ss[i] = towary[i].name;
+                dd[i] = towary[i].value;
             }
         }
 
@@ -173,7 +160,11 @@ namespace AnalizaSprzedazy
             }
         }
 
-        private void historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem_Click(object sender, EventArgs e) {
+        /// <summary>
+        /// The code of the product chosen on the daily or the total sales tab; "" (after telling
+        /// the user to choose one) when none is.
+        /// </summary>
+        private string wybranyTowar() {
             string kodTowaru = "";
             try {
                 if (taby.SelectedTab == tabSprzedaz) {
@@ -188,10 +179,15 @@ namespace AnalizaSprzedazy
                 kodTowaru = "";
             }
 
-            if (kodTowaru == "") {
+            if (kodTowaru == "")
                 blad(Lang.Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej);
+            return kodTowaru;
+        }
+
+        private void historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem_Click(object sender, EventArgs e) {
+            string kodTowaru = wybranyTowar();
+            if (kodTowaru == "")
                 return;
-            }
 
             List<zmianaCeny> lsk = ((List<zmianaCeny>)listaZmianCen[kodTowaru]);
             
@@ -202,24 +198,9 @@ namespace AnalizaSprzedazy
         }
 
         private void historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem_Click(object sender, EventArgs e) {
-            string kodTowaru = "";
-            try {
-                if (taby.SelectedTab == tabSprzedaz) {
-                    kodTowaru = daneTowarow.CurrentRow.Cells[0].Value.ToString();
-                }
-
-                if (taby.SelectedTab == tabLaczna) {
-                    kodTowaru = sprzedazLaczna.CurrentRow.Cells[0].Value.ToString();
-                }
-            } catch (Exception exp) {
-                fileFunctions.loguj(exp.ToString());
-                kodTowaru = "";
-            }
-
-            if (kodTowaru == "") {
-                blad(Lang.Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej);
+            string kodTowaru = wybranyTowar();
+            if (kodTowaru == "")
                 return;
-            }
 
             string dzien = listaDob.CurrentRow.Cells[1].Value.ToString();
             List<zmianaCeny> lsk = ((List<zmianaCeny>)listaZmianCen[kodTowaru]).FindAll(new Predicate<zmianaCeny>((zmianaCeny zc) => { return zc.data.IndexOf(dzien) >= 0; }));
