@@ -124,12 +124,7 @@ namespace AnalizaSprzedazy
                     }
                 }
 
-                string tytul = formaPlatnosci + "; " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
-                string[] godziny=new string[24];
-
-                for (int i = 0; i < godziny.Length;i++){ godziny[i] = i.ToString(); }
-
-                new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+                wykresGodzinowy(wartosci, formaPlatnosci + "; ");
             } finally {
                 fileWatcher.EnableRaisingEvents = true;
             }
@@ -145,14 +140,7 @@ namespace AnalizaSprzedazy
             {
                 fileWatcher.EnableRaisingEvents = false;
                 double[] ilosc = ((DaneDoby)listaDob.CurrentRow.Cells[7].Value).sprzedazGodzinowa;
-                string godziny = Lang.Sprzedaz_w_wybranym_dniu_godzinowo.Replace("&", "") + ": " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " +
-                                 listaDob.CurrentRow.Cells[1].Value.ToString() + "; " +
-                                 listaDob.CurrentRow.Cells[2].Value.ToString();
-                string[] godz = new string[24];
-                for (int i = 0; i < godz.Length; i++)
-                    godz[i] = i.ToString();
-                Wykres wyk = new Wykres(godz, ilosc, godziny);
-                wyk.ShowDialog(this);
+                wykresGodzinowy(ilosc, Lang.Sprzedaz_w_wybranym_dniu_godzinowo.Replace("&", "") + ": ");
             }
             finally
             {
@@ -217,6 +205,18 @@ namespace AnalizaSprzedazy
             
         }
 
+        /// <summary>
+        /// Charts the 24 hourly values of the current day, titled with tytul followed by the
+        /// day's number and its two dates.
+        /// </summary>
+        private void wykresGodzinowy(double[] wartosci, string tytul) {
+            tytul += Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
+            string[] godziny = new string[24];
+            for (int i = 0; i < godziny.Length; i++) { godziny[i] = i.ToString(); }
+
+            new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+        }
+
         private void hourSaleButton_Click(object sender, EventArgs e)
         {
             menuBars.Show(Control.MousePosition);
@@ -233,11 +233,7 @@ namespace AnalizaSprzedazy
 
 
 
-                string tytul = Lang.Ilosc_paragonow_w_wybranym_dniu_godzinowo.Replace("&", "") + ": " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
-                string[] godziny = new string[24];
-                for (int i = 0; i < godziny.Length; i++) { godziny[i] = i.ToString(); }
-
-                new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+                wykresGodzinowy(wartosci, Lang.Ilosc_paragonow_w_wybranym_dniu_godzinowo.Replace("&", "") + ": ");
             }finally{
                 fileWatcher.EnableRaisingEvents = true;
             }
@@ -410,11 +406,7 @@ namespace AnalizaSprzedazy
                         }
                     }
                 }
-                string tytul = Lang.uslugaCzasowa + " \"" + nazwaUslugi + "\"; " + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
-                string[] godziny = new string[24];
-                for (int i = 0; i < godziny.Length; i++) { godziny[i] = i.ToString(); }
-
-                new Wykres(godziny, wartosci, tytul).ShowDialog(this);
+                wykresGodzinowy(wartosci, Lang.uslugaCzasowa + " \"" + nazwaUslugi + "\"; ");
             }
             finally
             {
