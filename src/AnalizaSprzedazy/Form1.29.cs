@@ -50,15 +50,7 @@ namespace AnalizaSprzedazy
                         foreach (DataGridViewRow row in opakowaniaLacznie.Rows) {
                             if (row.Visible) {
                                 string kod = row.Cells[0].Value.ToString();
-                                string cena;
-                                List<zmianaCeny> lista;
-
-                                if (zeroweCeny) {
-                                    cena = "0";
-                                } else {
-                                    lista = (List<zmianaCeny>)listaZmianCen[kod];
-                                    cena = "1";
-                                }
+                                string cena = zeroweCeny ? "0" : "1";
                                 plik += "$" + (numer++).ToString().PadLeft(5, '0') + "\t" + kod + "\t7\t1\t3\t1\t0\t0000000000000\t" + cena + "\t1\t0\t0\t0\t0\t0\t0\r\n";
                             }
                         }

@@ -84,15 +84,8 @@ namespace AnalizaSprzedazy
 
             try {
 
-                reqFTP = (FtpWebRequest)WebRequest.Create(adres);
-                reqFTP.KeepAlive = false;
-                reqFTP.Timeout = 10000;
-                reqFTP.Method = WebRequestMethods.Ftp.GetDateTimestamp;
-                reqFTP.Credentials = new NetworkCredential(login, haslo);
-                reqFTP.Proxy = null;
-                response = (FtpWebResponse)reqFTP.GetResponse();
+                response = (FtpWebResponse)zapytanieFTP(WebRequestMethods.Ftp.GetDateTimestamp, 10000).GetResponse();
                 responseStream = response.GetResponseStream();
-                StreamReader sr = new StreamReader(responseStream);
 
                 if (!jestAktualizacja) {
                     string[] tmp = response.StatusDescription.Split(new char[] { ' ' });
@@ -118,13 +111,7 @@ namespace AnalizaSprzedazy
                     }
                 }
  
-                reqFTP = (FtpWebRequest)WebRequest.Create(adres);
-                reqFTP.KeepAlive = false;
-                reqFTP.Timeout = 10000;
-                reqFTP.Method = WebRequestMethods.Ftp.GetFileSize;
-                reqFTP.Credentials = new NetworkCredential(login, haslo);
-                reqFTP.Proxy = null;
-                response = (FtpWebResponse)reqFTP.GetResponse();
+                response = (FtpWebResponse)zapytanieFTP(WebRequestMethods.Ftp.GetFileSize, 10000).GetResponse();
                 string[] rozmiary = response.StatusDescription.Split(new char[] { ' ' });
                 response.Close();
                 int statusCode = int.Parse(rozmiary[0]);
@@ -244,6 +231,17 @@ namespace AnalizaSprzedazy
             Application.Exit();
         }
 
+        // A request about the update file, with the account from the settings.
+        private FtpWebRequest zapytanieFTP(string metoda, int timeout) {
+            FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(adres);
+            reqFTP.KeepAlive = false;
+            reqFTP.Timeout = timeout;
+            reqFTP.Method = metoda;
+            reqFTP.Credentials = new NetworkCredential(login, haslo);
+            reqFTP.Proxy = null;
+            return reqFTP;
+        }
+
         private bool ionicZipExists() {
             if (!File.Exists(Application.StartupPath + "\\Ionic.Zip.dll")) {
                 blad(Lang.Brak_biblioteki_IonicZipdll);
@@ -261,20 +259,12 @@ namespace AnalizaSprzedazy
 
         private void checkA() {
 
-            FtpWebRequest reqFTP;
             FtpWebResponse response;
             Stream responseStream = null;
 
             try {
-                reqFTP = (FtpWebRequest)WebRequest.Create(adres);
-                reqFTP.KeepAlive = false;
-                reqFTP.Timeout = 20000;
-                reqFTP.Method = WebRequestMethods.Ftp.GetDateTimestamp;
-                reqFTP.Credentials = new NetworkCredential(login, haslo);
-                reqFTP.Proxy = null;
-                response = (FtpWebResponse)reqFTP.GetResponse();
+                response = (FtpWebResponse)zapytanieFTP(WebRequestMethods.Ftp.GetDateTimestamp, 20000).GetResponse();
                 responseStream = response.GetResponseStream();
-                StreamReader sr = new StreamReader(responseStream);
 
                 string[] tmp = response.StatusDescription.Split(new char[] { ' ' });
                 response.Close();
