@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace AnalizaSprzedazy.Tests
@@ -19,8 +18,6 @@ namespace AnalizaSprzedazy.Tests
         readonly string folder = Path.Combine(Path.GetTempPath(), "as-ftp-" + Guid.NewGuid().ToString("N"));
         readonly Process serwer;
 
-        public static string Repozytorium => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "..", ".."));
-
         public SerwerAktualizacji(DateTime data)
         {
             Directory.CreateDirectory(folder);
@@ -33,7 +30,7 @@ namespace AnalizaSprzedazy.Tests
             }
             File.SetLastWriteTime(zip, data);
             ProcessStartInfo psi = new ProcessStartInfo("/usr/bin/python3",
-                "\"" + Path.Combine(Repozytorium, "stubs", "serwer_aktualizacji.py") + "\" \"" + folder + "\" 5180 as tajne")
+                "\"" + Path.Combine(Ui.Repo, "stubs", "serwer_aktualizacji.py") + "\" \"" + folder + "\" 5180 as tajne")
             { UseShellExecute = false, RedirectStandardError = true };
             serwer = Process.Start(psi);
             serwer.ErrorDataReceived += (s, e) => { };
@@ -57,13 +54,10 @@ namespace AnalizaSprzedazy.Tests
         /// <summary>The settings that point the check at a server; the monthly check at start is on.</summary>
         static void Ustawienia(string adres)
         {
-            using (RegistryKey k = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\analizauSD"))
-            {
-                k.SetValue("adres", adres);
-                k.SetValue("login", "as");
-                k.SetValue("haslo", "tajne");
-                k.SetValue("checkNewVersion", "1");
-            }
+            Ui.Ustawienie("adres", adres);
+            Ui.Ustawienie("login", "as");
+            Ui.Ustawienie("haslo", "tajne");
+            Ui.Ustawienie("checkNewVersion", "1");
         }
 
         [Fact]
@@ -74,7 +68,7 @@ namespace AnalizaSprzedazy.Tests
             using (Okna okna = new Okna { Odpowiedz = DialogResult.Yes })
             {
                 string obok(string plik) => Path.Combine(program.Sciezka, plik);
-                File.Copy(Path.Combine(SerwerAktualizacji.Repozytorium, "src", "AnalizaSprzedazy", "bin", "Release", "net48", "Ionic.Zip.dll"), obok("Ionic.Zip.dll"));
+                program.ZBudowania("Ionic.Zip.dll");
                 File.WriteAllText(obok("styles.xml"), "stary");
                 // the program the restart starts: here it only notes its arguments
                 File.WriteAllText(obok("AnalizaSprzedazy.exe"), "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/uruchomiono.txt\"\n");

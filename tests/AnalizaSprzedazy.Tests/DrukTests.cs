@@ -17,7 +17,7 @@ namespace AnalizaSprzedazy.Tests
         /// <summary>Starts the stand-in printer (if need be) and returns its output folder.</summary>
         internal static string Drukarka()
         {
-            string skrypt = Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "..", "..", "stubs", "drukarka.sh");
+            string skrypt = Path.Combine(Ui.Repo, "stubs", "drukarka.sh");
             return Uruchom("bash", "\"" + skrypt + "\"").Trim();
         }
 
@@ -52,15 +52,6 @@ namespace AnalizaSprzedazy.Tests
             return System.Text.Encoding.ASCII.GetString(b, Math.Max(0, b.Length - 16), Math.Min(16, b.Length)).Contains("%%EOF");
         }
 
-        static Form1 Odczytaj(Okna okna)
-        {
-            Form1 f = Ui.Start(Ui.KopiaDanych());
-            Ui.Kliknij(f, "pOdczyt_Click");
-            DataGridView listaDob = Ui.Pole<DataGridView>(f, "listaDob");
-            Assert.True(Ui.Czekaj(() => listaDob.RowCount == 3), okna.Wszystkie);
-            return f;
-        }
-
         /// <summary>In dataPrintForm, ticks only the given printout types (by position) and prints.</summary>
         internal static void WybierzWydruki(Form o, bool tylkoNiepuste, params int[] typy)
         {
@@ -68,15 +59,6 @@ namespace AnalizaSprzedazy.Tests
             foreach (int t in typy) Ui.Pole<CheckedListBox>(o, "cLista").SetItemChecked(t, true);
             Ui.Pole<CheckBox>(o, "cDrukujTylkoNiepusteDoby").Checked = tylkoNiepuste;
             Ui.Pole<Button>(o, "pDrukuj").PerformClick();
-        }
-
-        /// <summary>In Mono's save dialog, types the path as the file name and presses Save.</summary>
-        internal static bool Zapisz(Form o, string plik)
-        {
-            if (o.Text != "Save As") return false;
-            o.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = plik;
-            o.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            return true;
         }
 
         /// <summary>
@@ -97,7 +79,7 @@ namespace AnalizaSprzedazy.Tests
             return true;
         }
 
-        static string Pdf(string plik) { return Uruchom("pdftotext", "-layout \"" + plik + "\" -"); }
+        internal static string Pdf(string plik) { return Uruchom("pdftotext", "-layout \"" + plik + "\" -"); }
 
         [Fact]
         public void RaportSprzedazyDobyWychodziNaDrukarce()
@@ -106,7 +88,7 @@ namespace AnalizaSprzedazy.Tests
             HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 okna.Obsluz = o =>
                 {
                     if (!(o is pytanieXLS)) return false;
@@ -131,7 +113,7 @@ namespace AnalizaSprzedazy.Tests
             HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 okna.Obsluz = o =>
                 {
                     if (!(o is dataPrintForm)) return false;
@@ -162,11 +144,11 @@ namespace AnalizaSprzedazy.Tests
             string plik = Path.GetTempFileName() + ".pdf";
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 okna.Obsluz = o =>
                 {
                     if (o is dataPrintForm) { WybierzWydruki(o, true, 0); return true; }
-                    return Zapisz(o, plik);
+                    return Ui.Zapisz(o, plik);
                 };
                 Ui.Kliknij(f, "toolStripMenuItem11_Click");
                 Assert.Contains("Dane zostały zapisane w pliku pdf", okna.Wszystkie);
@@ -192,7 +174,7 @@ namespace AnalizaSprzedazy.Tests
             string plik = Path.GetTempFileName() + ".pdf";
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 okna.Obsluz = o =>
                 {
                     if (o is dataPrintForm)
@@ -204,7 +186,7 @@ namespace AnalizaSprzedazy.Tests
                         }));
                         return true;
                     }
-                    return Zapisz(o, plik);
+                    return Ui.Zapisz(o, plik);
                 };
                 Ui.Kliknij(f, "toolStripMenuItem11_Click");
                 Assert.Equal("Odczytano 3 poz.\nZaznacz dane do wydruku\nCzy chcesz przed wydrukiem zweryfikować dane z urządzeniem?\nBrak wydruków spełniających wybrane filtry", okna.Wszystkie);
@@ -241,7 +223,7 @@ namespace AnalizaSprzedazy.Tests
                 okna.Obsluz = o =>
                 {
                     if (o is dataPrintForm) { WybierzWydruki(o, true, 11); return true; }   // Wpłata do kasy
-                    return Zapisz(o, plik);
+                    return Ui.Zapisz(o, plik);
                 };
                 Ui.Kliknij(f, "toolStripMenuItem11_Click");
                 Assert.Contains("Dane zostały zapisane w pliku pdf", okna.Wszystkie);
@@ -268,10 +250,10 @@ namespace AnalizaSprzedazy.Tests
             {
                 using (Okna okna = new Okna())
                 {
-                    Form1 f = Odczytaj(okna);
+                    Form1 f = Ui.Odczytaj(okna);
                     okna.Obsluz = o =>
                     {
-                        if (!(o is wydruki)) return Zapisz(o, plik);
+                        if (!(o is wydruki)) return Ui.Zapisz(o, plik);
                         return PoZaladowaniu(o, () =>
                         {
                             Ui.Kliknij(o, "toolStripMenuItem4_Click");          // Drukuj
@@ -303,7 +285,7 @@ namespace AnalizaSprzedazy.Tests
             HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 okna.Obsluz = o =>
                 {
                     if (!(o is dayViewer)) return false;

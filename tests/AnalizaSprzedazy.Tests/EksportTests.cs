@@ -19,15 +19,6 @@ namespace AnalizaSprzedazy.Tests
     {
         const string Okno = "System.Windows.Forms.CommonDialog+DialogForm";
 
-        static Form1 Odczytaj(Okna okna)
-        {
-            Form1 f = Ui.Start(Ui.KopiaDanych());
-            Ui.Kliknij(f, "pOdczyt_Click");
-            DataGridView listaDob = Ui.Pole<DataGridView>(f, "listaDob");
-            Assert.True(Ui.Czekaj(() => listaDob.RowCount == 3), okna.Wszystkie);
-            return f;
-        }
-
         /// <summary>
         /// Runs an export handler as a user does: ticks the option in pytanieXLS (with a comment
         /// when given), presses OK and names the file in the save dialog.
@@ -36,8 +27,6 @@ namespace AnalizaSprzedazy.Tests
         static string Eksportuj(Form1 f, Okna okna, string handler, string opcja, string rozszerzenie, out string plik, string komentarz = null)
         {
             string sciezka = plik = Path.Combine(Path.GetTempPath(), "as-eksport-" + Guid.NewGuid().ToString("N") + rozszerzenie);
-            SaveFileDialog sfd = Ui.Pole<SaveFileDialog>(f, "sfd");
-            const BindingFlags prywatne = BindingFlags.NonPublic | BindingFlags.Instance;
             okna.Obsluz = o =>
             {
                 if (o is pytanieXLS)
@@ -47,12 +36,7 @@ namespace AnalizaSprzedazy.Tests
                     if (komentarz != null) { Ui.Ustaw(o, "komentarz", komentarz); Ui.Ustaw(o, "komOK", true); }
                     Ui.Pole<Button>(o, "pOK").PerformClick();
                 }
-                else if (o.GetType().FullName == Okno)
-                {
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", prywatne).GetValue(sfd)).Text = sciezka;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", prywatne).GetValue(sfd)).PerformClick();
-                }
-                else return false;
+                else return Ui.Zapisz(o, sciezka);
                 return true;
             };
             Ui.Kliknij(f, handler);
@@ -60,31 +44,6 @@ namespace AnalizaSprzedazy.Tests
             // the save dialog keeps its window: let the next export answer it again
             Ui.Pole<HashSet<Form>>(okna, "znane").RemoveWhere(o => o.GetType().FullName == Okno);
             return File.Exists(plik) && !plik.EndsWith(".xlsx") ? File.ReadAllText(plik) : null;
-        }
-
-        /// <summary>
-        /// Puts files the build leaves beside the program (excelw.dll, pdfw.dll, styles.xml) in
-        /// Application.StartupPath, which under the tests is the xunit runner's folder, for a while.
-        /// </summary>
-        sealed class ObokProgramu : IDisposable
-        {
-            readonly string[] pliki;
-            public ObokProgramu(params string[] nazwy)
-            {
-                string bin = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
-                string zrodlo = Path.Combine(bin, "..", "..", "..", "..", "..", "src", "AnalizaSprzedazy", "bin", new DirectoryInfo(bin).Parent.Name, "net48");
-                pliki = nazwy.Select(n => Path.Combine(Application.StartupPath, n)).ToArray();
-                for (int i = 0; i < nazwy.Length; i++)
-                    File.Copy(Path.Combine(zrodlo, nazwy[i]), pliki[i], true);
-            }
-            public void Dispose()
-            {
-                foreach (string p in pliki) File.Delete(p);
-            }
-            public static void Usun()
-            {
-                foreach (string n in new[] { "excelw.dll", "pdfw.dll", "styles.xml" }) File.Delete(Path.Combine(Application.StartupPath, n));
-            }
         }
 
         static void Zawiera(string tekst, params string[] fragmenty)
@@ -96,15 +55,15 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void XlsxAllDaysNeedsExcelwDllAndReadsBackWithEPPlus()
         {
+            using (FolderProgramu program = new FolderProgramu())
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
-                ObokProgramu.Usun(); // a run stopped midway may have left them
+                Form1 f = Ui.Odczytaj(okna);
                 Eksportuj(f, okna, "doxlsToolStripMenuItem_Click", "rWszystkie", ".xlsx", out string plik);
                 Assert.False(File.Exists(plik));
                 Assert.Contains("Brak pliku excelw.dll!\nNie można zrobić eksportu do xlsx", okna.Wszystkie);
-                using (new ObokProgramu("excelw.dll", "styles.xml"))
-                    Eksportuj(f, okna, "doxlsToolStripMenuItem_Click", "rWszystkie", ".xlsx", out plik, "Eksport próbny");
+                program.ZBudowania("excelw.dll", "styles.xml");
+                Eksportuj(f, okna, "doxlsToolStripMenuItem_Click", "rWszystkie", ".xlsx", out plik, "Eksport próbny");
                 Assert.EndsWith("Dane zostały zapisane", okna.Wszystkie);
                 using (ExcelPackage p = new ExcelPackage(new FileInfo(plik)))
                 {
@@ -128,7 +87,7 @@ namespace AnalizaSprzedazy.Tests
         {
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 string t = Eksportuj(f, okna, "dotxtToolStripMenuItem_Click", "rWszystkie", ".txt", out _, "Uwaga:\nżółć");
                 Zawiera(t, "Uwaga:\r\nżółć\r\n\r\nOpcje filtrowania odczytu",
                     "Raport dobowy nr 2\r\n", "Należność: 50,30\r\nŁączna suma: 50,30\r\n",
@@ -145,7 +104,7 @@ namespace AnalizaSprzedazy.Tests
         {
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 string t = Eksportuj(f, okna, "docsvToolStripMenuItem_Click", "rWszystkie", ".csv", out _);
                 Zawiera(t, "Raport dobowy nr;1;\r\n", "Należność;21,00;\r\n", "PIWO JASNE 0,5L;A;2;7,60;\r\n",
                     "Łączna należność;71,30;\r\nŁączna suma;71,30;\r\nNazwa towaru;Ilość całkowita;Wartość całkowita\r\nCHLEB;13;45,50;\r\n");
@@ -159,18 +118,16 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void PdfTotalSalesNeedsPdfwDllAndKeepsThePolishLetters()
         {
+            using (FolderProgramu program = new FolderProgramu())
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
-                ObokProgramu.Usun(); // a run stopped midway may have left them
+                Form1 f = Ui.Odczytaj(okna);
                 Eksportuj(f, okna, "dopdfToolStripMenuItem_Click", "rLaczna", ".pdf", out string plik);
                 Assert.False(File.Exists(plik));
                 Assert.Contains("Brak pliku pdfw.dll!\nNie można zrobić eksportu do pdf", okna.Wszystkie);
-                using (new ObokProgramu("pdfw.dll"))
-                    Eksportuj(f, okna, "dopdfToolStripMenuItem_Click", "rLaczna", ".pdf", out plik);
-                Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + plik + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                string t = string.Join(" ", p.StandardOutput.ReadToEnd().Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
-                p.WaitForExit();
+                program.ZBudowania("pdfw.dll");
+                Eksportuj(f, okna, "dopdfToolStripMenuItem_Click", "rLaczna", ".pdf", out plik);
+                string t = string.Join(" ", DrukTests.Pdf(plik).Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 Zawiera(t, "ODCZYT SPRZEDAŻY Z DANYCH POCHODZĄCYCH Z NOŚNIKA", "Łączna należność raportów dobowych 71,30",
                     "Nazwa towaru Ilość Wartość CHLEB 13 45,50", "Łączna suma: 71,30");
                 Ui.Zamknij(f);
@@ -182,7 +139,7 @@ namespace AnalizaSprzedazy.Tests
         {
             using (Okna okna = new Okna())
             {
-                Form1 f = Odczytaj(okna);
+                Form1 f = Ui.Odczytaj(okna);
                 string t = Eksportuj(f, okna, "dohtmlToolStripMenuItem_Click", "rWszystkie", ".html", out _);
                 Zawiera(t, "<h1 align=center>Dane całości sprzedaży</h1>", "<h2>Raport dobowy nr 2</h2>",
                     "<td align=left>CHLEB</td><td align=right>B</td><td align=right>10</td><td align=right>35,00</td>",

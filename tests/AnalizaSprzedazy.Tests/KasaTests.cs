@@ -14,25 +14,51 @@ using Xunit;
 
 namespace AnalizaSprzedazy.Tests
 {
-    /// <summary>The stand-in, started for one family: serial ones on /dev/ttyS16, LAN on 127.0.0.1:5160.</summary>
+    /// <summary>The stand-in on a serial line (by default /dev/ttyS16), started for one family, serving tests/data/karta.</summary>
     sealed class Kasa : IDisposable
     {
         public const string Port = "/dev/ttyS16";
-        public const int PortLAN = 5160;
-        public static readonly string Repo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Kasa).Assembly.Location), "..", "..", "..", "..", ".."));
-        public static readonly string Karta = Path.Combine(Repo, "tests", "data", "karta");
+        public static readonly string Karta = Path.Combine(Ui.Repo, "tests", "data", "karta");
         readonly Process p;
+        readonly string port;
 
-        public Kasa(string rodzina, string wiecej = "")
+        public Kasa(string rodzina, string wiecej = "", string port = Port)
         {
-            bool lan = rodzina == "lan";
-            Assert.True(lan || (Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("ptyshim"), "run the tests with LD_PRELOAD=" + Repo + "/stubs/ptyshim.so");
-            string polecenie = lan ? "stubs/kasa.py --tcp " + PortLAN + " --password HASLO123" : "stubs/serial.sh --port " + Port + " --side /tmp/h6-kasa-pty";
-            p = Process.Start(new ProcessStartInfo(lan ? "python3" : "bash", polecenie + " --family " + rodzina + " --root " + Karta + " " + wiecej)
-                { WorkingDirectory = Repo, UseShellExecute = false, RedirectStandardError = true });
+            this.port = port;
+            Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("ptyshim"), "run the tests with LD_PRELOAD=" + Ui.Repo + "/stubs/ptyshim.so");
+            p = Process.Start(new ProcessStartInfo("bash", "stubs/serial.sh --port " + port + " --side /tmp/kasa-pty-" + Path.GetFileName(port) + " --family " + rodzina + " --root " + Karta + " " + wiecej)
+                { WorkingDirectory = Ui.Repo, UseShellExecute = false, RedirectStandardError = true });
             string linia, wszystko = "";
             while ((linia = p.StandardError.ReadLine()) != null && !linia.StartsWith("kasa.py:")) wszystko += linia + "\n";
             Assert.True(linia != null, wszystko);
+        }
+
+        /// <summary>Connects through Fiskalne > Połącz..., choosing the port in the dialog.</summary>
+        public void Polacz(Form1 f, Okna okna)
+        {
+            Func<Form, bool> inne = okna.Obsluz;
+            okna.Obsluz = o =>
+            {
+                if (!(o is connectDialog)) return inne != null && inne(o);
+                o.BeginInvoke((Action)(() =>
+                {
+                    // the direct tab, the first option, the port and 9600 (other tests' choices are kept in rejestr)
+                    Ui.Pole<TabControl>(o, "taby").SelectedIndex = 0;
+                    Ui.Pole<RadioButton>(o, "kasyESC").Checked = true;
+                    Ui.Pole<ComboBox>(o, "cPorty").SelectedItem = port;
+                    Ui.Pole<ComboBox>(o, "cPredkosc").Text = "9600";
+                    Ui.Kliknij(o, "bPolacz_Click");
+                    if (o.DialogResult == DialogResult.None) o.DialogResult = DialogResult.Cancel;
+                }));
+                return true;
+            };
+            connectDialog.polaczonyZKasa = connectDialog.polaczonyZKasaPrzezLAN = false;
+            // comm reads the unique number 200 ms after asking: on a loaded machine, ask once more
+            for (int i = 0; i < 2 && !connectDialog.polaczonyZKasa; i++)
+                Ui.Kliknij(f, "połaczToolStripMenuItem_Click");
+            okna.Obsluz = inne;
+            Assert.True(connectDialog.polaczonyZKasa, okna.Wszystkie);
+            okna.Teksty.Clear();
         }
 
         public void Dispose()
@@ -68,26 +94,11 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void PolaczZMenuPokazujeKaseWPaskuStanu()
         {
-            using (new Kasa("esc"))
+            using (Kasa kasa = new Kasa("esc"))
             using (Okna okna = new Okna())
             {
-                okna.Obsluz = f =>
-                {
-                    if (!(f is connectDialog)) return false;
-                    f.BeginInvoke((Action)(() =>
-                    {
-                        // the direct tab, the first option and 9600: other tests' choices are kept in rejestr
-                        Ui.Pole<TabControl>(f, "taby").SelectedIndex = 0;
-                        Ui.Pole<RadioButton>(f, "kasyESC").Checked = true;
-                        Ui.Pole<ComboBox>(f, "cPorty").SelectedItem = Kasa.Port;
-                        Ui.Pole<ComboBox>(f, "cPredkosc").Text = "9600";
-                        Ui.Kliknij(f, "bPolacz_Click");
-                        if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
-                    }));
-                    return true;
-                };
                 Form1 okno = Ui.Start();
-                Ui.Kliknij(okno, "połaczToolStripMenuItem_Click");
+                kasa.Polacz(okno, okna);
                 Assert.True("Jota E 4095 PLU/" + Kasa.Port + "/9600" == Ui.Pole<ToolStripStatusLabel>(okno, "statusPolaczenie").Text, okna.Wszystkie);
                 Assert.Equal("Numer unikatowy: ABC12345678", okno.pobierzStatus());
                 Assert.True(okno.isConnected(false));
@@ -160,21 +171,21 @@ namespace AnalizaSprzedazy.Tests
         public void KasaEPrzezLAN()
         {
             byte[] bajty = new byte[10];
-            using (new Kasa("lan"))
+            using (new KasaLAN(Kasa.Karta))
             {
-                Assert.True((bool)Ui.Wywolaj(lann, "openSocket", "127.0.0.1", Kasa.PortLAN));
-                Ui.Wywolaj(lann, "autoryzuj", "HASLO123", 0, 9600);
+                Assert.True((bool)Ui.Wywolaj(lann, "openSocket", "127.0.0.1", KasaLAN.Port));
+                Ui.Wywolaj(lann, "autoryzuj", KasaLAN.Haslo, 0, 9600);
                 Assert.True((bool)Ui.Wywolaj(lann, "typKasy") && (bool)Ui.Wywolaj(lann, "numerUnik"), comm.wyjscieRaportu);
                 Assert.Equal("Jota E 4095 PLU", comm.typPodlaczonejKasy);
                 Assert.Equal("ABC12345678", comm.numerU);
                 // a missing file: the register's extended error, not an empty file
                 Assert.False((bool)Ui.Wywolaj(lann, "pobierzPlikKasaE", ":\\brak.dat", bajty));
                 Assert.Contains(Lang.Podany_plik_nie_istnieje, comm.wyjscieRaportu);
-                Ui.Wywolaj(lann, "openSocket", "127.0.0.1", Kasa.PortLAN);
+                Ui.Wywolaj(lann, "openSocket", "127.0.0.1", KasaLAN.Port);
                 Ui.Wywolaj(lann, "autoryzuj", "ZLEHASLO", 0, 9600);
                 Assert.StartsWith(Lang.Blad_autoryzacji_nieprawidlowe_kaslo, (string)Ui.Wywolaj(lann, "pokazStatus"));
             }
-            Assert.False((bool)Ui.Wywolaj(lann, "openSocket", "127.0.0.1", Kasa.PortLAN));
+            Assert.False((bool)Ui.Wywolaj(lann, "openSocket", "127.0.0.1", KasaLAN.Port));
         }
 
         [Fact]

@@ -24,10 +24,9 @@ namespace AnalizaSprzedazy.Tests
 
         public KasaLAN(string karta, params string[] opcje)
         {
-            string stubs = Path.Combine(Path.GetDirectoryName(typeof(KasaLAN).Assembly.Location), "..", "..", "..", "..", "..", "stubs");
             for (Port = 5170; ; Port++)
             {
-                p = Process.Start(new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(stubs, "kasa.py"),
+                p = Process.Start(new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(Ui.Repo, "stubs", "kasa.py"),
                     "--family lan --tcp", Port.ToString(), "--password", Haslo, "--root", karta }.Concat(opcje)))
                 { UseShellExecute = false, RedirectStandardError = true });
                 string linia = p.StandardError.ReadLine() ?? "";
@@ -52,14 +51,8 @@ namespace AnalizaSprzedazy.Tests
         /// <summary>The connect dialog restores the saved LAN connection (its tab, address and password).</summary>
         public static void Ustaw(int port)
         {
-            Zapisz("connectType", "1");
-            Zapisz("connectLAN", "127.0.0.1|" + port + "|" + Haslo + "|1|9600");
-        }
-
-        /// <summary>Saves a setting through the program's rejestr.</summary>
-        public static void Zapisz(string klucz, string wartosc)
-        {
-            Ui.Wywolaj(typeof(comm).Assembly.GetType("AnalizaSprzedazy.rejestr"), "zapisRejestru", klucz, wartosc);
+            Ui.Ustawienie("connectType", "1");
+            Ui.Ustawienie("connectLAN", "127.0.0.1|" + port + "|" + Haslo + "|1|9600");
         }
 
         public void Dispose()
@@ -141,9 +134,9 @@ namespace AnalizaSprzedazy.Tests
         /// <summary>Runs Fiskalne > Kopia danych with the given settings; returns the dialog's log.</summary>
         static string Kopia(Form1 f, Okna okna, string kopia, string typ, string filtr, string[] wybierz = null, bool przerwij = false)
         {
-            KasaLAN.Zapisz("backupPath", kopia);
-            KasaLAN.Zapisz("backupType", typ);
-            KasaLAN.Zapisz("backupPostActivity", filtr);
+            Ui.Ustawienie("backupPath", kopia);
+            Ui.Ustawienie("backupType", typ);
+            Ui.Ustawienie("backupPostActivity", filtr);
             string log = "";
             KasaLAN.Obsluz(okna, l => log = l, wybierz, przerwij);
             Ui.Kliknij(f, "kopiaDanychToolStripMenuItem_Click");

@@ -42,13 +42,6 @@ namespace AnalizaSprzedazy.Tests
             return string.Join("; ", p.Keys.Cast<string>().OrderBy(k => k).Select(k => k + " " + ((long[])p[k])[24] + "@" + System.Array.FindIndex((long[])p[k], v => v != 0)));
         }
 
-        /// <summary>Closes the window and its folder watcher: inotify instances are few on the machine.</summary>
-        static void Zamknij(Form1 f)
-        {
-            Ui.Pole<FileSystemWatcher>(f, "fileWatcher").Dispose();
-            Ui.Zamknij(f);
-        }
-
         static void Odczyt(Form1 f)
         {
             Ui.Kliknij(f, "pOdczyt_Click");
@@ -70,7 +63,7 @@ namespace AnalizaSprzedazy.Tests
             {
                 Form1 f = Ui.Start(karta);
                 Odczyt(f);
-                Zamknij(f);
+                Ui.Zamknij(f);
                 f = Ui.Start();
                 ToolStripMenuItem plik = Ui.Pole<ToolStripMenuItem>(f, "plikToolStripMenuItem");
                 ToolStripMenuItem historia = Ui.Pole<ToolStripMenuItem>(f, "historiaWczytywanychFolderowMenuItem");
@@ -83,14 +76,14 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(karta, Ui.Pole<TextBox>(f, "tSciezka").Text);
                 Assert.Equal(new object[] { "EJ_XYZ98765432_0001" }, Ui.Pole<ComboBox>(f, "etykiety").Items.Cast<object>());
                 Assert.True(Ui.Pole<Button>(f, "pOdczyt").Enabled);
-                Zamknij(f);
+                Ui.Zamknij(f);
                 // a pointer file (.ekps) names the folder on its first line
                 string wskaznik = Path.Combine(Path.GetTempPath(), "h1-" + Guid.NewGuid().ToString("N") + ".ekps");
                 File.WriteAllText(wskaznik, karta + "\r\n");
                 f = Ui.Start(wskaznik);
                 Assert.Equal(karta, Ui.Pole<TextBox>(f, "tSciezka").Text);
                 Assert.True(Ui.Pole<Button>(f, "pOdczyt").Enabled);
-                Zamknij(f);
+                Ui.Zamknij(f);
                 File.Delete(wskaznik);
             }
         }
@@ -115,7 +108,7 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("Odczytano 2 poz.", okna.Wszystkie);
                 Assert.Equal(new[] { "1", "2" }, Kolumna(f, "listaDob"));
                 Assert.Equal(new[] { "CHLEB", "MASLO 200G", "MLEKO 3,2%", "PARKING", "PIWO JASNE 0,5L" }, Kolumna(f, "sprzedazLaczna"));
-                Zamknij(f);
+                Ui.Zamknij(f);
             }
         }
 
@@ -170,7 +163,7 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("Nieprawidłowo ustawiony filtr godzinowy", okna.Wszystkie.TrimEnd('!', '.'));
                 godziny.Checked = false;
                 Assert.False(Ui.Pole<godzmin>(f, "godzminOd").Enabled);
-                Zamknij(f);
+                Ui.Zamknij(f);
             }
         }
 
@@ -206,9 +199,9 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("ŚMIETANA 18%|C|2|5,00|False", Wiersz(f, "daneTowarow", "ŚMIETANA 18%"));
                 Assert.Equal("OPAK. ZW. #2|3|2,40|1|0,80", Wiersz(f, "opakowania", "OPAK. ZW. #2"));
                 Assert.Equal("1/0001 (10.01.2016r, g. 10:05)", Kolumna(f, "poleInfo", 1)[0]);
-                Zamknij(f);
+                Ui.Zamknij(f);
                 // the read kept the ticked box in the settings; later tests start without it
-                Ui.Wywolaj(typeof(Form1).Assembly.GetType("AnalizaSprzedazy.rejestr"), "zapisRejestru", "chkAnul", "0");
+                Ui.Ustawienie("chkAnul", "0");
             }
         }
 
@@ -228,7 +221,7 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal("Na pewno chcesz usunąć ten plik doby?\n" + dat + "\nPlik został usunięty z dysku.\nChcesz ponownie odczytać dane?\nWykonać odczyt danych?\nOdczytano 2 poz.", okna.Wszystkie);
                 Assert.False(File.Exists(dat) || File.Exists(Path.ChangeExtension(dat, "xml")));
                 Assert.Equal(new[] { "1", "2" }, Kolumna(f, "listaDob"));
-                Zamknij(f);
+                Ui.Zamknij(f);
             }
         }
 
@@ -245,7 +238,7 @@ namespace AnalizaSprzedazy.Tests
                 File.Copy(Path.Combine(karta, "dziennik", "0003.xml"), Path.Combine(karta, "dziennik", "0004.xml"));
                 Assert.True(Ui.Czekaj(() => okna.Wszystkie.Contains("Odczytano")), okna.Wszystkie);
                 Assert.Equal("Nastąpiła zmiana danych w wybranym folderze.\nPrzeprowadzić ponowną analizę?\nWykonać odczyt danych?\nOdczytano 4 poz.", okna.Wszystkie);
-                Zamknij(f);
+                Ui.Zamknij(f);
             }
         }
 
@@ -268,7 +261,7 @@ namespace AnalizaSprzedazy.Tests
                 Ui.Kliknij(f, "Form1_KeyDown", new KeyEventArgs(Keys.Control | Keys.R));
                 Ui.Pompuj(300);
                 Assert.Equal("f007sp:\nf007sp:\nf007sp:", okna.Wszystkie);
-                Zamknij(f);
+                Ui.Zamknij(f);
             }
         }
     }

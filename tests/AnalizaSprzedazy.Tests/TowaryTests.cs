@@ -16,16 +16,8 @@ namespace AnalizaSprzedazy.Tests
         static bool Dialog(Form o, string sciezka)
         {
             if (o.GetType().Name != "DialogForm") return false;
-            CommonDialog d = Ui.Pole<CommonDialog>(o, "owner");
-            if (d is FileDialog)
-            {
-                // Mono's file dialog takes the name from its box when its Save button is pressed
-                BindingFlags b = BindingFlags.NonPublic | BindingFlags.Instance;
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", b).GetValue(d)).Text = sciezka;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", b).Invoke(d, new object[] { d, EventArgs.Empty });
-                return true;
-            }
-            ((FolderBrowserDialog)d).SelectedPath = sciezka;
+            if (Ui.Zapisz(o, sciezka)) return true;
+            ((FolderBrowserDialog)Ui.Pole<CommonDialog>(o, "owner")).SelectedPath = sciezka;
             o.DialogResult = DialogResult.OK;
             o.Close();
             return true;

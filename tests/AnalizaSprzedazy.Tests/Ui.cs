@@ -9,12 +9,16 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AnalizaSprzedazy;
+using Xunit;
 
 namespace AnalizaSprzedazy.Tests
 {
     static class Ui
     {
         const BindingFlags Wszystko = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>The repository's root (the tests run from tests/AnalizaSprzedazy.Tests/bin/CONFIG/net48).</summary>
+        public static readonly string Repo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "..", ".."));
 
         public static T Pole<T>(object o, string nazwa)
         {
@@ -63,7 +67,7 @@ namespace AnalizaSprzedazy.Tests
         /// <summary>A fresh copy of a test journal folder.</summary>
         public static string KopiaDanych(string nazwa = "karta")
         {
-            string zrodlo = Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "..", "data", nazwa);
+            string zrodlo = Path.Combine(Repo, "tests", "data", nazwa);
             string cel = Path.Combine(Path.GetTempPath(), "as-test-" + Guid.NewGuid().ToString("N"));
             foreach (string d in Directory.GetDirectories(zrodlo, "*", SearchOption.AllDirectories))
                 Directory.CreateDirectory(d.Replace(zrodlo, cel));
@@ -83,6 +87,32 @@ namespace AnalizaSprzedazy.Tests
             f.Show();
             Pompuj(300);
             return f;
+        }
+
+        /// <summary>A fresh copy of tests/data/karta read in a new main window, its three days listed.</summary>
+        public static Form1 Odczytaj(Okna okna)
+        {
+            Form1 f = Start(KopiaDanych());
+            Kliknij(f, "pOdczyt_Click");
+            DataGridView listaDob = Pole<DataGridView>(f, "listaDob");
+            Assert.True(Czekaj(() => listaDob.RowCount == 3), okna.Wszystkie);
+            return f;
+        }
+
+        /// <summary>Saves a setting through the program's rejestr.</summary>
+        public static void Ustawienie(string klucz, string wartosc)
+        {
+            Wywolaj(typeof(Form1).Assembly.GetType("AnalizaSprzedazy.rejestr"), "zapisRejestru", klucz, wartosc);
+        }
+
+        /// <summary>Answers Mono's file dialog (a DialogForm owned by a FileDialog): names the path and presses its Open/Save button.</summary>
+        public static bool Zapisz(Form o, string sciezka)
+        {
+            if (o.GetType().Name != "DialogForm" || !(Pole<CommonDialog>(o, "owner") is FileDialog d)) return false;
+            BindingFlags b = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", b).GetValue(d)).Text = sciezka;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", b).Invoke(d, new object[] { d, EventArgs.Empty });
+            return true;
         }
 
         public static void Zamknij(Form f)

@@ -34,6 +34,15 @@ namespace AnalizaSprzedazy.Tests
             Assert.Equal(Sciezka, Application.StartupPath);
         }
 
+        /// <summary>Copies files the build leaves beside the program (excelw.dll, pdfw.dll, styles.xml, Ionic.Zip.dll) here.</summary>
+        public void ZBudowania(params string[] nazwy)
+        {
+            string bin = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+            string zrodlo = Path.Combine(Ui.Repo, "src", "AnalizaSprzedazy", "bin", new DirectoryInfo(bin).Parent.Name, "net48");
+            foreach (string n in nazwy)
+                File.Copy(Path.Combine(zrodlo, n), Path.Combine(Sciezka, n));
+        }
+
         /// <summary>A language file written the way Lang.wczytajJezyk reads it.</summary>
         public void Jezyk(string plik, string jezyk, string wersja, Hashtable teksty)
         {

@@ -72,66 +72,20 @@ namespace AnalizaSprzedazy.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Answers Mono's save dialog with the given path.</summary>
-        static bool Zapisz(Form o, string sciezka)
-        {
-            if (o.GetType().Name != "DialogForm") return false;
-            FileDialog d = Ui.Pole<FileDialog>(o, "owner");
-            BindingFlags b = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", b).GetValue(d)).Text = sciezka;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", b).Invoke(d, new object[] { d, EventArgs.Empty });
-            return true;
-        }
-
-        /// <summary>The register stand-in (Mera, a fiscal printer) serving tests/data/karta on Port.</summary>
+        /// <summary>The register stand-in (Mera, a fiscal printer) serving tests/data/karta on Port, logging what it prints.</summary>
         sealed class Kasa : IDisposable
         {
-            readonly Process p;
             public readonly string Log = "/tmp/h9-druk-" + Guid.NewGuid().ToString("N") + ".log";
+            readonly Tests.Kasa kasa;
 
-            public Kasa()
-            {
-                string repo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Kasa).Assembly.Location), "..", "..", "..", "..", ".."));
-                p = Process.Start(new ProcessStartInfo("bash", "stubs/serial.sh --port " + Port + " --side /tmp/h9-kasa-pty --family mera --root tests/data/karta --print-log " + Log)
-                    { WorkingDirectory = repo, UseShellExecute = false, RedirectStandardError = true });
-                string linia, wszystko = "";
-                while ((linia = p.StandardError.ReadLine()) != null && !linia.StartsWith("kasa.py:")) wszystko += linia + "\n";
-                Assert.True(linia != null, wszystko);
-            }
+            public Kasa() { kasa = new Tests.Kasa("mera", "--print-log " + Log, Port); }
 
-            /// <summary>Connects through Fiskalne > Połącz..., choosing the port in the dialog.</summary>
-            public void Polacz(Form1 f, Okna okna)
-            {
-                Func<Form, bool> inne = okna.Obsluz;
-                okna.Obsluz = o =>
-                {
-                    if (!(o is connectDialog)) return inne != null && inne(o);
-                    o.BeginInvoke((Action)(() =>
-                    {
-                        // the direct tab, the first option, the port and 9600 (other tests' choices are kept in rejestr)
-                        Ui.Pole<TabControl>(o, "taby").SelectedIndex = 0;
-                        Ui.Pole<RadioButton>(o, "kasyESC").Checked = true;
-                        Ui.Pole<ComboBox>(o, "cPorty").SelectedItem = Port;
-                        Ui.Pole<ComboBox>(o, "cPredkosc").Text = "9600";
-                        Ui.Kliknij(o, "bPolacz_Click");
-                        if (o.DialogResult == DialogResult.None) o.DialogResult = DialogResult.Cancel;
-                    }));
-                    return true;
-                };
-                connectDialog.polaczonyZKasa = connectDialog.polaczonyZKasaPrzezLAN = false;
-                // comm reads the unique number 200 ms after asking: on a loaded machine, ask once more
-                for (int i = 0; i < 2 && !connectDialog.polaczonyZKasa; i++)
-                    Ui.Kliknij(f, "połaczToolStripMenuItem_Click");
-                okna.Obsluz = inne;
-                Assert.True(connectDialog.polaczonyZKasa, okna.Wszystkie);
-                okna.Teksty.Clear();
-            }
+            public void Polacz(Form1 f, Okna okna) { kasa.Polacz(f, okna); }
 
             public void Dispose()
             {
                 connectDialog.polaczonyZKasa = false;
-                Process.Start("kill", "-TERM " + p.Id).WaitForExit();
-                p.WaitForExit(5000);
+                kasa.Dispose();
                 File.Delete(Log);
             }
         }
@@ -246,14 +200,12 @@ namespace AnalizaSprzedazy.Tests
             using (Okna okna = new Okna())
             {
                 Form1 f = Odczyt(Ui.Start(Ui.KopiaDanych()), okna);
-                okna.Obsluz = o => Zapisz(o, pdf);
+                okna.Obsluz = o => Ui.Zapisz(o, pdf);
                 Podglad(f, okna, v => Ui.Pole<Button>(v, "pPrintPDF").PerformClick());
                 Assert.Equal(Lang.Dane_zostaly_zapisane, okna.Wszystkie);
                 Ui.Zamknij(f);
             }
-            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout " + pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string tekst = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
+            string tekst = DrukTests.Pdf(pdf);
             File.Delete(pdf);
             Assert.Contains("KOPIE WYDRUKÓW", tekst);
             Assert.Contains("Numer unikatowy: ABC12345678; data raportu: 04.01.2016; numer raportu: 1", string.Join(" ", tekst.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries)));
