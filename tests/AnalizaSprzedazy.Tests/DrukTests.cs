@@ -65,7 +65,7 @@ namespace AnalizaSprzedazy.Tests
         /// Runs akcja on a window once its Load has returned (Mono shows it while Load still pumps
         /// messages), then closes it.
         /// </summary>
-        static bool PoZaladowaniu(Form o, Action akcja)
+        internal static bool PoZaladowaniu(Form o, Action akcja)
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>

@@ -40,16 +40,14 @@ namespace AnalizaSprzedazy.Tests
             okna.Obsluz = o =>
             {
                 if (!(o is connectDialog)) return inne != null && inne(o);
-                o.BeginInvoke((Action)(() =>
+                Ui.Polacz(o, () =>
                 {
                     // the direct tab, the first option, the port and 9600 (other tests' choices are kept in rejestr)
                     Ui.Pole<TabControl>(o, "taby").SelectedIndex = 0;
                     Ui.Pole<RadioButton>(o, "kasyESC").Checked = true;
                     Ui.Pole<ComboBox>(o, "cPorty").SelectedItem = port;
                     Ui.Pole<ComboBox>(o, "cPredkosc").Text = "9600";
-                    Ui.Kliknij(o, "bPolacz_Click");
-                    if (o.DialogResult == DialogResult.None) o.DialogResult = DialogResult.Cancel;
-                }));
+                });
                 return true;
             };
             connectDialog.polaczonyZKasa = connectDialog.polaczonyZKasaPrzezLAN = false;

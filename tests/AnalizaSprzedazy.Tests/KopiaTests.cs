@@ -89,11 +89,7 @@ namespace AnalizaSprzedazy.Tests
             okna.Obsluz = f =>
             {
                 if (f is connectDialog)
-                    f.BeginInvoke((Action)(() =>
-                    {
-                        Ui.Kliknij(f, "bPolacz_Click");
-                        if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
-                    }));
+                    Ui.Polacz(f);
                 else if (f is dataBackupForm)
                     f.BeginInvoke((Action)(() =>
                     {

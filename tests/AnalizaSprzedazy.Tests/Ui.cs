@@ -99,6 +99,17 @@ namespace AnalizaSprzedazy.Tests
             return f;
         }
 
+        /// <summary>Presses Połącz in the connect dialog once it is shown, after wybierz (Anuluj when connecting fails).</summary>
+        public static void Polacz(Form o, Action wybierz = null)
+        {
+            o.BeginInvoke((Action)(() =>
+            {
+                wybierz?.Invoke();
+                Kliknij(o, "bPolacz_Click");
+                if (o.DialogResult == DialogResult.None) o.DialogResult = DialogResult.Cancel;
+            }));
+        }
+
         /// <summary>Saves a setting through the program's rejestr.</summary>
         public static void Ustawienie(string klucz, string wartosc)
         {

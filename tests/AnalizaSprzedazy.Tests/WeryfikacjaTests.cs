@@ -29,11 +29,7 @@ namespace AnalizaSprzedazy.Tests
             okna.Obsluz = f =>
             {
                 if (f is connectDialog)
-                    f.BeginInvoke((Action)(() =>
-                    {
-                        Ui.Kliknij(f, "bPolacz_Click");
-                        if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
-                    }));
+                    Ui.Polacz(f);
                 else if (inne != null && f is verifyForm) inne(f);
                 else return false;
                 return true;

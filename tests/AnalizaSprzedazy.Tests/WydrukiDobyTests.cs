@@ -38,18 +38,12 @@ namespace AnalizaSprzedazy.Tests
             {
                 if (!(o is dayViewer)) return inne != null && inne(o);
                 byl = true;
-                Timer t = new Timer { Interval = 50 };
-                t.Tick += (s, e) =>
+                // dayViewer_Load pumps messages (its rows' SelectionChanged): wait until it returns
+                return DrukTests.PoZaladowaniu(o, () =>
                 {
-                    // dayViewer_Load pumps messages (its rows' SelectionChanged): wait until it returns
-                    if (new StackTrace().GetFrames().Any(r => r.GetMethod().Name == "dayViewer_Load")) return;
-                    t.Dispose();
                     try { akcja((dayViewer)o); }
                     catch (Exception w) { blad = w; }
-                    finally { o.Close(); }
-                };
-                t.Start();
-                return true;
+                });
             };
             Ui.Pole<ToolStripMenuItem>(f, "menuDobyPokazWydruki").PerformClick();
             okna.Obsluz = inne;
