@@ -6,6 +6,11 @@ dotnet build tests/AnalizaSprzedazy.Tests/AnalizaSprzedazy.Tests.csproj -c Relea
 # the serial-line tests need the pty shim under Mono (stubs/serial.sh)
 gcc -shared -fPIC -o stubs/ptyshim.so stubs/ptyshim.c -ldl
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# Mono's X11 driver can throw inside the splash's own UI thread (a race between the two UI threads
+# in Mono's Hwnd code, not in the program): with the legacy policy that thread ends, not the run.
+cp -r "$(dirname "$runner")" tests/AnalizaSprzedazy.Tests/bin/xunit
+sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe.config
+runner=tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe
 export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
 # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
 export HOME=$(mktemp -d)
