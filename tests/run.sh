@@ -8,7 +8,7 @@ gcc -shared -fPIC -o stubs/ptyshim.so stubs/ptyshim.c -ldl
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 # Mono's X11 driver can throw inside the splash's own UI thread (a race between the two UI threads
 # in Mono's Hwnd code, not in the program): with the legacy policy that thread ends, not the run.
-cp -r "$(dirname "$runner")" tests/AnalizaSprzedazy.Tests/bin/xunit
+rm -rf tests/AnalizaSprzedazy.Tests/bin/xunit && cp -r "$(dirname "$runner")" tests/AnalizaSprzedazy.Tests/bin/xunit
 sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe.config
 runner=tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe
 export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
