@@ -14,5 +14,7 @@ runner=tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe
 export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
 # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
 export HOME=$(mktemp -d)
-xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" mono --debug "$runner" \
-    tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none "$@"
+# -verbose names each test as it starts; a run that hangs gets SIGQUIT after 30 minutes (Mono then
+# prints every thread's stack) and is killed a minute later
+xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 1800 mono --debug "$runner" \
+    tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none -verbose "$@"
