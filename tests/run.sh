@@ -12,9 +12,17 @@ rm -rf tests/AnalizaSprzedazy.Tests/bin/xunit && cp -r "$(dirname "$runner")" te
 sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe.config
 runner=tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe
 export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
-# a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
-export HOME=$(mktemp -d)
-# -verbose names each test as it starts; a run that hangs gets SIGQUIT after 30 minutes (Mono then
-# prints every thread's stack) and is killed a minute later
-xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 1800 mono --debug "$runner" \
-    tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none -verbose "$@"
+# -verbose names each test as it starts. A run that hangs (Mono's X11 driver is not safe with the
+# splash's second UI thread: a thread it kills can leave the other waiting for it) gets SIGQUIT after
+# 15 minutes, so Mono prints every thread's stack, is killed a minute later and runs once more.
+run() {
+    # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
+    HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 900 \
+        mono --debug "$runner" tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none -verbose "$@"
+}
+rc=0
+run "$@" || rc=$?
+if [ $rc -ne 124 ] && [ $rc -ne 137 ]; then exit $rc; fi
+echo "tests/run.sh: the test run hung (its threads are listed above); running it once more" >&2
+pkill -f 'stubs/(serial.sh|kasa.py|serwer_aktualizacji.py)' || true
+run "$@"
