@@ -552,8 +552,9 @@ namespace AnalizaSprzedazy
             while (t1.IsAlive && (splash == null || !splash.IsHandleCreated)) System.Threading.Thread.Sleep(10);
             // When called from a worker thread, the call is marshalled through Invoke to the
             // splash's thread, and the worker waits until it is done. The second pass then takes
-            // the else branch.
-            if (splash.InvokeRequired)
+            // the else branch, as does a call after t1 has ended (Mono keeps the handle of a
+            // splash whose thread died, and an Invoke to it would wait for ever).
+            if (splash.InvokeRequired && t1.IsAlive)
             {
                 ustawSplashDelegate ssd = new ustawSplashDelegate(ustawSplash);
                 splash.Invoke(ssd, new object[] { s, i, max });
