@@ -12,9 +12,10 @@ rm -rf tests/AnalizaSprzedazy.Tests/bin/xunit && cp -r "$(dirname "$runner")" te
 sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1" />|' tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe.config
 runner=tests/AnalizaSprzedazy.Tests/bin/xunit/xunit.console.exe
 export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
-# -verbose names each test as it starts. A run that hangs (Mono's X11 driver is not safe with the
-# splash's second UI thread: a thread it kills can leave the other waiting for it) gets SIGQUIT after
-# 15 minutes, so Mono prints every thread's stack, is killed a minute later and runs once more.
+# -verbose names each test as it starts. Mono's X11 driver and libgdiplus are not safe with the
+# splash's second UI thread: now and then a thread dies, or the heap is corrupted and Mono hangs in
+# its crash report. A run that hangs gets SIGQUIT after 15 minutes, so Mono prints every thread's
+# stack, and is killed a minute later; a run that hung or died of a signal runs once more.
 run() {
     # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
     HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 900 \
@@ -22,7 +23,7 @@ run() {
 }
 rc=0
 run "$@" || rc=$?
-if [ $rc -ne 124 ] && [ $rc -ne 137 ]; then exit $rc; fi
-echo "tests/run.sh: the test run hung (its threads are listed above); running it once more" >&2
+if [ $rc -lt 124 ]; then exit $rc; fi
+echo "tests/run.sh: the test run hung or died (exit status $rc, see above); running it once more" >&2
 pkill -f 'stubs/(serial.sh|kasa.py|serwer_aktualizacji.py)' || true
 run "$@"
