@@ -15,15 +15,18 @@ export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
 # -verbose names each test as it starts. Mono's X11 driver and libgdiplus are not safe with the
 # splash's second UI thread: now and then a thread dies, or the heap is corrupted and Mono hangs in
 # its crash report. A run that hangs gets SIGQUIT after 15 minutes, so Mono prints every thread's
-# stack, and is killed a minute later; a run that hung or died of a signal runs once more.
+# stack, and is killed a minute later; a run that hung or died of a signal runs again.
 run() {
     # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
     HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 900 \
         mono --debug "$runner" tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none -verbose "$@"
 }
-rc=0
-run "$@" || rc=$?
-if [ $rc -lt 124 ]; then exit $rc; fi
-echo "tests/run.sh: the test run hung or died (exit status $rc, see above); running it once more" >&2
-pkill -f 'stubs/(serial.sh|kasa.py|serwer_aktualizacji.py)' || true
-run "$@"
+# up to three runs in all: at worst about 50 minutes
+for i in 1 2 3; do
+    rc=0
+    run "$@" || rc=$?
+    if [ $rc -lt 124 ]; then exit $rc; fi
+    echo "tests/run.sh: the test run hung or died (exit status $rc, see above)" >&2
+    pkill -f 'stubs/(serial.sh|kasa.py|serwer_aktualizacji.py)' || true
+done
+exit $rc
