@@ -717,7 +717,7 @@ namespace AnalizaSprzedazy
 			foreach (String nazwa in listaZmianCen.Keys)
 			{
 				System.Collections.Generic.List<zmianaCeny> lst = (System.Collections.Generic.List<zmianaCeny>)listaZmianCen[nazwa];
-				lst.Sort(new System.Comparison<zmianaCeny>((z1, z2) => z1.data.CompareTo(z2.data)));
+				lst.Sort(new System.Comparison<zmianaCeny>((z1, z2) => DateTime.ParseExact(z1.data, "dd.MM.yyyy", null).CompareTo(DateTime.ParseExact(z2.data, "dd.MM.yyyy", null))));
 			}
 			foreach (LiniaPlatnosci lp in liniePlatnosci)
 			{

@@ -27,11 +27,12 @@ namespace AnalizaSprzedazy.Tests
         public void EksportTowarowZapisujeTowaryTxtWCp852()
         {
             string karta = Ui.KopiaDanych();
-            // a name with a Polish letter: the same byte length in the .dat (ISO-8859-2)
+            // a name with a Polish letter: the same byte length in the .dat (ISO-8859-2); the first
+            // day moves to the year before, so that MLEKO's last price (3,10) is the later day's
             string dat = Path.Combine(karta, "dziennik", "0001.dat"), xml = Path.Combine(karta, "dziennik", "0001.xml");
             Encoding iso = Encoding.GetEncoding("ISO-8859-2");
-            File.WriteAllText(dat, File.ReadAllText(dat, iso).Replace("MASLO", "MASŁO"), iso);
-            File.WriteAllText(xml, File.ReadAllText(xml).Replace("MASLO", "MASŁO"));
+            File.WriteAllText(dat, File.ReadAllText(dat, iso).Replace("MASLO", "MASŁO").Replace("04.01.2016", "30.12.2015"), iso);
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("MASLO", "MASŁO").Replace("04.01.2016", "30.12.2015"));
             string plik = Path.Combine(Path.GetTempPath(), "as-towary-" + Guid.NewGuid().ToString("N") + ".txt");
             using (Okna okna = new Okna())
             {
