@@ -61,13 +61,14 @@ namespace AnalizaSprzedazy
 
         /// <summary>
         /// The device with this unique number is taken for a fiscal printer when it is the one
-        /// connected and comm read its model as one of the Mera family, which speaks the printer
-        /// framing (verification by ESC 0xB0 "ls", copies on the device).
+        /// connected and comm read it as one of the Mera family (printer framing: verification by
+        /// ESC 0xB0 "ls"), as a DF5e, or as a D10 or Zeta (models 149, 150): each prints copies.
         /// </summary>
         public static bool drukarka(string numerUnikatowy)
         {
             return numerUnikatowy == connectDialog.numerUnikatowy
-                && comm.typPodlaczonejKasy.IndexOf("Mera", StringComparison.InvariantCultureIgnoreCase) >= 0;
+                && (comm.typPodlaczonejKasy.IndexOf("Mera", StringComparison.InvariantCultureIgnoreCase) >= 0
+                    || comm.typProtokolu == comm.typDF5e || comm.model == comm.typ10_D10 || comm.model == comm.typ10_Zeta);
         }
 
         /// <summary>

@@ -20,11 +20,12 @@ namespace AnalizaSprzedazy.Tests
         public const string Port = "/dev/ttyS16";
         public static readonly string Karta = Path.Combine(Ui.Repo, "tests", "data", "karta");
         readonly Process p;
-        readonly string port;
+        readonly string port, opcja;
 
         public Kasa(string rodzina, string wiecej = "", string port = Port)
         {
             this.port = port;
+            opcja = rodzina == "df5e" ? "df5e" : "kasyESC";
             Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("ptyshim"), "run the tests with LD_PRELOAD=" + Ui.Repo + "/stubs/ptyshim.so");
             p = Process.Start(new ProcessStartInfo("bash", "stubs/serial.sh --port " + port + " --side /tmp/kasa-pty-" + Path.GetFileName(port) + " --family " + rodzina + " --root " + Karta + " " + wiecej)
                 { WorkingDirectory = Ui.Repo, UseShellExecute = false, RedirectStandardError = true });
@@ -42,9 +43,9 @@ namespace AnalizaSprzedazy.Tests
                 if (!(o is connectDialog)) return inne != null && inne(o);
                 Ui.Polacz(o, () =>
                 {
-                    // the direct tab, the first option, the port and 9600 (other tests' choices are kept in rejestr)
+                    // the direct tab, the family's option, the port and 9600 (other tests' choices are kept in rejestr)
                     Ui.Pole<TabControl>(o, "taby").SelectedIndex = 0;
-                    Ui.Pole<RadioButton>(o, "kasyESC").Checked = true;
+                    Ui.Pole<RadioButton>(o, opcja).Checked = true;
                     Ui.Pole<ComboBox>(o, "cPorty").SelectedItem = port;
                     Ui.Pole<ComboBox>(o, "cPredkosc").Text = "9600";
                 });

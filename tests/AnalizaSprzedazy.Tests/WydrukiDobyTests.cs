@@ -1,6 +1,6 @@
 // Issue 11: the day's printout viewer (dayViewer), opened from the day list's "Pokaż wydruki" on
 // tests/data/karta (register ABC12345678) and tests/data/karta2 (XYZ98765432); copies and
-// verification against the register stand-in (stubs/kasa.py, Mera family) on /dev/ttyS19.
+// verification against the register stand-in (stubs/kasa.py, Mera family; DF5e for its copy) on /dev/ttyS19.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -66,13 +66,13 @@ namespace AnalizaSprzedazy.Tests
             Application.DoEvents();
         }
 
-        /// <summary>The register stand-in (Mera, a fiscal printer) serving tests/data/karta on Port, logging what it prints.</summary>
+        /// <summary>The register stand-in (by default Mera, a fiscal printer) serving tests/data/karta on Port, logging what it prints.</summary>
         sealed class Kasa : IDisposable
         {
             public readonly string Log = "/tmp/h9-druk-" + Guid.NewGuid().ToString("N") + ".log";
             readonly Tests.Kasa kasa;
 
-            public Kasa() { kasa = new Tests.Kasa("mera", "--print-log " + Log, Port); }
+            public Kasa(string rodzina = "mera") { kasa = new Tests.Kasa(rodzina, "--print-log " + Log, Port); }
 
             public void Polacz(Form1 f, Okna okna) { kasa.Polacz(f, okna); }
 
@@ -234,6 +234,34 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(Lang.Zweryfikowano_prawidlowo + "\n" + Lang.Dane_zostaly_wydrukowane_prawidlowo, okna.Wszystkie);
                 string log = File.ReadAllText(kasa.Log);
                 Assert.Contains("\"kind\": \"receipts\", \"day\": \"1\", \"from\": 1, \"to\": 3", log);
+                Ui.Zamknij(f);
+            }
+        }
+
+        /// <summary>A DF5e prints a copy of one receipt: the menu names it in the singular.</summary>
+        [Fact]
+        public void KopiaParagonuNaDF5e()
+        {
+            using (Okna okna = new Okna())
+            using (Kasa kasa = new Kasa("df5e"))
+            {
+                Form1 f = Odczyt(Ui.Start(Ui.KopiaDanych()), okna);
+                kasa.Polacz(f, okna);
+                string pozycja = null;
+                Podglad(f, okna, v =>
+                {
+                    Zaznacz(v, 1);   // receipt 2
+                    Ui.Pole<Button>(v, "wydrukKopii").PerformClick();
+                    ContextMenuStrip menu = Ui.Pole<ContextMenuStrip>(v, "menuDrukowaniaKopii");
+                    Assert.True(Ui.Czekaj(() => menu.Visible, 3000), okna.Wszystkie);
+                    ToolStripMenuItem paragon = Ui.Pole<ToolStripMenuItem>(v, "zaznaczoneParagonyToolStripMenuItem");
+                    pozycja = paragon.Text;
+                    paragon.PerformClick();
+                    menu.Close();
+                });
+                Assert.Equal("&Zaznaczony paragon", pozycja);
+                Assert.Equal(Lang._Paragony_zostaly_wydrukowane_prawidlowo, okna.Wszystkie);
+                Assert.Contains("\"family\": \"df5e\", \"kind\": \"receipts\", \"day\": \"1\", \"from\": 2", File.ReadAllText(kasa.Log));
                 Ui.Zamknij(f);
             }
         }
