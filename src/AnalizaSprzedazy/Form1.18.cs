@@ -405,6 +405,9 @@ using System.Windows.Forms;
 
                 if(!splash.koniec)
                     zamknijSpl();
+                // the print dialog waits for the splash to go: opened beside it, under Mono it
+                // leaves the main window disabled
+                while (t1.IsAlive) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
 
                 this.Activate();
 

@@ -102,6 +102,8 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Matches(@"4\)\s+PIWO JASNE 0,5L\s+\| A \|\s+2 \|\s+7,60", tekst);
                 Assert.Matches(@"1\)\s+OPAK. ZW. #1\s+\|\s+2 \|\s+1,00 \|\s+2 \|\s+1,00", tekst);
                 Assert.Contains("Strona 1", tekst);
+                // the main window works again (Mono's modal loops disable it through XplatUI)
+                Assert.True(Ui.Czekaj(() => (bool)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { f.Handle }), 5000));
                 Ui.Zamknij(f);
             }
         }
