@@ -330,6 +330,100 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
+        /// Each day's packaging sold and returned (as zapiszZO), then each packaging's totals, as
+        /// text in the columns of zapiszTXT1 and zapisTXTOp.
+        /// </summary>
+        void zapiszTXTZO(string komentarz)
+        {
+            if (listaDob.RowCount == 0)
+            {
+                blad(Lang.Nie_odczytano_zadnych_danych);
+                return;
+            }
+            t1 = new Thread(pokazSplash);
+            string bledy = "", sc = "";
+            try {
+                sc = zapiszPlik(txt);
+                if (sc == "")
+                    return;
+
+                t1.Start();
+                Thread.Sleep(100);
+
+                String x = komentarz.Replace("\n", "\r\n");
+                if (komentarz != "")
+                    x += "\r\n\r\n";
+
+                ustawSplash(Lang.Czekaj_trwa_zapis, 0, listaDob.RowCount);
+
+                foreach (string s in opcjeWyboru.Split('\n')) {
+                    string[] tmp = s.Split('\t');
+                    x += tmp[0].PadRight(25);
+                    if (tmp.Length > 1)
+                        x += tmp[1];
+                    x += "\r\n";
+                }
+
+                wszystkieOpakowania.Sort();
+                double[] sumaS = new double[wszystkieOpakowania.Count];
+                double[] wartoscS = new double[wszystkieOpakowania.Count];
+                double[] sumaZ = new double[wszystkieOpakowania.Count];
+                double[] wartoscZ = new double[wszystkieOpakowania.Count];
+
+                for (int k = 0 ; k < listaDob.RowCount ; k++) {
+                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    if (dd.zwroty == null)
+                        continue;
+
+                    x += "~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
+                    x += "\r\n" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[0].Value.ToString() + " (" + listaDob.Rows[k].Cells[1].Value.ToString() + ")\r\n";
+                    x += Lang.OPAKOWANIA__Nazwa_opakowania__________________________Ilosc_sp______Wartosc_sp______Ilosc_zw______Wartosc_zw__;
+
+                    for (int i = 0 ; i < wszystkieOpakowania.Count ; i++) {
+                        object[] wiersz = (object[])dd.zwroty[wszystkieOpakowania[i]];
+                        if (wiersz == null)
+                            continue;
+                        x += wszystkieOpakowania[i].PadRight(40) + "|" + String.Format("{0:# ### ### ##0.###}", wiersz[0]).Trim().PadLeft(15) + " |" + String.Format("{0:# ### ### ##0.00}", wiersz[1]).Trim().PadLeft(15) + " |" + String.Format("{0:# ### ### ##0.###}", wiersz[2]).Trim().PadLeft(15) + " |" + String.Format("{0:# ### ### ##0.00}", wiersz[3]).Trim().PadLeft(15) + " |\r\n";
+                        sumaS[i] += (double)wiersz[0];
+                        wartoscS[i] += (double)wiersz[1];
+                        sumaZ[i] += (double)wiersz[2];
+                        wartoscZ[i] += (double)wiersz[3];
+                    }
+                    ustawSplash("", k, 0);
+                }
+
+                x += "~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
+                x += Lang._Nazwa_opakowania.PadRight(30) + "|" + Lang._Ilosc_sp_____Wartosc_sp_____Ilosc_zw_____Wartosc_zw__;
+
+                for (int i = 0 ; i < wszystkieOpakowania.Count ; i++) {
+                    x += wszystkieOpakowania[i].PadRight(28) + "|" + String.Format("{0:# ### ### ##0.###}", sumaS[i]).Trim().PadLeft(13) + "  |" + String.Format("{0:# ### ### ##0.00}", wartoscS[i]).Trim().PadLeft(13) + "  |" + String.Format("{0:# ### ### ##0.###}", sumaZ[i]).Trim().PadLeft(13) + "  |" + String.Format("{0:# ### ### ##0.00}", wartoscZ[i]).Trim().PadLeft(13) + "  |\r\n";
+                }
+
+                StreamWriter sw = new StreamWriter(sc, false, Encoding.Default);
+                sw.Write( x );
+                sw.Flush();
+                sw.Close();
+            } catch (Exception ex) {
+                fileFunctions.loguj(ex.ToString());
+                bledy += ex.ToString() + "\r\n";
+            } finally {
+                this.Enabled = true;
+                this.BringToFront();
+                this.Refresh();
+                Activate();
+                if (splash != null && splash.Created)
+                {
+                    zamknijSpl();
+                }
+            }
+
+            if (bledy != "")
+                blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + bledy);
+            else
+                info(Lang.Dane_zostaly_zapisane);
+        }
+
+        /// <summary>
         /// Each day's packaging sold and returned (as zapiszZO), then each packaging's totals.
         /// </summary>
         void zapiszZOCSV(string komentarz)

@@ -156,7 +156,7 @@ namespace AnalizaSprzedazy
 					zapiszTXTW(pxls.komentarz);
 					break;
 				case 3:
-					zapiszZO(pxls.komentarz);
+					zapiszTXTZO(pxls.komentarz);
 					break;
 				case 2:
 					zapiszTXTLS(pxls.komentarz);

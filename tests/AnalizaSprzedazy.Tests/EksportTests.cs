@@ -83,7 +83,7 @@ namespace AnalizaSprzedazy.Tests
         }
 
         [Fact]
-        public void TxtAllDays()
+        public void TxtAllDaysAndPackagingDayByDay()
         {
             using (Okna okna = new Okna())
             {
@@ -95,6 +95,11 @@ namespace AnalizaSprzedazy.Tests
                     "Łączna należność: 71,30\r\nŁączna suma: 71,30\r\n",
                     "CHLEB".PadRight(40) + "|              13  |           45,50  |",
                     "PARKING".PadRight(40) + "|               1  |            6,00  |");
+                t = Eksportuj(f, okna, "dotxtToolStripMenuItem_Click", "rZwrot", ".txt", out _);
+                Zawiera(t, "Raport dobowy nr 1 (04.01.2016)\r\n",
+                    "OPAK. ZW. #1".PadRight(40) + "|              2 |           1,00 |              2 |           1,00 |\r\n~~~",
+                    "Raport dobowy nr 3 (06.01.2016)\r\n",
+                    "OPAK. ZW. #1".PadRight(28) + "|            2  |         1,00  |            2  |         1,00  |\r\n");
                 Ui.Zamknij(f);
             }
         }
