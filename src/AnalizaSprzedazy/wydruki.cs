@@ -297,7 +297,7 @@ namespace AnalizaSprzedazy
                 try
                 {
                     if (System.IO.File.Exists(nazwaPliku))
-                        if (pytanie(Lang.Plik__juz_istniejeSkasowac) == DialogResult.Yes)
+                        if (pytanie(string.Format(Lang.Plik__juz_istniejeSkasowac, nazwaPliku)) == DialogResult.Yes)
                         {
                             // The attributes are reset to Normal so that a read-only file can be
                             // deleted.
