@@ -59,10 +59,12 @@ public partial class Form1 : Form
 		}
 		plik +="</table></body></html>";			
 
-		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default))
+		{
 		zapis.Write(plik);
 		zapis.Flush();
 		zapis.Close();
+		}
 		
 		}
 		catch (Exception ex) { fileFunctions.loguj(ex.ToString()); resp += ex.ToString() + "\r\n"; }
@@ -137,10 +139,12 @@ private void zapiszHTMLLP1(string komentarz)
 			}
 		plik +="</table></body></html>";		
 
-		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default))
+		{
 		zapis.Write(plik);
 		zapis.Flush();
 		zapis.Close();
+		}
 		
 		}
 		catch (Exception ex) { fileFunctions.loguj(ex.ToString()); resp += ex.ToString() + "\r\n"; }
@@ -218,8 +222,9 @@ private void zapiszHTMLLPDpD(string komentarz)
 				}
 			ustawSplash("", k, 0);
 			}
-		plik +="</table></body></html>";		
+		plik +="</table>";		
 	} //koniec pętli doby
+		plik +="</body></html>";
 		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
 		zapis.Write(plik);
 		zapis.Flush();
@@ -305,10 +310,12 @@ private void zapiszHTMLLPTotal(string komentarz)
 			}
 		} //koniec pętli po dobach
 		plik +="</table></body></html>";		
-		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default))
+		{
 		zapis.Write(plik);
 		zapis.Flush();
 		zapis.Close();
+		}
 		
 		}
 		catch (Exception ex) { fileFunctions.loguj(ex.ToString()); resp += ex.ToString() + "\r\n"; }
@@ -455,8 +462,9 @@ private void zapiszHTMLUCDpD(string komentarz)
 				}
 			ustawSplash("", k, 0);
 			}
-		plik +="</table></body></html>";		
+		plik +="</table>";		
 	} //koniec pętli doby
+		plik +="</body></html>";
 		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
 		zapis.Write(plik);
 		zapis.Flush();
