@@ -20,6 +20,8 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bl = "";
 			string plik = "";
+			FileStream fs = null;
+			iTextSharp.text.Document document = null;
 			try
 			{
 				plik = zapiszPlik(pdf);
@@ -30,8 +32,8 @@ namespace AnalizaSprzedazy
 				t1.Start();
 				Thread.Sleep(100);
 				ustawSplash(Lang.Czekaj_trwa_zapis, 0, listaDob.RowCount);
-				FileStream fs = new FileStream(plik, FileMode.Create);
-				iTextSharp.text.Document document = new iTextSharp.text.Document();
+				fs = new FileStream(plik, FileMode.Create);
+				document = new iTextSharp.text.Document();
 				PdfWriter w = PdfWriter.GetInstance(document, fs);
 				w.SetPdfVersion(PdfName.Version);
 				w.PageEvent = new peh();
@@ -121,6 +123,22 @@ namespace AnalizaSprzedazy
 			{
 				fileFunctions.loguj(e.ToString());
 				bl += e.ToString() + "\r\n";
+				try
+				{
+					if (document != null && document.IsOpen())
+					{
+						document.Close();
+					}
+				}
+				catch (Exception e2)
+				{
+					fileFunctions.loguj(e2.ToString());
+				}
+				if (fs != null)
+				{
+					fs.Close();
+					File.Delete(plik);
+				}
 			}
 			finally
 			{
@@ -626,7 +644,6 @@ namespace AnalizaSprzedazy
 		private void zmienJezyk()
 		{
 			string naTenJezyk = activeLanguage;
-			rejestr.zapisRejestru("languageKey", (string)plikiLngJezykow[activeLanguage]);
 			activeLanguage = "";
 			if (naTenJezyk.Equals("polski", StringComparison.InvariantCultureIgnoreCase))
 			{
@@ -640,11 +657,11 @@ namespace AnalizaSprzedazy
 					blad(Lang.Brak_pliku_jezyka + plikLng);
 					return;
 				}
-				Lang.klasaJezyka = Lang.wczytajJezyk(plikLng, false);
-				string wersjaPliku = Lang.klasaJezyka.version;
+				ASLangClass nowyJezyk = Lang.wczytajJezyk(plikLng, false);
+				string wersjaPliku = nowyJezyk.version;
 				string wersjaProgramu = wersja.Replace('.', ',').Replace("x64", "");
 				wersjaProgramu = Regex.Replace(wersjaProgramu, "[^0-9,]", "");
-				if (float.Parse(wersjaPliku.Replace('.', ','), NumberStyles.Any) < float.Parse(wersjaProgramu, NumberStyles.Any))
+				if (float.Parse(wersjaPliku.Replace('.', ','), NumberStyles.Any, new CultureInfo("pl-PL")) < float.Parse(wersjaProgramu, NumberStyles.Any, new CultureInfo("pl-PL")))
 				{
 					if (pytanie(Lang.Wybrany_plik_jezyka_jest_przeznaczony_do_starszej_wersji_programuMoga_pojawic_sie_nieprawidlowosci_w_dzialaniuNa_pewno_zmienic) == DialogResult.No)
 					{
@@ -652,8 +669,10 @@ namespace AnalizaSprzedazy
 						return;
 					}
 				}
+				Lang.klasaJezyka = nowyJezyk;
 				Lang.jezykPodstawowy = false;
 			}
+			rejestr.zapisRejestru("languageKey", (string)plikiLngJezykow[naTenJezyk]);
 			aktywnyJezyk = naTenJezyk;
 			zaznaczAktywnyJezyk();
 			ustawInterfejs();
