@@ -952,6 +952,9 @@ namespace AnalizaSprzedazy {
                 return;
             }
             DataGridViewRow wierzRow = sprzedazLaczna.CurrentRow;
+            if (wierzRow == null) {
+                return;
+            }
             string nazwaTowaru = wierzRow.Cells[0].Value.ToString();
 
             List<string[]> dane = new List<string[]>();
