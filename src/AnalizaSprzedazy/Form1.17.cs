@@ -88,7 +88,10 @@ namespace AnalizaSprzedazy
                 }
             }
             if (!preanaliza(fileWatcher.Path))
+            {
+                wZmianie = false;
                 return;
+            }
             poKasowaniu = false;
             // The user is asked whether to read only after pre-analysis succeeds. A Yes answer
             // clicks the read button, so the same path runs as for a manual read.
@@ -730,6 +733,8 @@ namespace AnalizaSprzedazy
                 // closed.
                 fileFunctions.loguj(ex.ToString());
                 komunikat += ex.ToString() + "\r\n";
+                if (pdf && dokument.IsOpen())
+                    dokument.Close();
             }
             finally
             {
