@@ -254,6 +254,8 @@ using System.Windows.Forms;
                                 
                                 wynik+="~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
                                 ustawSplash("",j,0);
+                                if(splash.koniec)
+                                    break;
                             }
                             break;
 
@@ -288,6 +290,8 @@ using System.Windows.Forms;
                                         break;
                                 }
                                 ustawSplash("",j,0);
+                                if(splash.koniec)
+                                    break;
                             }
                             break;
                         case (int)eksportZawartosci.USLUGICZASOWE_POJEDYNCZADOBA:
@@ -359,6 +363,8 @@ using System.Windows.Forms;
 
                                 }
                                 ustawSplash("",j,0);
+                                if(splash.koniec)
+                                    break;
                             }
                             break;
                         case (int)eksportZawartosci.USLUGICZASOWE_WSZYSTKODOBY:
@@ -388,6 +394,8 @@ using System.Windows.Forms;
 
                                 }
                                 ustawSplash("",j,0);
+                                if(splash.koniec)
+                                    break;
                             }
                             break;
                 }  
