@@ -430,6 +430,7 @@ namespace AnalizaSprzedazy
 								}
 								catch
 								{
+									u = null;
 								}
 								break;
 							case "itm_ts_end":
