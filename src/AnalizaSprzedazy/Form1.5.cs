@@ -173,7 +173,7 @@ namespace AnalizaSprzedazy{
 			        if(splash.koniec){
 			        wynik = Lang.Zapis_zostal_przerwany + "\n";
 			        package.Save();
-			        break;
+			        goto przerwano;
 			        }
 			    }
 			    double[] sumaT = new double[wszystkieNazwy.Count];
@@ -191,7 +191,7 @@ namespace AnalizaSprzedazy{
 			        if(splash.koniec){
 			        wynik = Lang.Zapis_zostal_przerwany + "\n";
 			        package.Save();
-			        break;
+			        goto przerwano;
 			        }
 			        dane.Clear();
 			        Update();
@@ -223,10 +223,10 @@ namespace AnalizaSprzedazy{
 			            
 			            double naleznosc = double.Parse(doba.naleznosc);
 			            double sumaDoby = double.Parse(doba.sumaWartosci);
-			            sheet.Cells[tabLinii.Length, 3*j+2].Value = Lang.Naleznosc + ": " + string.Format("{0:# ### ### ##0.00}", naleznosc).Trim();
-			            sheet.Cells[tabLinii.Length, 3*j+2].StyleName = "c4";
-			            sheet.Cells[tabLinii.Length + 1, 3*j+2].Value = Lang._Laczna_suma + ": " + string.Format("{0:# ### ### ##0.00}", sumaDoby).Trim();
-			            sheet.Cells[tabLinii.Length + 1, 3*j+2].StyleName = "c4";
+			            sheet.Cells[tabLinii.Length + 2, 3*j+2].Value = Lang.Naleznosc + ": " + string.Format("{0:# ### ### ##0.00}", naleznosc).Trim();
+			            sheet.Cells[tabLinii.Length + 2, 3*j+2].StyleName = "c4";
+			            sheet.Cells[tabLinii.Length + 3, 3*j+2].Value = Lang._Laczna_suma + ": " + string.Format("{0:# ### ### ##0.00}", sumaDoby).Trim();
+			            sheet.Cells[tabLinii.Length + 3, 3*j+2].StyleName = "c4";
 			            sumaN += naleznosc;
 			            sumaS += sumaDoby;
 			            zwinL = 20;
@@ -267,6 +267,7 @@ namespace AnalizaSprzedazy{
 			    package.Save();
 			}
 
+			przerwano: ;
 			}catch(Exception e){
 				fileFunctions.loguj(e.ToString());
 				wynik +=  Lang._Blad + ": " + e.ToString() + "\r\n";
@@ -332,13 +333,13 @@ namespace AnalizaSprzedazy{
 		    		double[] sumaZ = new double[wszystkieOpakowania.Count];
 		    		double[] wartoscZ = new double[wszystkieOpakowania.Count];
 
-		    		sheet.Cells[zwrotyL - 2, 1].Value = Lang.Nazwa_opakowania;
+		    		sheet.Cells[przesuniecie + 2, 1].Value = Lang.Nazwa_opakowania;
 		    		for (int j = 0; j <= listaDob.RowCount - 1; j++) {
 		    		    DaneDoby doba = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
 		    		    if(splash.koniec){
 			    				wynik = Lang.Zapis_zostal_przerwany + "\n";
 			    				package.Save();
-			    				break;
+			    				goto przerwano;
 			    			}
 						linieOpakowan.Clear();
 			    		daneOpakowan.Clear();
@@ -417,6 +418,7 @@ namespace AnalizaSprzedazy{
 					sheet.Column(4).AutoFit();
 					package.Save();
 				}
+				przerwano: ;
 			}catch(Exception e){
 				fileFunctions.loguj(e.ToString());
 				wynik += Lang._Blad + "; " + e.ToString() + "\r\n";
