@@ -70,7 +70,7 @@ namespace AnalizaSprzedazy
                         arkusz1.Cells[i + wierszStart + 1, 6].Value = ks1[i];
                         arkusz1.Cells[i + wierszStart + 1, 6].StyleName = "c6";
                     }
-                    arkusz1.Column(7).Width = 50;
+                    arkusz1.Column(6).Width = 50;
                     for (int i = 0; i < sprzedazLaczna.RowCount; i++)
                     {
                         ExcelRange r = arkusz1.Cells[i + wierszStart + 1, 1, i + wierszStart + 1, sprzedazLaczna.ColumnCount-1];
@@ -93,7 +93,7 @@ namespace AnalizaSprzedazy
                     arkusz1.Column(1).AutoFit();
                     arkusz1.Column(2).AutoFit();
                     arkusz1.Column(3).AutoFit();
-                    arkusz1.Column(6).AutoFit();
+                    arkusz1.Column(4).AutoFit();
                     foreach (string key in daneDlaEtykiet.Keys)
                     {
                         arkusz1 = xlPackage.Workbook.Worksheets.Add(key);
@@ -272,18 +272,18 @@ namespace AnalizaSprzedazy
                     arkusz1.Column(7).Width = 50;
                     for (int i = 0; i < opakowaniaLacznie.RowCount; i++)
                     {
-                        ExcelRange r = arkusz1.Cells[i +6, 1, i + 6, opakowaniaLacznie.ColumnCount];
+                        ExcelRange r = arkusz1.Cells[i + wierszStart + 4, 1, i + wierszStart + 4, opakowaniaLacznie.ColumnCount];
                         r.StyleName = i % 2 == 0 ? "c1" : "c3";
                         for (int j = 0; j <=opakowaniaLacznie.ColumnCount-1; j++)
                         {
                             DataGridViewCell cell = opakowaniaLacznie[j, i];
                             if (j < 1)
                             {
-                                arkusz1.Cells[i + 6, j + 1].Value = opakowaniaLacznie[j, i].Value.ToString().Trim();
+                                arkusz1.Cells[i + wierszStart + 4, j + 1].Value = opakowaniaLacznie[j, i].Value.ToString().Trim();
                             }
                             else
                             {
-                                arkusz1.Cells[i + 6, j + 1].Value = double.Parse(opakowaniaLacznie[j, i].Value.ToString());
+                                arkusz1.Cells[i + wierszStart + 4, j + 1].Value = double.Parse(opakowaniaLacznie[j, i].Value.ToString());
                             }
                         }
                         ustawSplash("", i, 0);
@@ -394,7 +394,7 @@ namespace AnalizaSprzedazy
                     for (int i = 0; i < dd.listaParagonow.Count; i++)
                     {
                         Paragon p = dd.listaParagonow[i];
-                        ExcelRange s2 = arkusz1.Cells[pocz, 1, pocz + p.listaZwrotow.Count + p.listaPozycji.Count,9];
+                        ExcelRange s2 = arkusz1.Cells[pocz, 1, Math.Max(pocz, pocz + p.listaZwrotow.Count + p.listaPozycji.Count - 1),9];
                         s2.StyleName = i % 2 == 0 ? "c1" : "c5";
                         for (int j = 0; j < dd.listaParagonow[i].listaPozycji.Count; j++)
                         {
