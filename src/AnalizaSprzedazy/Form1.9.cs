@@ -527,7 +527,7 @@ namespace AnalizaSprzedazy
                     ustawSplash("",j,0);
                 }
                 s+="</table></body></html>";
-                StreamWriter sw = new System.IO.StreamWriter(pathFile, false, Encoding.Default);
+                StreamWriter sw = new System.IO.StreamWriter(pathFile, false, Encoding.GetEncoding("windows-1250"));
                 sw.Write(s);
                 sw.Flush();
                 sw.Close();
