@@ -267,8 +267,8 @@ namespace AnalizaSprzedazy
                                 bool czyOk = pd.data == data;
                                 // If the times differ but the hour digits (characters 8-9) differ
                                 // by exactly one, for example 10 versus 11, the copy is taken as
-                                // matching. Only those two characters are compared at this step.
-                                if (!czyOk && Math.Abs(int.Parse(pd.data.Substring(8, 2)) - int.Parse(data.Substring(8, 2))) == 1)
+                                // matching. All other characters must be equal at this step.
+                                if (!czyOk && pd.data.Substring(0, 8) == data.Substring(0, 8) && pd.data.Substring(10) == data.Substring(10) && Math.Abs(int.Parse(pd.data.Substring(8, 2)) - int.Parse(data.Substring(8, 2))) == 1)
                                 {
                                     //różnica o godzinę
                                     czyOk = true;
@@ -644,8 +644,11 @@ namespace AnalizaSprzedazy
                     }
                     Application.DoEvents();
                 }
-                // Reached after the last entry or after a cancel breaks the loop. Both bars are
-                // filled and the total time is logged the same way as per file.
+                // Reached after the last entry or after a cancel breaks the loop. A cancelled run
+                // ends here; otherwise both bars are filled and the total time is logged the same
+                // way as per file.
+                if (zakoncz)
+                    return;
                 dataBackupForm.odczytOK = true;
                 progressBarCalosc.Value = progressBarCalosc.Maximum;
                 progressBarPlik.Value = progressBarPlik.Maximum;
