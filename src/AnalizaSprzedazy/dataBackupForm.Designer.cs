@@ -215,7 +215,7 @@ namespace AnalizaSprzedazy
             this.labelDo.Name = "labelDo";
             this.labelDo.Size = new System.Drawing.Size(19, 13);
             this.labelDo.TabIndex = 5;
-            this.labelDo.Text = "od";
+            this.labelDo.Text = "do";
             this.labelDo.Visible = false;
             // 
             // dataOd
