@@ -93,6 +93,7 @@ namespace AnalizaSprzedazy
             // The first argument is true for a full copy; the filter string is passed unchanged.
             cardReadingInfoDialog d = new cardReadingInfoDialog(rKopiaPelna.Checked, tSciezkaKopii.Text, postActivity);
             d.ShowDialog(this);
+            d.Dispose();
             // Only success sets a result, so after a failed reading the dialog stays open.
             if (odczytOK) this.DialogResult = DialogResult.Yes;
         }
