@@ -94,8 +94,10 @@ namespace AnalizaSprzedazy
                 v[i] = Double.Parse(linieSprzedazy[KOLUMNA_ILOSC, i].Value.ToString());
             }
 
-            Wykres f = new Wykres(m, v, Lang.Historia_ilosci_towaru + " " + towar);
-            f.ShowDialog(this);
+            using (Wykres f = new Wykres(m, v, Lang.Historia_ilosci_towaru + " " + towar))
+            {
+                f.ShowDialog(this);
+            }
         }
 
         private void pHistoriaCeny_Click(object sender, EventArgs e)
@@ -110,8 +112,10 @@ namespace AnalizaSprzedazy
                 v[i] = Double.Parse(linieSprzedazy[KOLUMNA_CENA, i].Value.ToString());
             }
 
-            Wykres f = new Wykres(m, v, Lang.Historia_ceny_towaru + " " + towar);
-            f.ShowDialog(this);
+            using (Wykres f = new Wykres(m, v, Lang.Historia_ceny_towaru + " " + towar))
+            {
+                f.ShowDialog(this);
+            }
         }
 
         protected override void Dispose(bool disposing)
