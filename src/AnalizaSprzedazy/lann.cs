@@ -50,6 +50,8 @@ namespace AnalizaSprzedazy
         {
             try
             {
+                if (sck != null)
+                    sck.Close();
                 sck = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 sck.Connect(ip, port);
                 lann.ip=ip;
@@ -236,9 +238,12 @@ namespace AnalizaSprzedazy
                 try
                 {
                     fileFunctions.loguj(e.ToString());
+                    byte[] ramka = (byte[])data.Clone();
                     sck.Close();
                     openSocket(ip, port);
                     autoryzuj(hasloA, kanalA, predkoscA);
+                    data = ramka;
+                    sck.Send(data);
                 }
                 catch (Exception e2)
                 {
@@ -262,13 +267,18 @@ namespace AnalizaSprzedazy
             {
                 if (cardReadingInfoDialog.zakoncz)
                     return true;
-                int k = daneOdebrane.Count;
+                List<byte> poprzednie = new List<byte>(daneOdebrane);
                 daneDoWysylki.AddRange(new byte[] { (byte)(byteType & 0xDF), 0, 0, 0, 0x08 });
                 wyslijDane();
                 readData();
 
-                dekodujDane(false);
-                daneOdebrane.RemoveRange(k, 2);
+                if (!dekodujDane(true))
+                {
+                    comm.wyjscieRaportu = Lang.Blad_odebranych_danych;
+                    return false;
+                }
+                daneOdebrane.RemoveRange(0, 2);
+                daneOdebrane.InsertRange(0, poprzednie);
                 statusZKasy = 0;
             }
             daneOdebrane.RemoveRange(0, 2);
@@ -535,7 +545,11 @@ namespace AnalizaSprzedazy
                 comm.wyjscieRaportu = Lang.Blad_polaczenia + ":\n" + opisBledu;
                 return false;
             }
-            autoryzuj(hasloA, kanalA, predkoscA);
+            if (!autoryzuj(hasloA, kanalA, predkoscA) && statusZKasy == 0)
+            {
+                comm.wyjscieRaportu = Lang.Blad_polaczenia + ":\n" + Lang.Blad_autoryzacji_nieprawidlowe_kaslo;
+                return false;
+            }
 
             if (statusZKasy != 0)
             {
@@ -764,7 +778,8 @@ namespace AnalizaSprzedazy
                     }
                     wyslijDane();
 
-                    odbierzDane();
+                    if (!odbierzDane())
+                        return false;
                     if (statusZKasy != 0)
                     {
                         comm.wyjscieRaportu = pokazStatus();
