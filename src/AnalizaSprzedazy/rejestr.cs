@@ -27,11 +27,13 @@ namespace AnalizaSprzedazy
         {
             try
             {
-                RegistryKey myKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", false);
-                string value = (String)myKey.GetValue(key);
-                if (value == null)
-                    value = "";
-                return value;
+                using (RegistryKey myKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", false))
+                {
+                    string value = (String)myKey.GetValue(key);
+                    if (value == null)
+                        value = "";
+                    return value;
+                }
             }
             catch (Exception x)
             {
@@ -48,14 +50,14 @@ namespace AnalizaSprzedazy
         {
             try
             {
-                RegistryKey myKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", true);
-                myKey.SetValue(key, value, RegistryValueKind.String);
+                using (RegistryKey myKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", true))
+                    myKey.SetValue(key, value, RegistryValueKind.String);
             }
             catch (Exception x)
             {
                 fileFunctions.loguj(x.ToString());
-                RegistryKey myKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\analizauSD");
-                myKey.SetValue(key, value, RegistryValueKind.String);
+                using (RegistryKey myKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\analizauSD"))
+                    myKey.SetValue(key, value, RegistryValueKind.String);
             }
         }
 
@@ -90,8 +92,8 @@ namespace AnalizaSprzedazy
         public static bool jestSkojarzony(string extension)
         {
             // True for any association of the extension, not only one made by this program.
-            RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension, false);
-            return (key != null);
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension, false))
+                return (key != null);
         }
 
         [DllImport("Kernel32.dll")]
@@ -100,17 +102,19 @@ namespace AnalizaSprzedazy
 
         private static void Associate(string extension,string progID, string description, string icon, string application)
         {
-            Registry.ClassesRoot.CreateSubKey(extension).SetValue("", progID);
+            using (RegistryKey extKey = Registry.ClassesRoot.CreateSubKey(extension))
+                extKey.SetValue("", progID);
             if (progID != null && progID.Length > 0)
                 using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(progID))
                 {
                     if (description != null)
                         key.SetValue("", description);
                     if (icon != null)
-                        key.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(icon));
+                        using (RegistryKey iconKey = key.CreateSubKey("DefaultIcon"))
+                            iconKey.SetValue("", ToShortPathName(icon));
                     if (application != null)
-                        key.CreateSubKey(@"Shell\Open\Command").SetValue("",
-                         ToShortPathName(application) + " \"%1\"");
+                        using (RegistryKey cmdKey = key.CreateSubKey(@"Shell\Open\Command"))
+                            cmdKey.SetValue("", ToShortPathName(application) + " \"%1\"");
                 }
         }
 
@@ -118,8 +122,8 @@ namespace AnalizaSprzedazy
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder(1000);
             uint iSize = (uint)s.Capacity;
-            GetShortPathName(longName, s, iSize);
-            return s.ToString();
+            uint n = GetShortPathName(longName, s, iSize);
+            return (n == 0 || n > iSize) ? longName : s.ToString();
         }
 
 
