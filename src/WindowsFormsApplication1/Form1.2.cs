@@ -264,8 +264,8 @@ namespace WindowsFormsApplication1
                     sprzedaz += double.Parse(opakowania.Rows[i].Cells[2].Value.ToString(), NumberStyles.Any);
                     zwroty += double.Parse(opakowania.Rows[i].Cells[4].Value.ToString(), NumberStyles.Any);
                 }
-                ustawStatus(string.Format("Wartość sprzedaży opakowań: {0:# ### ### ##0.00}".Trim()
-                 + ". Wartość zwrotów opakowań: {1:# ### ### ##0.00}".Trim(), sprzedaz, zwroty));
+                ustawStatus("Wartość sprzedaży opakowań: " + string.Format("{0:# ### ### ##0.00}", sprzedaz).Trim()
+                 + ". Wartość zwrotów opakowań: " + string.Format("{0:# ### ### ##0.00}", zwroty).Trim());
             }
             catch (Exception ex)
             {
