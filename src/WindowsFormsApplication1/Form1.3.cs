@@ -404,7 +404,7 @@ namespace WindowsFormsApplication1
                     double[] wartosci = new double[wszystkieOpakowania.Count];
                     double[] zilosci = new double[wszystkieOpakowania.Count];
                     double[] zwartosci = new double[wszystkieOpakowania.Count];
-                    ws.Cells[lola - 2, 1].Value = "Nazwa opakowania";
+                    ws.Cells[offsetWierz + 2, 1].Value = "Nazwa opakowania";
                     for (int r = 0; r <= listaDob.RowCount - 1; r++)
                     {
                         if (splash.koniec == true)
