@@ -486,7 +486,7 @@ namespace WindowsFormsApplication1
                 ustawSplash("Czekaj, trwa zapis...", 0, sprzedazLaczna.RowCount);
                 var file = new FileInfo(fileName);
 
-                int selectedRow = listaDob.SelectedRows[0].Index;
+                int selectedRow = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
 
                 string nag1 = "";
                 foreach (string nc in daneDlaEtykiet.Keys)
