@@ -238,7 +238,7 @@ namespace WindowsFormsApplication1
                     poczatek += ";\r\n";
                 ustawSplash("Czekaj, trwa zapis...", 0, opakowaniaLacznie.RowCount);
 
-                string codo = opcjeWyboru.Replace('\t', ' ');
+                string codo = opcjeWyboru.Replace('\t', ';');
                 string[] codop = codo.Split('\n');
                 string opcje = String.Join("\r\n", codop);
                 poczatek += opcje + "\n\nNazwa opakowania;Ilość sp.;Wartość sp.;Ilość zw.;Wartość zw.;\n";
