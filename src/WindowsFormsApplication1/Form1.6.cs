@@ -23,6 +23,7 @@ namespace WindowsFormsApplication1
 			}
 
             t1 = new Thread(pokazSplash);
+			System.IO.FileStream fs = null;
 
 			string bledy = "";
 			string plik = "";
@@ -38,7 +39,7 @@ namespace WindowsFormsApplication1
 
 
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
-				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new System.IO.FileStream(plik, System.IO.FileMode.Create));
+				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
 				writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
 				writer.PageEvent = new peh();
 
@@ -168,6 +169,7 @@ namespace WindowsFormsApplication1
 			{
 				fileFunctions.loguj(ex.ToString());
 				bledy += ex.ToString() + "\r\n";
+				if (fs != null) fs.Close();
 			}
 			finally
 			{
@@ -206,6 +208,7 @@ namespace WindowsFormsApplication1
 		{
 
             t1 = new Thread(pokazSplash);
+			System.IO.FileStream fs = null;
 
 			string bledy = "";
 			string plik = "";
@@ -221,7 +224,7 @@ namespace WindowsFormsApplication1
 
 
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
-				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new System.IO.FileStream(plik, System.IO.FileMode.Create));
+				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
 				writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
 				writer.PageEvent = new peh();
 
@@ -236,7 +239,7 @@ namespace WindowsFormsApplication1
 				iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, (int)iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
 				iTextSharp.text.Font czcionkaSub = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, (int)iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
 				iTextSharp.text.Font czcionkaMini = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, (int)iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                int i = listaDob.SelectedRows[0].Index;
+                int i = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
 
 				iTextSharp.text.Paragraph naglowek = new iTextSharp.text.Paragraph("ODCZYT SPRZEDAŻY Z DANYCH POCHODZĄCYCH Z NOŚNIKA KOPII ELEKTRONICZNEJ\r\n", czcionka);
 				naglowek.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
@@ -400,6 +403,7 @@ namespace WindowsFormsApplication1
 			{
 				fileFunctions.loguj(ex.ToString());
 				bledy += ex.ToString() + "\r\n";
+				if (fs != null) fs.Close();
 			}
 			finally
 			{
@@ -429,6 +433,7 @@ namespace WindowsFormsApplication1
             }
 
             t1 = new Thread(pokazSplash);
+			System.IO.FileStream fs = null;
 
 			string bledy = "";
 			string plik = "";
@@ -444,7 +449,7 @@ namespace WindowsFormsApplication1
 
 
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
-				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new System.IO.FileStream(plik, System.IO.FileMode.Create));
+				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
 				writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
 				writer.PageEvent = new peh();
 
@@ -459,7 +464,7 @@ namespace WindowsFormsApplication1
 				iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, (int)iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
 				iTextSharp.text.Font czcionkaSub = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, (int)iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
 				iTextSharp.text.Font czcionkaMini = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, (int)iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                int i = listaDob.SelectedRows[0].Index;
+                int i = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
 
 				iTextSharp.text.Paragraph naglowek = new iTextSharp.text.Paragraph("ODCZYT SPRZEDAŻY Z DANYCH POCHODZĄCYCH Z NOŚNIKA KOPII ELEKTRONICZNEJ\r\n", czcionka);
 				naglowek.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
@@ -529,6 +534,7 @@ namespace WindowsFormsApplication1
 			{
 				fileFunctions.loguj(ex.ToString());
 				bledy += ex.ToString() + "\r\n";
+				if (fs != null) fs.Close();
 			}
 			finally
 			{
