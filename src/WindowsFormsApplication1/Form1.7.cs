@@ -281,12 +281,13 @@ namespace WindowsFormsApplication1
                 this.opcjeProgramu.y = str5;
                 str5 = rejestr.odczytRejestru("sdist");
                 this.opcjeProgramu.sdist = str5;
-                // Placement is applied only when the stored state is "max". With autoSRestore "1"
-                // the window is maximised; otherwise it is set to normal, and the stored location
-                // is applied when autoWRestore is "1".
-                if (this.opcjeProgramu.stanOkna == "max")
+                // Placement is applied only when autoSRestore or autoWRestore is "1". A stored
+                // "max" state with autoSRestore "1" maximises the window; otherwise it is set to
+                // normal, the stored size is applied when autoSRestore is "1", and the stored
+                // location is applied when autoWRestore is "1".
+                if ((this.opcjeProgramu.autoSRestore == "1") || (this.opcjeProgramu.autoWRestore == "1"))
                 {
-                    if (this.opcjeProgramu.autoSRestore == "1")
+                    if ((this.opcjeProgramu.stanOkna == "max") && (this.opcjeProgramu.autoSRestore == "1"))
                     {
                         this.WindowState = FormWindowState.Maximized;
                     }
