@@ -429,6 +429,7 @@ namespace WindowsFormsApplication1
         {
             if (vuoleBR) { mostraBR(); return; }
             DataGridViewRow rzad = sprzedazLaczna.CurrentRow;
+            if (rzad == null) return;
             string nazwa = rzad.Cells[0].Value.ToString();
             List<string[]> ld = new List<string[]>();
             object[] o;
@@ -537,7 +538,7 @@ namespace WindowsFormsApplication1
                                 String.Format("{0:# ### ##0.#####}", (double)o[0]),
                                 String.Format("{0:# ### ##0.00}", (double)o[1]),
                                 String.Format("{0:# ### ##0.#####}", (double)o[2]),
-                                String.Format("{0:# ##0.00}", (double)o[3]), i.ToString() });
+                                String.Format("{0:# ### ##0.00}", (double)o[3]), i.ToString() });
                         }
             }
             if (ld.Count == 0) { blad("Brak danych!"); return; }
@@ -648,7 +649,7 @@ namespace WindowsFormsApplication1
                 wZmianie = false;
                 return;
             }
-            if (!preanaliza(fileWatcher.Path)) return;
+            if (!preanaliza(fileWatcher.Path)) { wZmianie = false; return; }
             poKasowaniu = false;
             if (pytanie("Wykonać odczyt danych?") == DialogResult.Yes)
                 pOdczyt.PerformClick();
