@@ -72,7 +72,7 @@ namespace WindowsFormsApplication1
                         }
                         ddata1 = data1.Value.ToShortDateString();
                         ddata2 = data2.Value.ToShortDateString();
-                        if (rDaty.Checked && ddata1.CompareTo(ddata2) > 0)
+                        if (rDaty.Checked && data1.Value.Date.CompareTo(data2.Value.Date) > 0)
                         {
                             blad("Błędnie ustawione daty raportów!");
                             data1.Focus();
@@ -381,8 +381,8 @@ namespace WindowsFormsApplication1
                                     //User ustawił filtr wybrania plików w zależności od dat lub numerów
                                     if (rDaty.Checked)
                                     {
-                                        ddata1 = data1.Value.ToShortDateString();
-                                        ddata2 = data2.Value.ToShortDateString();
+                                        ddata1 = data1.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+                                        ddata2 = data2.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
                                         ddata1 = ddata1.Replace("-", "");
                                         ddata2 = ddata2.Replace("-", "");
 
@@ -445,7 +445,7 @@ namespace WindowsFormsApplication1
                                                 string[] vals = xq.InnerText.Split('/');
                                                 foreach (string val in vals)
                                                 {
-                                                    sumaWartosci += double.Parse(val.Replace('.', ','), System.Globalization.NumberStyles.Any);
+                                                    sumaWartosci += double.Parse(val.Replace('.', ','), System.Globalization.NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL"));
                                                 }
                                             }
                                         }
@@ -566,7 +566,7 @@ namespace WindowsFormsApplication1
                                             int x = int.Parse(godzinaTransakcji.Split(':')[0]);
                                             foreach (string pojStawka in paragonyVatWartosci)
                                             {
-                                                suma[x] += double.Parse(pojStawka.Replace('.', ','), System.Globalization.NumberStyles.Any);
+                                                suma[x] += double.Parse(pojStawka.Replace('.', ','), System.Globalization.NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL"));
                                             }
                                             ilo[x]++;
                                         }
