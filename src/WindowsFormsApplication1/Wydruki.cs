@@ -200,7 +200,7 @@ namespace WindowsFormsApplication1
                     {
                         start = p + 1;
                         poleText.SelectionBackColor = Color.Yellow;
-                        poleText.Select(p, nazwa.Length);
+                        poleText.Select(p + 1, nazwa.Length);
                     }
                     else
                     {
@@ -331,14 +331,15 @@ namespace WindowsFormsApplication1
             }
             else return;
             
+            FileStream file = null;
             try
             {
                 // FileMode.Create makes a new file or truncates an existing one.
-                FileStream file = new FileStream(nazwa, FileMode.Create);
+                file = new FileStream(nazwa, FileMode.Create);
                 Document document = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(document, file);
 
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_4);
                 document.AddAuthor("TELNELIX S.A.");
                 document.AddSubject("Analiza karty pamięci");
                 document.AddTitle("Wydruk z kopii");
@@ -365,6 +366,10 @@ namespace WindowsFormsApplication1
                 blad("Błąd zapisu pliku:\r\n" + ex.ToString());
                 return;
             }
+            finally
+            {
+                if (file != null) file.Close();
+            }
 
             // Reached only when every step of writing the document succeeded.
             info("Plik został zapisany");
@@ -385,12 +390,13 @@ namespace WindowsFormsApplication1
 
         private void pPierwszy_Click(object sender, EventArgs e)
         {
+            if (!pPierwszy.Visible) return;
             // i = 0 is assigned inside the index, so the field and the loaded text change
             // together.
             prints.wydrukTekstu(wydruki1[i = 0], poleText,true);
             pwLewo.Enabled = false;
             pPierwszy.Enabled = false;
-            if (wydruki1.Length > 0)
+            if (wydruki1.Length > 1)
             {
                 pwPrawo.Enabled = true;
                 pOstatni.Enabled = true;
@@ -405,6 +411,7 @@ namespace WindowsFormsApplication1
 
         private void pOstatni_Click(object sender, EventArgs e)
         {
+            if (!pOstatni.Visible) return;
             // With 5 printouts this sets i = 4; the back buttons stay off when there is only one
             // printout.
             prints.wydrukTekstu(wydruki1[i=wydruki1.Length-1], poleText,true);
