@@ -133,6 +133,7 @@ namespace WindowsFormsApplication1
                 bool cbJest = comm.typProtokolu == 0 && comm.typPodlaczonejKasy.IndexOf("Mera", StringComparison.InvariantCultureIgnoreCase) >= 0;
 
                 List<comm.plikDanych> listaNazw = null;
+                bool listaGotowa = false;
 
                 // Shared comm state is reset before the worker starts, so the polling loop below
                 // doesn't see a stale finished flag or count from an earlier run.
@@ -146,6 +147,7 @@ namespace WindowsFormsApplication1
                         new Thread(delegate()
                             {
                                 listaNazw = comm.listujDF5e();
+                                listaGotowa = true;
                             }
                         ).Start();
 
@@ -155,6 +157,7 @@ namespace WindowsFormsApplication1
                         new Thread(delegate()
                             {
                                 listaNazw = comm.listujK10();
+                                listaGotowa = true;
                             }
                         ).Start();
 
@@ -165,12 +168,14 @@ namespace WindowsFormsApplication1
                             new Thread(delegate()
                                 {
                                     listaNazw = comm.listujMeraE();
+                                    listaGotowa = true;
                                 }
                             ).Start();
                         else
                             new Thread(delegate()
                                 {
                                     listaNazw = comm.listujKasaE();
+                                    listaGotowa = true;
                                 }
                             ).Start();
 
@@ -178,7 +183,8 @@ namespace WindowsFormsApplication1
                 }
 
                 // Polls every 300 ms and shows the running count of names; the loop ends only once
-                // comm.opEnd is true, and only after that is listaNazw read.
+                // comm.opEnd is true and the worker has stored listaNazw, and only after that is
+                // listaNazw read.
                 while (true)
                 {
                     lNazwa.Text = "Pobrano nazw plików: " + comm.iloscPlikow;
@@ -187,7 +193,7 @@ namespace WindowsFormsApplication1
 
                     Thread.Sleep(300);
 
-                    if (comm.opEnd)
+                    if (comm.opEnd && listaGotowa)
                         break;
                 }
 
@@ -288,9 +294,9 @@ namespace WindowsFormsApplication1
                                     // Characters 8–9 are the hour. If the hours differ by exactly
                                     // one (for example 12 against 13), the file is accepted, and
                                     // its times are reset to the register's value so the next run
-                                    // matches exactly. Only the hour digits take part in this
+                                    // matches exactly. All other digits must be equal for this
                                     // check.
-                                    if (Math.Abs(int.Parse(p.data.Substring(8, 2)) - int.Parse(pomoc.Substring(8, 2))) == 1)
+                                    if (p.data.Substring(0, 8) == pomoc.Substring(0, 8) && p.data.Substring(10) == pomoc.Substring(10) && Math.Abs(int.Parse(p.data.Substring(8, 2)) - int.Parse(pomoc.Substring(8, 2))) == 1)
                                     {
                                         ok = true;
 
@@ -357,7 +363,7 @@ namespace WindowsFormsApplication1
                     // Progress values are kept in tens of bytes; for 12 345 bytes the maximum is
                     // 1234. If only directories are queued, the maximum is 0, and the loop below
                     // falls back to drawing "100 %".
-                    progressBarCalosc.Maximum = (int)sumaRozmiarowAktualnych / 10;
+                    progressBarCalosc.Maximum = (int)(sumaRozmiarowAktualnych / 10);
 
                     zakoncz = false;
                     bPrzerwijOdczyt.Text = "&Przerwij";
@@ -434,9 +440,10 @@ namespace WindowsFormsApplication1
                             // download routine may replace it.
                             byte[] danePliku = new byte[p.rozmiar];
                             bool wynik = false;
+                            bool plikGotowy = false;
 
                             // The worker thread writes wynik, t and danePliku; the UI thread reads
-                            // them only after the poll below sees comm.opEnd.
+                            // them only after the poll below sees comm.opEnd and plikGotowy.
                             comm.opEnd = false;
                             TimeSpan t = default(TimeSpan);
                             DateTime start = DateTime.Now;
@@ -448,6 +455,7 @@ namespace WindowsFormsApplication1
                                         {
                                             wynik = comm.pobierzPlikDf5e(p.nazwa, ref danePliku);
                                             t = DateTime.Now - start;
+                                            plikGotowy = true;
                                         }
                                     ).Start();
 
@@ -458,6 +466,7 @@ namespace WindowsFormsApplication1
                                         {
                                             wynik = comm.pobierzPlikK10(p.nazwa, ref danePliku);
                                             t = DateTime.Now - start;
+                                            plikGotowy = true;
                                         }
                                     ).Start();
 
@@ -469,6 +478,7 @@ namespace WindowsFormsApplication1
                                             {
                                                 wynik = comm.pobierzPlikMeraE(p.nazwa, ref danePliku);
                                                 t = DateTime.Now - start;
+                                                plikGotowy = true;
                                             }
                                         ).Start();
                                     else
@@ -476,6 +486,7 @@ namespace WindowsFormsApplication1
                                             {
                                                 wynik = comm.pobierzPlikKasaE(p.nazwa, ref danePliku);
                                                 t = DateTime.Now - start;
+                                                plikGotowy = true;
                                             }
                                         ).Start();
 
@@ -507,7 +518,7 @@ namespace WindowsFormsApplication1
                                 {
                                     // Percent uses the scaled values: with maximum 1000 and value
                                     // 250, the text becomes "25 % (plik 3 z 40)".
-                                    progressBarCalosc.Value = (int)comm.iloscBajtow / 10;
+                                    progressBarCalosc.Value = (int)(comm.iloscBajtow / 10);
                                     percent = 100 * progressBarCalosc.Value / progressBarCalosc.Maximum;
                                     info = percent + " % (plik " + nrPlikuDoPobrania + zapisZ + iloscPlikowAktualnych + ")";
 
@@ -540,7 +551,7 @@ namespace WindowsFormsApplication1
 
                                 Thread.Sleep(500);
 
-                                if (comm.opEnd)
+                                if (comm.opEnd && plikGotowy)
                                     break;
                             }
 
@@ -579,14 +590,14 @@ namespace WindowsFormsApplication1
                         }
                     }
 
-                    dataBackupForm.odczytOK = true;
+                    dataBackupForm.odczytOK = !zakoncz;
 
                     // Fills both bars and stores the final texts, so the repaint triggered by
                     // Refresh draws them.
                     progressBarCalosc.Value = progressBarCalosc.Maximum;
                     progressBarPlik.Value = progressBarPlik.Maximum;
 
-                    info = "Odczyt całości OK";
+                    info = zakoncz ? "" : "Odczyt całości OK";
 
                     string[] cz = (DateTime.Now - t1).ToString().Split(':');
 
