@@ -101,8 +101,9 @@ namespace AnalizaSprzedazy
 			// names in place.
 			try
 			{
-				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM MSSerial_PortName");
-				foreach (ManagementObject queryObj in searcher.Get())
+				using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM MSSerial_PortName"))
+				using (ManagementObjectCollection wyniki = searcher.Get())
+				foreach (ManagementObject queryObj in wyniki)
 				{
 					string m = queryObj["InstanceName"].ToString().ToUpper();
 					if (Regex.Match(m, "USB.*VID.0483").Success)
@@ -506,6 +507,7 @@ namespace AnalizaSprzedazy
 			this.kasyESC.TabStop = true;
 			this.kasyESC.Text = "MiniE/JotaE/AlfaMaxE/DeltaMaxE/Mera E,FE,TE,FV";
 			this.kasyESC.UseVisualStyleBackColor = true;
+			this.kasyESC.CheckedChanged += new System.EventHandler(this.kasyESC_CheckedChanged);
 			// 
 			// tabLAN
 			// 
