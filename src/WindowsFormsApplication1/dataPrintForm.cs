@@ -56,6 +56,7 @@ namespace WindowsFormsApplication1
                 // Starts dane empty, so identifiers from an earlier use of the same form instance
                 // do not carry over into this result.
                 dane.Clear();
+                nazwy.Clear();
                 // Walks every position rather than CheckedItems, because the position number is
                 // what selects the case below.
                 for (int i = 0; i < cLista.Items.Count; i++)
