@@ -51,9 +51,11 @@ namespace WindowsFormsApplication1
                 // If the subkey is missing, OpenSubKey returns null and GetValue throws. The catch
                 // turns that into an empty string, which Load rejects because it splits into a
                 // single field. A missing value instead comes back as null and is skipped by Load.
-                RegistryKey privateKey2 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\analizauSD", false);
-                string privateResult2 = (string)privateKey2.GetValue(key);
-                return privateResult2;
+                using (RegistryKey privateKey2 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\analizauSD", false))
+                {
+                    string privateResult2 = (string)privateKey2.GetValue(key);
+                    return privateResult2;
+                }
             }
             catch(Exception)
             {
@@ -71,11 +73,13 @@ namespace WindowsFormsApplication1
                 // catch then creates the subkey and writes the value there.
                 clefDeRegistre = Registry.CurrentUser.OpenSubKey("SOFTWARE\\analizauSD", true);
                 clefDeRegistre.SetValue(key, value, RegistryValueKind.String);                
+                clefDeRegistre.Close();
             }
             catch (Exception)
             {
                 clefDeRegistre = Registry.CurrentUser.CreateSubKey("SOFTWARE\\analizauSD");
                 clefDeRegistre.SetValue(key, value, RegistryValueKind.String);
+                clefDeRegistre.Close();
             }
 
         }
@@ -115,9 +119,10 @@ namespace WindowsFormsApplication1
         {
             // Written in the same "a|b" form that Load parses; a window 337 wide and 94 high gives
             // "337|94".
-            string loc = this.Location.X + "|" + this.Location.Y;
+            Rectangle b = this.WindowState == FormWindowState.Normal ? this.Bounds : this.RestoreBounds;
+            string loc = b.X + "|" + b.Y;
             zapisRejestru("filterWindowLocation", loc);
-            string size = this.Size.Width + "|" + this.Size.Height;
+            string size = b.Width + "|" + b.Height;
             zapisRejestru("filterWindowSize", size);
         }
 
