@@ -101,6 +101,7 @@ namespace WindowsFormsApplication1
             columnWidth = g.MeasureString(sampleLine, f_main).Width;
             maxColumnsCount = maxColumns;
 
+            HeaderLinesCount = wydrukNaglowka ? 3 : 0;
             int linesPerColumn = (int)((e.MarginBounds.Bottom - e.MarginBounds.Top) / lineHeight - HeaderLinesCount - FooterLinesCount);
             float headerY = e.MarginBounds.Top;
             float yPos = HeaderLinesCount * lineHeight + e.MarginBounds.Top;
@@ -144,9 +145,14 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                Font smallFont = new Font(f_main.FontFamily, 6f, FontStyle.Regular);
-                                g.DrawString(textNaglowka2.Substring(0, 90), smallFont, Brushes.Black, (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka2, f_main).Width) / 2f, headerY + lineHeight);
-                                g.DrawString(textNaglowka2.Substring(90, textNaglowka2.Length - 90), new Font(f_main.FontFamily, 6f, FontStyle.Regular), Brushes.Black, (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka2, f_main).Width) / 2f, headerY + lineHeight);
+                                using (Font smallFont = new Font(f_main.FontFamily, 6f, FontStyle.Regular))
+                                {
+                                    int headCut = Math.Min(90, textNaglowka2.Length);
+                                    string headPart = textNaglowka2.Substring(0, headCut);
+                                    float headX = (e.PageSettings.PaperSize.Width - g.MeasureString(textNaglowka2, f_main).Width) / 2f;
+                                    g.DrawString(headPart, smallFont, Brushes.Black, headX, headerY + lineHeight);
+                                    g.DrawString(textNaglowka2.Substring(headCut), smallFont, Brushes.Black, headX + g.MeasureString(headPart, smallFont).Width, headerY + lineHeight);
+                                }
                             }
                             g.DrawLine(Pens.Black, (float)e.MarginBounds.Left, headerY + 2f * g.MeasureString(textNaglowka2, f_main).Height, (float)e.MarginBounds.Right, headerY + 2f * g.MeasureString(textNaglowka2, f_main).Height);
                             headerPrinted = true;
