@@ -153,6 +153,7 @@ namespace AnalizaSprzedazy
             if (r != null) //wiele tooltipów pojawia się jeśli najedzie się na wiele przycisków szybko - bug w WinForms
             {
                 toolTip.Hide(r);
+                toolTip.Dispose();
             }
             toolTip = new System.Windows.Forms.ToolTip();
             this.toolTip.IsBalloon = true;
@@ -184,6 +185,7 @@ namespace AnalizaSprzedazy
                     // that clears komOK.
                     cKomentarz.Checked = false;
                 }
+                ok.Dispose();
             }
             else
             {
