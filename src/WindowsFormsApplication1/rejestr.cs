@@ -26,14 +26,16 @@ namespace WindowsFormsApplication1
             {
                 // If the key is missing, rkApp is null and the next line throws, so the catch logs
                 // it and the caller gets "".
-                RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", false);
-                // A value that is not a string fails this cast and also ends in the catch with "".
-                string value = (string)rkApp.GetValue(key);
-                if(value == null)
+                using (RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", false))
                 {
-                    value = "";
+                    // A value that is not a string fails this cast and also ends in the catch with "".
+                    string value = (string)rkApp.GetValue(key);
+                    if(value == null)
+                    {
+                        value = "";
+                    }
+                    return value;
                 }
-                return value;
             }
             catch (Exception e)
             {
@@ -48,14 +50,14 @@ namespace WindowsFormsApplication1
             {
                 // The key is opened writable; if it does not exist yet, rkApp is null, SetValue
                 // throws, and the catch creates the key and writes again.
-                RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", true);
-                rkApp.SetValue(key, value, RegistryValueKind.String);
+                using (RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\analizauSD", true))
+                    rkApp.SetValue(key, value, RegistryValueKind.String);
             }
             catch(Exception e)
             {
                 fileFunctions.loguj(e.ToString());
-                RegistryKey rkApp = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\analizauSD");
-                rkApp.SetValue(key, value, RegistryValueKind.String);
+                using (RegistryKey rkApp = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\analizauSD"))
+                    rkApp.SetValue(key, value, RegistryValueKind.String);
             }
         }
 
@@ -91,24 +93,27 @@ namespace WindowsFormsApplication1
 
         public static bool jestSkojarzony(string extension)
         {
-            RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension, false);
-            return key != null;
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension, false))
+                return key != null;
         }
 
        private static void Associate(string extension, string progID, string description, string icon, string application)
         {
             // The extension key's default value names the program ID; with an empty ID this is the
             // only write.
-            Registry.ClassesRoot.CreateSubKey(extension).SetValue("", progID);
+            using (RegistryKey extKey = Registry.ClassesRoot.CreateSubKey(extension))
+                extKey.SetValue("", progID);
             if (progID != null && progID.Length > 0)
                 using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(progID))
                 {
                     if (description != null)
                         key.SetValue("", description);
                     if (icon != null)
-                        key.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(icon));
+                        using (RegistryKey iconKey = key.CreateSubKey("DefaultIcon"))
+                            iconKey.SetValue("", ToShortPathName(icon));
                     if (application != null)
-                        key.CreateSubKey(@"Shell\Open\Command").SetValue("", ToShortPathName(application) + " \"%1\"");
+                        using (RegistryKey cmdKey = key.CreateSubKey(@"Shell\Open\Command"))
+                            cmdKey.SetValue("", ToShortPathName(application) + " \"%1\"");
                 }
         }
 
