@@ -199,7 +199,7 @@ namespace AnalizaSprzedazy
 				
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-				pw.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
+				pw.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PdfVersion14);
 				pw.PageEvent=new peh();  //put headered footer in every page
 
 				document.AddAuthor("TELNELIX S.A.");
@@ -372,7 +372,7 @@ namespace AnalizaSprzedazy
 
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-				pw.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
+				pw.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PdfVersion14);
 				pw.PageEvent=new peh();  //put headered footer in every page
 
 				document.AddAuthor("TELNELIX S.A.");

@@ -44,7 +44,7 @@ namespace AnalizaSprzedazy
                 FileStream wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
-                writer.SetPdfVersion(PdfName.Version);
+                writer.SetPdfVersion(PdfWriter.PdfVersion14);
                 writer.PageEvent = new peh();
 
 
@@ -165,7 +165,7 @@ namespace AnalizaSprzedazy
                 FileStream wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
-                writer.SetPdfVersion(PdfName.Version);
+                writer.SetPdfVersion(PdfWriter.PdfVersion14);
                 writer.PageEvent = new peh();
 
 
@@ -333,7 +333,7 @@ namespace AnalizaSprzedazy
                 FileStream wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
-                writer.SetPdfVersion(PdfName.Version);
+                writer.SetPdfVersion(PdfWriter.PdfVersion14);
                 writer.PageEvent = new peh();
 
 

@@ -28,7 +28,7 @@ namespace AnalizaSprzedazy
 				FileStream fileStream = new FileStream(text, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
-				instance.SetPdfVersion(PdfName.Version);
+				instance.SetPdfVersion(PdfWriter.PdfVersion14);
 				instance.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -194,7 +194,7 @@ namespace AnalizaSprzedazy
 				FileStream fileStream = new FileStream(text, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
-				instance.SetPdfVersion(PdfName.Version);
+				instance.SetPdfVersion(PdfWriter.PdfVersion14);
 				instance.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -332,7 +332,7 @@ namespace AnalizaSprzedazy
 				FileStream fileStream = new FileStream(text, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
-				instance.SetPdfVersion(PdfName.Version);
+				instance.SetPdfVersion(PdfWriter.PdfVersion14);
 				instance.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);

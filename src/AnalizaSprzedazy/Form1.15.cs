@@ -35,7 +35,7 @@ namespace AnalizaSprzedazy
 				fs = new FileStream(plik, FileMode.Create);
 				document = new iTextSharp.text.Document();
 				PdfWriter w = PdfWriter.GetInstance(document, fs);
-				w.SetPdfVersion(PdfName.Version);
+				w.SetPdfVersion(PdfWriter.PdfVersion14);
 				w.PageEvent = new peh();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);

@@ -444,7 +444,7 @@ namespace AnalizaSprzedazy
                 // text.
                 FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(dokument, fs);
-                writer.SetPdfVersion(PdfName.Version);
+                writer.SetPdfVersion(PdfWriter.PdfVersion14);
                 writer.PageEvent = new peh();
                 dokument.AddAuthor("TELNELIX S.A.");
                 dokument.AddSubject(Lang.Analiza_sprzedazy);

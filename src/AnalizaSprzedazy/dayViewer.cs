@@ -665,7 +665,7 @@ namespace AnalizaSprzedazy
                 // below. FontFactory needs the Windows fonts folder registered before the fonts
                 // are looked up by family name with Cp1250 encoding and embedding.
                 PdfWriter ppf = PdfWriter.GetInstance(dok, plikpdf);
-                ppf.SetPdfVersion(PdfName.Version);
+                ppf.SetPdfVersion(PdfWriter.PdfVersion14);
                 ppf.PageEvent = new peh();
                 dok.AddAuthor("TELNELIX S.A.");
                 dok.AddSubject("Analiza karty pamięci");

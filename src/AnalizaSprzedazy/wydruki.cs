@@ -324,7 +324,7 @@ namespace AnalizaSprzedazy
                     // printout goes in as one paragraph.
                     Document document = new Document();
                     PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                    writer.SetPdfVersion(PdfName.Version);
+                    writer.SetPdfVersion(PdfWriter.PdfVersion14);
                     // Dodajemy metadane
                     document.AddAuthor("TELNELIX S.A.");
                     document.AddSubject(Lang.Analiza_sprzedazy);

@@ -40,7 +40,7 @@ namespace WindowsFormsApplication1
 
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
 				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
-				writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+				writer.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4);
 				writer.PageEvent = new peh();
 
 				doc.AddAuthor("TELNELIX S.A.");
@@ -225,7 +225,7 @@ namespace WindowsFormsApplication1
 
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
 				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
-				writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+				writer.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4);
 				writer.PageEvent = new peh();
 
 				doc.AddAuthor("TELNELIX S.A.");
@@ -450,7 +450,7 @@ namespace WindowsFormsApplication1
 
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
 				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
-				writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+				writer.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4);
 				writer.PageEvent = new peh();
 
 				doc.AddAuthor("TELNELIX S.A.");

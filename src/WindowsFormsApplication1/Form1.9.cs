@@ -102,7 +102,7 @@ namespace WindowsFormsApplication1
 				// FileMode.Create overwrites any existing file with this name.
 				fs = new FileStream(nazwaPliku, FileMode.Create);
 				writer = PdfWriter.GetInstance(document, fs);
-				writer.SetPdfVersion(PdfName.VERSION);
+				writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_4);
 				writer.PageEvent = new peh();
 
 				document.AddAuthor("TELNELIX S.A.");
