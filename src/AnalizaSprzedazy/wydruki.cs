@@ -316,10 +316,11 @@ namespace AnalizaSprzedazy
                     return;
                 }
                 // tworzenie pliku pdf
+                System.IO.FileStream fs = null;
                 try
                 {
                     // stwórz dokument PDF
-                    System.IO.FileStream fs = new System.IO.FileStream(nazwaPliku, System.IO.FileMode.Create);
+                    fs = new System.IO.FileStream(nazwaPliku, System.IO.FileMode.Create);
                     // A Document with no arguments uses iTextSharp's default page size; the whole
                     // printout goes in as one paragraph.
                     Document document = new Document();
@@ -353,6 +354,10 @@ namespace AnalizaSprzedazy
                     blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + bladPdf.ToString());
                     return;
                 }
+                finally
+                {
+                    if (fs != null) fs.Close();
+                }
                 info(Lang.Dane_zostaly_zapisane);
             }
         }
@@ -374,9 +379,10 @@ namespace AnalizaSprzedazy
         {
             // i is set to 0 inside the indexer, so rendering and the index update happen in one
             // step.
+            if (!pPierwszy.Visible) return;
             prints.wydrukTekstu(wydruki1[i = 0], poleText, true);
             pwLewo.Enabled = false; pPierwszy.Enabled = false;
-            if (wydruki1.Length > 0)
+            if (wydruki1.Length > 1)
             { pwPrawo.Enabled = true; pOstatni.Enabled = true; }
             if (!raport)
             {
@@ -389,6 +395,7 @@ namespace AnalizaSprzedazy
 
         private void pOstatni_Click(object sender, EventArgs e)
         {
+            if (!pOstatni.Visible) return;
             // Sets i to the last index inside the indexer, the mirror of pPierwszy_Click.
             prints.wydrukTekstu(wydruki1[i = wydruki1.Length - 1], poleText, true);
             pwPrawo.Enabled = false; pOstatni.Enabled = false;
