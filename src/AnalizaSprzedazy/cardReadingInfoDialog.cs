@@ -154,26 +154,28 @@ namespace AnalizaSprzedazy
                 //Ustalam nazwy plików źródłowych i docelowych
                 bool merawe = comm.typProtokolu == comm.DUDEK2 && comm.typPodlaczonejKasy.IndexOf("Mera", StringComparison.InvariantCultureIgnoreCase) >= 0;
                 List<comm.plikDanych> listaNazw = null;
+                bool listaGotowa = false;
                 // These shared comm values are reset before the listing thread starts, so the wait
                 // loop below reads only this run's file count, end flag and error text.
                 comm.iloscPlikow = 0;
                 comm.opEnd = false;
                 comm.wyjscieRaportu = "";
                 // Starts the listing for the active protocol on a background thread. With any
-                // other protocol value no thread starts, and the wait loop below depends on
-                // comm.opEnd alone.
+                // other protocol value no thread starts.
                 switch (comm.typProtokolu)
                 {
                     case comm.DF5e:
                         new Thread(() =>
                             {
                                 listaNazw = comm.listujDF5e();
+                                listaGotowa = true;
                             }).Start();
                         break;
                     case comm.K10:
                         new Thread(() =>
                             {
                                 listaNazw = comm.listujK10();
+                                listaGotowa = true;
                             }).Start();
                         break;
                     case comm.DUDEK2:
@@ -181,17 +183,19 @@ namespace AnalizaSprzedazy
                             new Thread(() =>
                             {
                                 listaNazw = comm.listujMeraE();
+                                listaGotowa = true;
                             }).Start();
                         else
                             new Thread(() =>
                             {
                                 listaNazw = comm.listujKasaE();
+                                listaGotowa = true;
                             }).Start();
                         break;
                 }
-                // Polls every 300 ms until comm.opEnd is true, pumping messages so the running
-                // file count in lNazwa stays visible. listaNazw is read only after the loop ends.
-                while (!comm.opEnd)
+                // Polls every 300 ms until comm.opEnd is true and the thread has stored listaNazw,
+                // pumping messages so the running file count in lNazwa stays visible.
+                while (!comm.opEnd || !listaGotowa)
                 {
                     lNazwa.Text = Lang.Pobrano_nazw_plikow + ": " + comm.iloscPlikow;
                     Application.DoEvents();
@@ -453,7 +457,7 @@ namespace AnalizaSprzedazy
                     loguj(txtFilter, true);
                 // Bar values are byte counts divided by 10, and the per-file bar is scaled the
                 // same way.
-                progressBarCalosc.Maximum = (int)iloscOdczyt / 10;
+                progressBarCalosc.Maximum = (int)(iloscOdczyt / 10);
                 zakoncz = false;
                 bPrzerwijOdczyt.Text = Lang.Przerwij_odczyt;
                 Application.DoEvents();
@@ -528,9 +532,10 @@ namespace AnalizaSprzedazy
                     lNazwa.Text = nazwa;
                     // The buffer is sized from the listed size and filled by the download call
                     // through ref. The thread writes wynik, danePliku and ts, which are read only
-                    // after comm.opEnd turns true.
+                    // after comm.opEnd and plikGotowy turn true.
                     byte[] danePliku = new byte[pd.rozmiar];
                     bool wynik = false;
+                    bool plikGotowy = false;
                     comm.opEnd = false;
                     TimeSpan ts = new TimeSpan();
                     DateTime length = DateTime.Now;
@@ -542,6 +547,7 @@ namespace AnalizaSprzedazy
                                 {
                                     wynik = comm.pobierzPlikDf5e("0" + pd.nazwa, ref danePliku);
                                     ts = DateTime.Now - length;
+                                    plikGotowy = true;
                                 }).Start();
                             break;
                         case comm.K10:
@@ -549,6 +555,7 @@ namespace AnalizaSprzedazy
                                 {
                                     wynik = comm.pobierzPlikK10(pd.nazwa, ref danePliku);
                                     ts = DateTime.Now - length;
+                                    plikGotowy = true;
                                 }).Start();
                             break;
                         case comm.DUDEK2:
@@ -557,18 +564,20 @@ namespace AnalizaSprzedazy
                                 {
                                     wynik = comm.pobierzPlikMeraE(pd.nazwa, ref danePliku);
                                     ts = DateTime.Now - length;
+                                    plikGotowy = true;
                                 }).Start();
                             else
                                 new Thread(() =>
                                 {
                                     wynik = comm.pobierzPlikKasaE(pd.nazwa, ref danePliku);
                                     ts = DateTime.Now - length;
+                                    plikGotowy = true;
                                 }).Start();
                             break;
                     }
                     // Polls every 500 ms. Because licznik is not reset per file, the estimate
                     // updates on every third pass across the whole run.
-                    while (!comm.opEnd)
+                    while (!comm.opEnd || !plikGotowy)
                     {
                         if (licznik++ == 2)
                         {
@@ -588,7 +597,7 @@ namespace AnalizaSprzedazy
                         // bar shows 100 % straight away instead of dividing by zero.
                         if (progressBarCalosc.Maximum > 0)
                         {
-                            progressBarCalosc.Value = (int)comm.iloscBajtow / 10;
+                            progressBarCalosc.Value = (int)(comm.iloscBajtow / 10);
                             percent = 100 * progressBarCalosc.Value / progressBarCalosc.Maximum;
                             info = percent + " % (" + Lang.plik + " " + licznik2 + txt1 + iloscPlikowOdczyt + ")";
                             gr.DrawString(info, czcionka, Brushes.Red, new PointF(progressBarCalosc.Width / 2 - gr.MeasureString(info, czcionka).Width / 2, progressBarCalosc.Height / 2 - gr.MeasureString(info, czcionka).Height / 2 - 2));
