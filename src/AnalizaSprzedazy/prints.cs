@@ -68,7 +68,7 @@ namespace AnalizaSprzedazy
         private const byte GENERATOR = 0x21;
         /// <summary>
         /// HeaderLinesCount is not constant: pdoc_PrintPage sets it to 0 when no header is printed
-        /// and to 3 when one is, and later pages lay out with that value.
+        /// and to 3 when one is, at the start of each page and again in the loop.
         /// </summary>
         private int HeaderLinesCount = 3;
         private int FooterLinesCount = 2;
@@ -161,8 +161,7 @@ namespace AnalizaSprzedazy
 
             // Rows per column are the margin height in lines minus the header and footer lines.
             // For example, 900 units at a 12-unit line gives 75, minus 3 and 2, leaving 70 rows.
-            // HeaderLinesCount here is whatever the previous page left, because the loop below may
-            // change it.
+            HeaderLinesCount = wydrukNaglowka ? 3 : 0;
             int maxLine = (int)((marginBounds.Bottom - marginBounds.Top) / lineHeight - HeaderLinesCount - FooterLinesCount);
 
             float topLeftY = marginBounds.Top;
@@ -230,13 +229,15 @@ namespace AnalizaSprzedazy
                         else
                         {
 
-                            Font c = new Font(f_main.FontFamily, 6, FontStyle.Regular);
-                            g.DrawString(textNaglowka2.Substring(0, 90),
-                                c, new SolidBrush(Color.Black),
-                                (szerokoscPapieru - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
-                            g.DrawString(textNaglowka2.Substring(90, textNaglowka2.Length - 90),
-                                        new Font(f_main.FontFamily, 6, FontStyle.Regular), new SolidBrush(Color.Black),
-                                        (szerokoscPapieru - g.MeasureString(textNaglowka2, f_main).Width) / 2, topLeftY + lineHeight);
+                            using (Font c = new Font(f_main.FontFamily, 6, FontStyle.Regular))
+                            {
+                                int ile = Math.Min(90, textNaglowka2.Length);
+                                float x = (szerokoscPapieru - g.MeasureString(textNaglowka2, f_main).Width) / 2;
+                                g.DrawString(textNaglowka2.Substring(0, ile),
+                                    c, new SolidBrush(Color.Black), x, topLeftY + lineHeight);
+                                g.DrawString(textNaglowka2.Substring(ile),
+                                    c, new SolidBrush(Color.Black), x + g.MeasureString(textNaglowka2.Substring(0, ile), c).Width, topLeftY + lineHeight);
+                            }
                         }
 
                         // Draws a rule under the header, two header-text heights below the top
