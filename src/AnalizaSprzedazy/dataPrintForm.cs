@@ -114,9 +114,9 @@ namespace AnalizaSprzedazy {
                 MessageBox.Show(this, Lang.Zaznacz_dane_do_wydruku, Lang.Blad, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            // dane is rebuilt from scratch on each successful click, while nazwy is only appended
-            // to.
+            // dane and nazwy are rebuilt from scratch on each successful click.
             dane.Clear();
+            nazwy.Clear();
             for (int i = 0; i < cLista.Items.Count; ++i) {
                 // The switch keys on the item's position, not its text, so the mapping does not
                 // depend on the current translation. An index outside 0 to 26 adds nothing.
