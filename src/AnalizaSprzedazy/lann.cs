@@ -631,7 +631,8 @@ namespace AnalizaSprzedazy
                         return null;
                     }
 
-                    odbierzDane();
+                    if (!odbierzDane())
+                        return null;
                     if (statusZKasy!=0)
                     {
                         comm.wyjscieRaportu = pokazStatus();
@@ -853,7 +854,8 @@ namespace AnalizaSprzedazy
 
                 wyslijDane();
 
-                odbierzDane();
+                if (!odbierzDane())
+                    return false;
                 if (statusZKasy != 0)
                 {
                     comm.wyjscieRaportu = pokazStatus();
