@@ -487,7 +487,7 @@ namespace AnalizaSprzedazy
 										string[] ss = innyCzas.InnerText.Split('/');
 										foreach (string sss in ss)
 										{
-											double ddd = double.Parse(sss.Replace('.', ','), NumberStyles.Any);
+											double ddd = double.Parse(sss.Replace('.', ','), NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL"));
 
 											piat += ddd;
 										}
@@ -614,7 +614,7 @@ namespace AnalizaSprzedazy
 
 									foreach (string sss in ss)
 									{
-										double ddd = double.Parse(sss.Replace('.', ','), NumberStyles.Any);
+										double ddd = double.Parse(sss.Replace('.', ','), NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL"));
 										___czasowensprzedaz[ora] += ddd;
 									}
 									___czasowenilosc[ora] += 1;
