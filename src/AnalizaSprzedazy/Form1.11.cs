@@ -312,7 +312,7 @@ namespace AnalizaSprzedazy
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, sprzedazLaczna.RowCount);
                 FileInfo fi = new FileInfo(nazwaPliku);
-                int indice = listaDob.SelectedRows[0].Index;
+                int indice = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
                 foreach (string chiave in daneDlaEtykiet.Keys)
                 {
                     daneEtykiety datoeti = (daneEtykiety)daneDlaEtykiet[chiave];

@@ -387,7 +387,7 @@ namespace AnalizaSprzedazy
 				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
 				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
 
-				int pos=this.listaDob.SelectedRows[0].Index;
+				int pos=this.listaDob.SelectedRows.Count>0 ? this.listaDob.SelectedRows[0].Index : -1;
 
 				iTextSharp.text.Paragraph intestaz=new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ,titolo);
 				intestaz.Alignment=iTextSharp.text.Element.ALIGN_CENTER;

@@ -59,7 +59,7 @@ namespace AnalizaSprzedazy
                 Font czcionkaAkapit = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 Font czcionkaNaglowek = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 Font czcionkaTabeli = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
-                int wywolany = listaDob.SelectedRows[0].Index;
+                int wywolany = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
                 Paragraph naglowek;
                 naglowek = new Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ, czcionkaNaglowek);
                 naglowek.Alignment = Element.ALIGN_CENTER;

@@ -308,7 +308,7 @@ namespace AnalizaSprzedazy
 				ustawSplash(Lang.Czekaj_trwa_zapis, 0, sprzedazLaczna.RowCount);
 				FileInfo xmlFile = new FileInfo(sc);
 				
-				int zaznaczony = listaDob.SelectedRows[0].Index;
+				int zaznaczony = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
 				
 				foreach ( string s in daneDlaEtykiet.Keys) {
 					daneEtykiety de = (daneEtykiety)daneDlaEtykiet[s];

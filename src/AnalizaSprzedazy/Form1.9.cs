@@ -465,7 +465,7 @@ namespace AnalizaSprzedazy
 				s += komentarz.Replace("\n", "<br>");
 				if (komentarz!="") s+="<br><br>";
                 ustawSplash(Lang.Czekaj_trwa_zapis,0,this.sprzedazLaczna.RowCount);
-                int indeks = this.listaDob.SelectedRows[0].Index;
+                int indeks = this.listaDob.SelectedRows.Count > 0 ? this.listaDob.SelectedRows[0].Index : -1;
                 s+="<table frame=border rules=all cellpadding=\"3\" style=\"white-space:nowrap\">";
                 foreach (String key in this.daneDlaEtykiet.Keys)
                 {
