@@ -187,6 +187,7 @@ namespace AnalizaSprzedazy
 			t1=new Thread(new ThreadStart(pokazSplash));
 			string errores="";
 			string nomeFile="";
+			System.IO.FileStream fs=null;
 			
 			try
 			{				
@@ -195,7 +196,7 @@ namespace AnalizaSprzedazy
 				t1.Start();
 				System.Threading.Thread.Sleep(100);
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,this.daneTowarow.RowCount);
-				System.IO.FileStream fs=new System.IO.FileStream(nomeFile,FileMode.Create);
+				fs=new System.IO.FileStream(nomeFile,FileMode.Create);
 				
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
@@ -332,6 +333,7 @@ namespace AnalizaSprzedazy
 				catch (Exception exc) {
 					fileFunctions.loguj(exc.ToString());
 					errores+=exc.ToString()+"\r\n";
+					if(fs!=null) fs.Close();
 				}
 				finally
 				{
@@ -361,6 +363,7 @@ namespace AnalizaSprzedazy
 			t1=new Thread(new ThreadStart(pokazSplash));
 			string errores="";
 			string nomeFile="";
+			System.IO.FileStream fs=null;
 			try
 			{				
 				nomeFile=zapiszPlik(pdf); //pedir nuevo nombre de fichero				
@@ -368,7 +371,7 @@ namespace AnalizaSprzedazy
 				t1.Start();
 				System.Threading.Thread.Sleep(100);				
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,this.sprzedazLaczna.RowCount);
-				System.IO.FileStream fs=new System.IO.FileStream(nomeFile,FileMode.Create);
+				fs=new System.IO.FileStream(nomeFile,FileMode.Create);
 
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
@@ -512,6 +515,7 @@ namespace AnalizaSprzedazy
 				catch (Exception exc) {
 					fileFunctions.loguj(exc.ToString());
 					errores+=exc.ToString()+"\r\n";
+					if(fs!=null) fs.Close();
 				}
 				finally
 				{

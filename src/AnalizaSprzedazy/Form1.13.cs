@@ -31,6 +31,7 @@ namespace AnalizaSprzedazy
             t1 = new Thread(new ThreadStart(pokazSplash));
             string wyjatki = "";
             string plik = "";
+            FileStream wyjscie = null;
 
             try
             {
@@ -41,7 +42,7 @@ namespace AnalizaSprzedazy
                 t1.Start();
                 Thread.Sleep(100);
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, opakowaniaLacznie.RowCount);
-                FileStream wyjscie = new FileStream(plik, FileMode.Create);
+                wyjscie = new FileStream(plik, FileMode.Create);
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
                 writer.SetPdfVersion(PdfWriter.PdfVersion14);
@@ -126,6 +127,7 @@ namespace AnalizaSprzedazy
             {
                 fileFunctions.loguj(ex.ToString());
                 wyjatki += ex.ToString() + "\r\n";
+                if (wyjscie != null) wyjscie.Close();
             }
             finally
             {
