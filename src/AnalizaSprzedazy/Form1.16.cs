@@ -1057,6 +1057,9 @@ namespace AnalizaSprzedazy {
                 return;
             }
             DataGridViewRow wierzRow = opakowaniaLacznie.CurrentRow;
+            if (wierzRow == null) {
+                return;
+            }
             string nazwaTowaru = wierzRow.Cells[0].Value.ToString();
             List<string[]> dane = new List<string[]>();
             for (int indRow = 0; indRow < listaDob.RowCount; indRow++) {
@@ -1070,7 +1073,7 @@ namespace AnalizaSprzedazy {
                         object[] pozycja = (object[])zwroty[nazwaTowaru];
                         // Quantities are formatted with up to five decimals and values with two,
                         // followed by the listaDob row index that the window can return.
-                        dane.Add(new string[] { dd.koniecDoby, dd.numerDoby, string.Format("{0:# ### ##0.#####}", (double)pozycja[0]), string.Format("{0:# ### ##0.00}", (double)pozycja[1]), string.Format("{0:# ### ##0.#####}", (double)pozycja[2]), string.Format("{0:# ##0.00}", (double)pozycja[3]), indRow.ToString() });
+                        dane.Add(new string[] { dd.koniecDoby, dd.numerDoby, string.Format("{0:# ### ##0.#####}", (double)pozycja[0]), string.Format("{0:# ### ##0.00}", (double)pozycja[1]), string.Format("{0:# ### ##0.#####}", (double)pozycja[2]), string.Format("{0:# ### ##0.00}", (double)pozycja[3]), indRow.ToString() });
                     }
                 }
             }

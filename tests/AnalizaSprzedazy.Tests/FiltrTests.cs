@@ -197,7 +197,7 @@ namespace AnalizaSprzedazy.Tests
                 };
                 Ui.Pole<TabControl>(f, "taby").SelectedTab = Ui.Pole<TabPage>(f, "tabOpakowaniaLacznie");
                 Ui.Wywolaj(f, "Form1_KeyDown", f, new KeyEventArgs(Keys.Control | Keys.Z));
-                Assert.Equal("04.01.2016|1|  2|  1,00|  2| 1,00|0", doby[2]);
+                Assert.Equal("04.01.2016|1|  2|  1,00|  2|  1,00|0", doby[2]);
                 Assert.Equal("1", Ui.Pole<string>(listaDob.CurrentRow.Cells[7].Value, "numerDoby"));
                 Assert.Equal("OPAK. ZW. #1", Ui.Pole<DataGridView>(f, "opakowania").CurrentRow.Cells[0].Value);
                 Assert.Equal("", okna.Wszystkie);
