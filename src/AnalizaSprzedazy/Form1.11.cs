@@ -145,7 +145,7 @@ namespace AnalizaSprzedazy
             else if (taby.SelectedTab == tabOpakowaniaLacznie)
             {
                 wpiszInfo(opcjeWyboru);
-                ustawStatus(String.Format(Lang.Wartosc_sp_opakowan + ": {0:# ### ### ##0.00}".Trim() + ". " + Lang._Wartosc_zwrotow_opakowan + ": {1:# ### ### ##0.00}".Trim(), calkowitaSprzedazOpakowan, calkowityZwrotOpakowan));
+                ustawStatus(Lang.Wartosc_sp_opakowan + ": " + String.Format("{0:# ### ### ##0.00}", calkowitaSprzedazOpakowan).Trim() + ". " + Lang._Wartosc_zwrotow_opakowan + ": " + String.Format("{0:# ### ### ##0.00}", calkowityZwrotOpakowan).Trim());
                 plusButton.Enabled = false;
             }
             else if (taby.SelectedTab == tabSprzedaz || taby.SelectedTab == tabOpakowania)
@@ -436,7 +436,7 @@ namespace AnalizaSprzedazy
                     doWpisania += ";\r\n";
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, opakowaniaLacznie.RowCount);
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ' ');
+                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ';');
                 string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
                 string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
                 doWpisania += opcjeWyboruConFineRere + "\n" + Lang.Nazwa + ";" + Lang.Ilosc_sp + ";" + Lang.Wartosc_sp + ";" + Lang.Ilosc_zw + ";" + Lang.Wartosc_zw + ";\n";

@@ -190,7 +190,7 @@ namespace AnalizaSprzedazy
 					sprzedaz += Double.Parse(opakowania.Rows[i].Cells[2].Value.ToString(), System.Globalization.NumberStyles.Any);
 					zwroty += Double.Parse(opakowania.Rows[i].Cells[4].Value.ToString(), System.Globalization.NumberStyles.Any);
 				}
-				ustawStatus(String.Format(Lang.Wartosc_sprzedazy_opakowan + ": {0:# ### ### ##0.00}".Trim() + ". " + Lang.Wartosc_zwrotow_opakowan + ": {1:# ### ### ##0.00}".Trim(), sprzedaz, zwroty));
+				ustawStatus(Lang.Wartosc_sprzedazy_opakowan + ": " + String.Format("{0:# ### ### ##0.00}", sprzedaz).Trim() + ". " + Lang.Wartosc_zwrotow_opakowan + ": " + String.Format("{0:# ### ### ##0.00}", zwroty).Trim());
 			}
 			catch (Exception ex)
 			{
