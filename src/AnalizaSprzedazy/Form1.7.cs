@@ -90,7 +90,7 @@ namespace AnalizaSprzedazy
                         for (int p = 0; p < doba.listaParagonow.Count; p++)
                         {
                             Paragon paragon = doba.listaParagonow[p];
-                            ExcelRange wiersz = ws.Cells[l, 1, l + paragon.listaZwrotow.Count + paragon.listaPozycji.Count, 9];
+                            ExcelRange wiersz = ws.Cells[l, 1, Math.Max(l, l + paragon.listaZwrotow.Count + paragon.listaPozycji.Count - 1), 9];
                             wiersz.StyleName = (p % 2 == 0 ? "c1" : "c5");
 
                             for (int q = 0; q < doba.listaParagonow[p].listaPozycji.Count; q++)
