@@ -59,7 +59,7 @@ public partial class Form1 : Form
 		}
 		plik +="</table></body></html>";			
 
-		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default))
+		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows)))
 		{
 		zapis.Write(plik);
 		zapis.Flush();
@@ -139,7 +139,7 @@ private void zapiszHTMLLP1(string komentarz)
 			}
 		plik +="</table></body></html>";		
 
-		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default))
+		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows)))
 		{
 		zapis.Write(plik);
 		zapis.Flush();
@@ -225,7 +225,7 @@ private void zapiszHTMLLPDpD(string komentarz)
 		plik +="</table>";		
 	} //koniec pętli doby
 		plik +="</body></html>";
-		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows));
 		zapis.Write(plik);
 		zapis.Flush();
 		zapis.Close();
@@ -310,7 +310,7 @@ private void zapiszHTMLLPTotal(string komentarz)
 			}
 		} //koniec pętli po dobach
 		plik +="</table></body></html>";		
-		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default))
+		using (StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows)))
 		{
 		zapis.Write(plik);
 		zapis.Flush();
@@ -389,7 +389,7 @@ private void zapiszHTMLUC1(string komentarz)
 			}
 		plik +="</table></body></html>";		
 			
-		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows));
 		zapis.Write(plik);
 		zapis.Flush();
 		zapis.Close();
@@ -465,7 +465,7 @@ private void zapiszHTMLUCDpD(string komentarz)
 		plik +="</table>";		
 	} //koniec pętli doby
 		plik +="</body></html>";
-		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+		StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows));
 		zapis.Write(plik);
 		zapis.Flush();
 		zapis.Close();

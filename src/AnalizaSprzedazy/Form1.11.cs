@@ -79,7 +79,7 @@ namespace AnalizaSprzedazy
                     }
                 }
                 doWpisania += "</table></body></html>";
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.Default);
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.GetEncoding(Lang.windows));
                 sw.Write(doWpisania);
                 sw.Flush();
                 sw.Close();

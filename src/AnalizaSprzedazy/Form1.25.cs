@@ -311,7 +311,7 @@ namespace AnalizaSprzedazy
                 }
                 plik += "</table></body></html>";
 
-                StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+                StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 zapis.Write(plik);
                 zapis.Flush();
                 zapis.Close();
@@ -589,7 +589,7 @@ namespace AnalizaSprzedazy
                 }
                 plik += "</table></body></html>";
 
-                StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.Default);
+                StreamWriter zapis = new StreamWriter(file, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 zapis.Write(plik);
                 zapis.Flush();
                 zapis.Close();

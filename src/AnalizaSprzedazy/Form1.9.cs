@@ -424,7 +424,7 @@ namespace AnalizaSprzedazy
                     s+="</tr>";
                 }
                 s+="</table></body></html>";
-                StreamWriter sw = new System.IO.StreamWriter(pathFile, false, Encoding.Default);
+                StreamWriter sw = new System.IO.StreamWriter(pathFile, false, Encoding.GetEncoding(Lang.windows));
                 sw.Write(s);
                 sw.Flush();
                 sw.Close();

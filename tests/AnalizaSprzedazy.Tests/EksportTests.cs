@@ -43,7 +43,9 @@ namespace AnalizaSprzedazy.Tests
             okna.Obsluz = null;
             // the save dialog keeps its window: let the next export answer it again
             Ui.Pole<HashSet<Form>>(okna, "znane").RemoveWhere(o => o.GetType().FullName == Okno);
-            return File.Exists(plik) && !plik.EndsWith(".xlsx") ? File.ReadAllText(plik) : null;
+            if (!File.Exists(plik) || plik.EndsWith(".xlsx")) return null;
+            // html declares its charset (windows-1250) and is written in it
+            return plik.EndsWith(".html") ? File.ReadAllText(plik, System.Text.Encoding.GetEncoding("windows-1250")) : File.ReadAllText(plik);
         }
 
         static void Zawiera(string tekst, params string[] fragmenty)
