@@ -468,7 +468,7 @@ namespace WindowsFormsApplication1
                 poczatek += "</table></body></html>";
 
                 //tworzymy plik
-                System.IO.StreamWriter stos = new StreamWriter(nazwa, false, Encoding.Default);
+                System.IO.StreamWriter stos = new StreamWriter(nazwa, false, Encoding.GetEncoding("windows-1250"));
                 stos.Write(poczatek);
                 stos.Flush();
                 stos.Close();
@@ -603,7 +603,7 @@ namespace WindowsFormsApplication1
 
                 poczatek += "</table></body></html>";
                 //tworzymy plik
-                System.IO.StreamWriter stos = new StreamWriter(nazwa, false, Encoding.Default);
+                System.IO.StreamWriter stos = new StreamWriter(nazwa, false, Encoding.GetEncoding("windows-1250"));
                 stos.Write(poczatek);
                 stos.Flush();
                 stos.Close();
@@ -689,7 +689,7 @@ namespace WindowsFormsApplication1
 
                 poczatek += "</table></body></html>";
                 //tworzymy plik
-                System.IO.StreamWriter stos = new StreamWriter(nazwa, false, Encoding.Default);
+                System.IO.StreamWriter stos = new StreamWriter(nazwa, false, Encoding.GetEncoding("windows-1250"));
                 stos.Write(poczatek);
                 stos.Flush();
                 stos.Close();
