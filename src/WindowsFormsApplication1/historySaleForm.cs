@@ -93,7 +93,8 @@ namespace WindowsFormsApplication1
                 os[i] = linieSprzedazy[KOLUMNA_DATA, i].Value.ToString();
                 wa[i] = double.Parse(linieSprzedazy[KOLUMNA_ILOSC, i].Value.ToString());
             }
-            new Wykres(os, wa, "Historia ilości towaru " + towar).ShowDialog(this);
+            using (Wykres w = new Wykres(os, wa, "Historia ilości towaru " + towar))
+                w.ShowDialog(this);
         }
 
         private void pHistoriaCeny_Click(object sender, EventArgs e)
@@ -107,7 +108,8 @@ namespace WindowsFormsApplication1
                 // Same as the quantity chart, but values are read from the price column.
                 wa[i] = double.Parse(linieSprzedazy[KOLUMNA_CENA, i].Value.ToString());
             }
-            new Wykres(os, wa, "Historia ceny towaru " + towar).ShowDialog(this);
+            using (Wykres w = new Wykres(os, wa, "Historia ceny towaru " + towar))
+                w.ShowDialog(this);
         }
     }
 }
