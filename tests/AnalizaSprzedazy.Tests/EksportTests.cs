@@ -72,6 +72,9 @@ namespace AnalizaSprzedazy.Tests
                     ExcelWorksheet s = p.Workbook.Worksheets["Dane całości sprzedaży"];
                     Assert.Equal("Eksport próbny", s.Cells[1, 1].Value);
                     Assert.Equal("Raport dobowy nr 2", s.Cells[18, 5].Value);
+                    // day 1's report text (13 lines from row 2) stays whole, its amounts come below it
+                    Assert.StartsWith("Stawki VAT", (string)s.Cells[14, 2].Value);
+                    Assert.Equal("Należność: 21,00", s.Cells[15, 2].Value);
                     Assert.Equal("CHLEB", s.Cells[21, 1].Value);
                     Assert.Equal(new object[] { "B", 10.0, 35.0 }, new[] { s.Cells[21, 5].Value, s.Cells[21, 6].Value, s.Cells[21, 7].Value });
                     Assert.Equal("c3", s.Cells[21, 5].StyleName);
@@ -156,6 +159,12 @@ namespace AnalizaSprzedazy.Tests
                 Zawiera(t, "<h2>Raport dobowy 1 (04.01.2016)</h2>",
                     "<td align=left>OPAK. ZW. #1</td><td align=right>2</td><td align=right>1,00</td><td align=right>2</td><td align=right>1,00</td>",
                     "<th>Ilość całk. zwrotów</th>");
+                // receipt lines and timed services day by day: one document, ended once, after the last day
+                foreach (string opcja in new[] { "rLinieDzienPoDniu", "rUslugiDzienPoDniu" })
+                {
+                    t = Eksportuj(f, okna, "dohtmlToolStripMenuItem_Click", opcja, ".html", out _);
+                    Assert.Equal(t.Length - "</body></html>".Length, t.IndexOf("</body></html>"));
+                }
                 Ui.Zamknij(f);
             }
         }

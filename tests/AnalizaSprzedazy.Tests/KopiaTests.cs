@@ -185,12 +185,16 @@ namespace AnalizaSprzedazy.Tests
                 Assert.Equal(10, Pobrane(karta, kopia).Length);
                 File.AppendAllText(zmieniony, "X");
                 File.SetLastWriteTime(zmieniony, new DateTime(2016, 1, 8, 9, 0, 0));
+                // same size, an hour earlier on another day: not a clock change, so fetched again
+                string tenSamRozmiar = Path.Combine(karta, "dziennik", "2016", "01", "R_20160106_ABC12345678_0003.xml");
+                File.SetLastWriteTime(tenSamRozmiar, new DateTime(2016, 1, 8, 9, 20, 30));
                 KasaLAN.Rozlacz();
                 using (new KasaLAN(karta))
                 {
                     string log = Kopia(f, okna, kopia, "0", "1");
-                    Assert.Equal(1, log.Split('\n').Count(l => l.Contains(Lang.Rozpoczeto_pobieranie_pliku)));
+                    Assert.Equal(2, log.Split('\n').Count(l => l.Contains(Lang.Rozpoczeto_pobieranie_pliku)));
                     Assert.Contains(Lang.Rozpoczeto_pobieranie_pliku + " R_20160105_ABC12345678_0002.dat", log);
+                    Assert.Contains(Lang.Rozpoczeto_pobieranie_pliku + " R_20160106_ABC12345678_0003.xml", log);
                 }
                 Assert.Equal(File.ReadAllBytes(zmieniony), File.ReadAllBytes(Cel(kopia, "dziennik/2016/01/R_20160105_ABC12345678_0002.dat")));
                 Ui.Zamknij(f);
@@ -239,6 +243,8 @@ namespace AnalizaSprzedazy.Tests
         public void CancelStopsBetweenFiles()
         {
             Assert.Single(Jedna("1", przerwij: true));
+            // a cancelled reading is not reported as read
+            Assert.False(dataBackupForm.odczytOK);
         }
 
         [Fact]
