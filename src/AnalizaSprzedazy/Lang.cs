@@ -140,13 +140,13 @@ namespace AnalizaSprzedazy
 
 		// Keywords compared with the journal (*.dat, read as ISO-8859-2) and with metryka.txt.
 		// Keep them equal to the printed text: the receipt parser finds sales and payments by them.
-		/// <summary>Payment row prefixes, '|'-separated, tested with StartsWith (Form1.4.cs analizaParagonu).</summary>
+		/// <summary>Payment row prefixes, '|'-separated, tested with StartsWith (Form1.AnalizaParagonu.cs analizaParagonu).</summary>
 		public static string ZAPLACONO_RESZTA_ZAPL = "ZAPŁACONO |RESZTA |ZAPŁ.";
-		/// <summary>Exact first word of a payment row that adds to a payment form (Form1.3.cs); any other payment row is change.</summary>
+		/// <summary>Exact first word of a payment row that adds to a payment form (Form1.AnalizaDoby.cs); any other payment row is change.</summary>
 		public static string ZAPLACONOZAPL = "ZAPŁACONO|ZAPŁ.";
-		/// <summary>Prefix of cash payment keys that change (RESZTA) is taken from (Form1.3.cs).</summary>
+		/// <summary>Prefix of cash payment keys that change (RESZTA) is taken from (Form1.AnalizaDoby.cs).</summary>
 		public static string GOTOWK = "GOTÓWK";
-		/// <summary>Cash payment key made when no cash key exists yet (Form1.3.cs).</summary>
+		/// <summary>Cash payment key made when no cash key exists yet (Form1.AnalizaDoby.cs).</summary>
 		public static string GOTOWKA = "GOTÓWKA";
 		/// <summary>Subtotal row prefix (StartsWith); after it discount rows are no longer attached to items.</summary>
 		public static string P_O_D_S_U_M_A = "P O D S U M A";
@@ -156,7 +156,7 @@ namespace AnalizaSprzedazy
 		public static string OPAK_ZW_OPAKZWROTNE_ = "OPAK. ZW. #|OPAK.ZWROTNE #";
 		/// <summary>Printout rows in the big font that start with this are drawn as a total (prints.cs).</summary>
 		public static string SUMA = "SUMA ";
-		/// <summary>Label line prefix in metryka.txt (Form1.16.cs preanaliza).</summary>
+		/// <summary>Label line prefix in metryka.txt (Form1.Preanaliza.cs preanaliza).</summary>
 		public static string etykieta = "etykieta: ";
 
 		// Texts shown, printed or exported. Leading underscores only tell apart names that would

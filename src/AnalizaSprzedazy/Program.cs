@@ -1,66 +1,36 @@
-/*
- * A splash dialog stays up until zamknijSpl sets its koniec flag, which a background poller then
- * sees and uses to close it; poleInfo is filled from tab-separated lines.
- */
 using System;
-using System.Management;
 using System.Windows.Forms;
-using System.Threading;
-using System.IO.Compression;
-using System.Reflection;
+using System.Security.Principal;
 
-namespace AnalizaSprzedazy {
-    public partial class Form1 : Form {
-
-        // The poller closes the splash it was started for: the field may already hold the next
-        // job's splash, which its own poller closes.
-        void usun(Splash splash) {
-            Thread.Sleep(200);
-            while (true) {
-                if (splash != null && splash.koniec) {
-                    // Close and Dispose are sent to the splash's own UI thread, since this polling
-                    // thread does not own the form.
-                    splash.BeginInvoke(new MethodInvoker(() => { splash.Close(); splash.Dispose(); }));
-                    Thread.Sleep(500);
-                    break;
-                }
-                else { Thread.Sleep(200); continue; }
-            }
+namespace AnalizaSprzedazy
+{
+    static class Program
+    {
+        /// <summary>
+        /// Point d'entrée principal de l'application.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] parametry)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
+            Application.Run(new Form1(parametry));
         }
 
-        void pokazSplash() {
-            Splash s = splash = new Splash();
-            var th1 = new Thread(() => usun(s)) { IsBackground = true };
-            th1.Start();
-            // ShowDialog blocks until the poller closes the splash.
-            splash.ShowDialog();
+        private static void errorInfo(Exception ex)
+        {
+            fileFunctions.loguj(ex.ToString());
+            MessageBox.Show("Unknown error:\n" + ex.ToString().Replace("zwrci","zwróci"),"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
         }
-        
-        void zamknijSpl() {
-            splash.BeginInvoke(new MethodInvoker(() => { splash.koniec = true; }));
+        private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs ex)
+        {
+            errorInfo(ex.Exception);
         }
-
-        void wpiszInfo(string s) {
-            if (listaDob.RowCount == 0) return;
-            poleInfo.Rows.Clear();
-            string[] spl = s.Split('\n');
-            foreach(string ss in spl) { 
-                string[] tab = ss.Split('\t');
-                // Each line becomes one row with one cell per tab-separated field, so "a\tb" gives
-                // cells a and b.
-                poleInfo.Rows.Add(tab);
-            }
+        private static void CurrentDomain_UnhandledException(object sender, System.UnhandledExceptionEventArgs ex)
+        {
+            errorInfo((Exception)ex.ExceptionObject);
         }
-        
-        public static int porownaj(string czas, string ghs) {
-            //returns less than 0 - when string1 is earlier than string2;
-            //0 - when string1 is equal to string2
-            //more than 0 - when string1 is later than string2
-            string[] spl = ghs.Split(':');
-            // Only the hour and minute of ghs are used, so "12:30:45" is compared as "12:30"; a
-            // ghs without a colon throws.
-            return czas.CompareTo(spl[0] + ':' + spl[1]);
-        }
-
     }
 }
