@@ -1,4 +1,4 @@
-// Printing (issue 7): the text report, the filtered receipt copies on the printer and into a
+// Printing: the text report, the filtered receipt copies on the printer and into a
 // two-column PDF, the wydruki window's print and PDF, and how prints lays out lines. The printer
 // is the stand-in stubs/drukarka.sh (CUPS with its PDF printer as the default), which the tests
 // start themselves; each print job comes out as a PDF in the folder the script prints.

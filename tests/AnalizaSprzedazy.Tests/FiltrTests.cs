@@ -1,4 +1,4 @@
-// Issue 4: the preview filter, the product drill-down windows and the VAT-rate sums, on the
+// The preview filter, the product drill-down windows and the VAT-rate sums, on the
 // journal in tests/data/karta (day 1: CHLEB on receipts 1, 3 cancelled and 4; day 2: CHLEB on
 // the invoice; MASLO sold and voided on receipt 4).
 using System;

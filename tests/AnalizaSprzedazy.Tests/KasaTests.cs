@@ -1,4 +1,4 @@
-// Connecting to the register (issue 8): the connect dialog through Form1, one test per family
+// Connecting to the register: the connect dialog through Form1, one test per family
 // through comm / lann against the stand-in (stubs/kasa.py serving tests/data/karta), and the
 // framings and checksums. The serial families need the test run started with
 // LD_PRELOAD=<repo>/stubs/ptyshim.so (Mono's SerialPort cannot open a pty without it).

@@ -1,4 +1,4 @@
-// Issue 9: Fiskalne > Kopia danych against the register stand-in (stubs/kasa.py, LAN family over
+// Fiskalne > Kopia danych against the register stand-in (stubs/kasa.py, LAN family over
 // TCP): dataBackupForm runs cardReadingInfoDialog, which lists the card and downloads its files
 // under <backup>\<unique number>\<label>\.
 using System;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace AnalizaSprzedazy.Tests
 {
-    /// <summary>Opening a journal folder, reading it with the read filters and browsing its days (issue 3).</summary>
+    /// <summary>Opening a journal folder, reading it with the read filters and browsing its days.</summary>
     public class OdczytTests
     {
         static string[] Kolumna(Form1 f, string siatka, int k = 0)

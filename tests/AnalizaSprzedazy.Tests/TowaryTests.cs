@@ -1,4 +1,4 @@
-// Issue 12: the goods list export (towary.txt in cp852) and the card consistency check, from the
+// The goods list export (towary.txt in cp852) and the card consistency check, from the
 // Fiskalne menu, on the journal in tests/data/karta.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Issue 10: verifying a day's signature (the day list's "Weryfikuj") and the whole card
+// Verifying a day's signature (the day list's "Weryfikuj") and the whole card
 // (Fiskalne > Weryfikacja karty, verifyForm) against the register stand-in over LAN.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Issue 11: the day's printout viewer (dayViewer), opened from the day list's "Pokaż wydruki" on
+// The day's printout viewer (dayViewer), opened from the day list's "Pokaż wydruki" on
 // tests/data/karta (register ABC12345678) and tests/data/karta2 (XYZ98765432); copies and
 // verification against the register stand-in (stubs/kasa.py, Mera family; DF5e for its copy) on /dev/ttyS19.
 using System;
