@@ -666,15 +666,15 @@ namespace AnalizaSprzedazy
         /// </summary>
         private void opakowania_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
-            int indexColonna = 0;
-            if (e.Column == opakowania.Columns[1]) indexColonna = (int)colonneOpakowanieLacznie.stawka;
-            if (e.Column == opakowania.Columns[3]) indexColonna = (int)colonneOpakowanieLacznie.wartosc;
-            if (e.Column == opakowania.Columns[2]) indexColonna = (int)colonneOpakowanieLacznie.ilosc;
-            if (e.Column == opakowania.Columns[4]) indexColonna = (int)colonneOpakowanieLacznie.cena;
-            if (indexColonna == 0) return;
+            int indeksKolumny = 0;
+            if (e.Column == opakowania.Columns[1]) indeksKolumny = (int)kolumnyOpakowan.iloscSp;
+            if (e.Column == opakowania.Columns[3]) indeksKolumny = (int)kolumnyOpakowan.iloscZw;
+            if (e.Column == opakowania.Columns[2]) indeksKolumny = (int)kolumnyOpakowan.wartoscSp;
+            if (e.Column == opakowania.Columns[4]) indeksKolumny = (int)kolumnyOpakowan.wartoscZw;
+            if (indeksKolumny == 0) return;
             double v1 = 0, v2 = 0;
-            v1 = double.Parse(opakowania.Rows[e.RowIndex1].Cells[indexColonna].Value.ToString(), NumberStyles.Any);
-            v2 = double.Parse(opakowania.Rows[e.RowIndex2].Cells[indexColonna].Value.ToString(), NumberStyles.Any);
+            v1 = double.Parse(opakowania.Rows[e.RowIndex1].Cells[indeksKolumny].Value.ToString(), NumberStyles.Any);
+            v2 = double.Parse(opakowania.Rows[e.RowIndex2].Cells[indeksKolumny].Value.ToString(), NumberStyles.Any);
             if (v1 < v2) e.SortResult = -1;
             else if (v1 == v2) e.SortResult = 0; 
             else e.SortResult = 1;
@@ -687,13 +687,13 @@ namespace AnalizaSprzedazy
         /// </summary>
         private void daneTowarow_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
-            int indexColonna = 0;
-            if (e.Column == daneTowarow.Columns[2]) indexColonna = (int)colonneSprzedazTotal.ilosc;
-            if (e.Column == daneTowarow.Columns[3]) indexColonna = (int)colonneSprzedazTotal.wartosc;
-            if (indexColonna == 0) return;
+            int indeksKolumny = 0;
+            if (e.Column == daneTowarow.Columns[2]) indeksKolumny = (int)kolumnySprzedazyDoby.ilosc;
+            if (e.Column == daneTowarow.Columns[3]) indeksKolumny = (int)kolumnySprzedazyDoby.wartosc;
+            if (indeksKolumny == 0) return;
             double v1 = 0, v2 = 0;
-            v1 = double.Parse(daneTowarow.Rows[e.RowIndex1].Cells[indexColonna].Value.ToString(), NumberStyles.Any);
-            v2 = double.Parse(daneTowarow.Rows[e.RowIndex2].Cells[indexColonna].Value.ToString(), NumberStyles.Any);
+            v1 = double.Parse(daneTowarow.Rows[e.RowIndex1].Cells[indeksKolumny].Value.ToString(), NumberStyles.Any);
+            v2 = double.Parse(daneTowarow.Rows[e.RowIndex2].Cells[indeksKolumny].Value.ToString(), NumberStyles.Any);
             if (v1 < v2) e.SortResult = -1;
             else if (v1 == v2) e.SortResult = 0;
             else e.SortResult = 1;
@@ -706,13 +706,13 @@ namespace AnalizaSprzedazy
         /// </summary>
         private void sprzedazLaczna_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
-            int indexColonna = 0;
-            if (e.Column == sprzedazLaczna.Columns[2]) indexColonna = (int)colonneSprzedazLaczna.ilosc;
-            if (e.Column == sprzedazLaczna.Columns[3]) indexColonna = (int)colonneSprzedazLaczna.wartosc;
-            if (indexColonna == 0) return;
+            int indeksKolumny = 0;
+            if (e.Column == sprzedazLaczna.Columns[2]) indeksKolumny = (int)kolumnySprzedazyLacznej.ilosc;
+            if (e.Column == sprzedazLaczna.Columns[3]) indeksKolumny = (int)kolumnySprzedazyLacznej.wartosc;
+            if (indeksKolumny == 0) return;
             double v1 = 0, v2 = 0;
-            v1 = double.Parse(sprzedazLaczna.Rows[e.RowIndex1].Cells[indexColonna].Value.ToString(), NumberStyles.Any);
-            v2 = double.Parse(sprzedazLaczna.Rows[e.RowIndex2].Cells[indexColonna].Value.ToString(), NumberStyles.Any);
+            v1 = double.Parse(sprzedazLaczna.Rows[e.RowIndex1].Cells[indeksKolumny].Value.ToString(), NumberStyles.Any);
+            v2 = double.Parse(sprzedazLaczna.Rows[e.RowIndex2].Cells[indeksKolumny].Value.ToString(), NumberStyles.Any);
             if (v1 < v2) e.SortResult = -1;
             else if (v1 == v2) e.SortResult = 0;
             else e.SortResult = 1;
@@ -750,7 +750,7 @@ namespace AnalizaSprzedazy
                 return;
             string xml = "";
             XmlDocument doc;
-            string plik = listaDob.Rows[i].Cells[(int)colonneDoby.sciezka].Value.ToString();
+            string plik = listaDob.Rows[i].Cells[(int)kolumnyDoby.plikDoby].Value.ToString();
             string t;
             // ISO-8859-2 is a single-byte encoding, so character offsets in the decoded text line
             // up with the byte positions stored in the XML.
@@ -820,15 +820,15 @@ namespace AnalizaSprzedazy
         {
             if (!isConnected(false)) return;
             //generowanie sha1
-            string wysWeryf = CalculateSHA1(listaDob.CurrentRow.Cells[(int)colonneDoby.sciezka].Value.ToString());
-            if (comm.weryfikacjaDoby(wysWeryf, ((DaneDoby)listaDob.CurrentRow.Cells[(int)colonneDoby.funkcje].Value).podpisDoby,
-                listaDob.CurrentRow.Cells[(int)colonneDoby.nrWydr].Value.ToString(),true))
+            string wysWeryf = CalculateSHA1(listaDob.CurrentRow.Cells[(int)kolumnyDoby.plikDoby].Value.ToString());
+            if (comm.weryfikacjaDoby(wysWeryf, ((DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).podpisDoby,
+                listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerDoby].Value.ToString(),true))
             {
                 // A completed call with verOK set ticks the verified box and shows the device's
                 // report text.
                 if (comm.verOK)
                 {
-                    listaDob.CurrentRow.Cells[(int)colonneDoby.wery].Value = CheckState.Checked;
+                    listaDob.CurrentRow.Cells[(int)kolumnyDoby.weryfikacja].Value = CheckState.Checked;
                     info(comm.wyjscieRaportu);
                 }
                 else
@@ -836,12 +836,12 @@ namespace AnalizaSprzedazy
                     // A negative result only unticks the box when the connected device's unique
                     // number matches the day's. Otherwise a mismatch error is shown and the box is
                     // left as it was.
-                    if (connectDialog.numerUnikatowy != listaDob.CurrentRow.Cells[(int)colonneDoby.unik].Value.ToString())
+                    if (connectDialog.numerUnikatowy != listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerUnikatowy].Value.ToString())
                     {
                         blad(Lang.Blad_weryfikacjiNiezgodny_numer_unikatowy);
                         return;
                     }
-                    listaDob.CurrentRow.Cells[(int)colonneDoby.wery].Value = CheckState.Unchecked;
+                    listaDob.CurrentRow.Cells[(int)kolumnyDoby.weryfikacja].Value = CheckState.Unchecked;
                     blad(comm.wyjscieRaportu);
                 }
             }
@@ -862,7 +862,7 @@ namespace AnalizaSprzedazy
                 return;
             }
             List<string> wydrukiList = new List<string>();
-            DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)colonneDoby.funkcje].Value;
+            DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
             string pliczek = dd.sciezkaPliku;
             if (!File.Exists(pliczek))
             {
@@ -871,7 +871,7 @@ namespace AnalizaSprzedazy
             }
             string wydrum = File.ReadAllText(pliczek, Encoding.GetEncoding("ISO8859-2"));
             wydrum = wydrum.Replace('|', 'Ś');
-            string nazwaProdotto = daneTowarow.CurrentRow.Cells[(int)colonneSprzedazTotal.nazwa].Value.ToString();
+            string nazwaProdotto = daneTowarow.CurrentRow.Cells[(int)kolumnySprzedazyDoby.nazwa].Value.ToString();
             foreach (Paragon p in dd.listaParagonow)
             {
                 bool trovato = false;
@@ -936,7 +936,7 @@ namespace AnalizaSprzedazy
                 return;
             }
             List<string> wydrukiList = new List<string>();
-            DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)colonneDoby.funkcje].Value;
+            DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
             string pliczek = dd.sciezkaPliku;
             string wydrum;
             System.Text.Encoding enc = System.Text.Encoding.GetEncoding("ISO8859-2");
@@ -955,7 +955,7 @@ namespace AnalizaSprzedazy
                 return;
             }
             wydrum = wydrum.Replace('|', 'Ś');
-            string szukanyNazwa = opakowania.CurrentRow.Cells[(int)colonneOpakowanieLacznie.nazwa].Value.ToString();
+            string szukanyNazwa = opakowania.CurrentRow.Cells[(int)kolumnyOpakowan.nazwa].Value.ToString();
             foreach (Paragon p in dd.listaParagonow)
             {
                 bool trovato = false;

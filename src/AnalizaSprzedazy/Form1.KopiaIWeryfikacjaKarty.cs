@@ -108,7 +108,7 @@ namespace AnalizaSprzedazy
                 daneDoWeryfikacji czyt = new daneDoWeryfikacji();
                 czyt.numerDoby = dgr.Cells[0].Value.ToString();
                 czyt.plik = dgr.Cells[3].Value.ToString();
-                czyt.podpisPliku = ((DaneDoby)dgr.Cells[(int)colonneDoby.funkcje].Value).podpisDoby;
+                czyt.podpisPliku = ((DaneDoby)dgr.Cells[(int)kolumnyDoby.daneDoby].Value).podpisDoby;
                 czyt.numerUnikatowy = dgr.Cells[2].Value.ToString();
                 czyt.stanWeryfikacji = (CheckState)dgr.Cells[9].Value;
                 lista.Add(czyt);

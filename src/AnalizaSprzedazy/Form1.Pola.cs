@@ -39,11 +39,11 @@ namespace AnalizaSprzedazy
             DRUKUJSPRZEDAZ = 11
         }
 
-        // Column indexes of listaDob and of the total grids.
-        enum colonneDoby { nrWydr = 0, unik = 2, sciezka = 3, funkcje = 7, wery = 9 }
-        enum colonneOpakowanieLacznie { nazwa = 0, stawka = 1, ilosc = 2, wartosc = 3, cena = 4 }
-        enum colonneSprzedazTotal { nazwa = 0, stawka = 1, ilosc = 2, wartosc = 3 }
-        enum colonneSprzedazLaczna { nazwa = 0, ilosc = 2, wartosc = 3 }
+        // Column indexes of listaDob, of the day's packaging and sales grids and of the total sales grid.
+        enum kolumnyDoby { numerDoby = 0, numerUnikatowy = 2, plikDoby = 3, daneDoby = 7, weryfikacja = 9 }
+        enum kolumnyOpakowan { nazwa = 0, iloscSp = 1, wartoscSp = 2, iloscZw = 3, wartoscZw = 4 }
+        enum kolumnySprzedazyDoby { nazwa = 0, stawka = 1, ilosc = 2, wartosc = 3 }
+        enum kolumnySprzedazyLacznej { nazwa = 0, ilosc = 2, wartosc = 3 }
 
         public ustawienia opcjeProgramu;
         string aktywnyJezyk;
