@@ -396,45 +396,45 @@ namespace AnalizaSprzedazy
                 // distinct numbers. A missing '\0' makes linie[1] throw, which is caught below.
                 string reszta = linie[1].Trim().Replace('*', ' ').Replace('=', ' ');
                 //mantengo solo cifre, virgola, spazio e apice
-                string miei = "";
+                string cyfry = "";
                 // Letters such as the rate are dropped here. Repeated spaces stay, so the split
                 // below produces empty entries, which the price search skips.
                 foreach (char c in reszta)
                 {
                     if (czyCyfralubPrzecinek(c) || c == ' ' || c == '\'')
-                        miei += c;
+                        cyfry += c;
                 }
-                miei = miei.Trim();
+                cyfry = cyfry.Trim();
                 //tolgo apici se ce ne sono
-                if (miei.StartsWith("'"))
+                if (cyfry.StartsWith("'"))
                 {
                     // A leading token that starts with an apostrophe is discarded up to the first
                     // space. If there is no space, Substring(-1) throws and the catch below takes
                     // over.
-                    miei = miei.Substring(miei.IndexOf(' ')).Trim();
+                    cyfry = cyfry.Substring(cyfry.IndexOf(' ')).Trim();
                 }
-                string[] elementi = miei.Split(' ');
+                string[] liczby = cyfry.Split(' ');
                 // A single token is taken as the value alone, so quantity and price both become 0.
-                if (elementi.Length == 1) //non c e spazio
+                if (liczby.Length == 1) //non c e spazio
                 {
                     ilosc = "0";
                     cena = "0";
                 }
                 else
                 {
-                    ilosc = elementi[0];
+                    ilosc = liczby[0];
                     //cerco ultima non vuota
-                    for (int i = elementi.Length - 2; i >= 1; i--)
+                    for (int i = liczby.Length - 2; i >= 1; i--)
                     {
-                        if (elementi[i] != "")
+                        if (liczby[i] != "")
                         {
-                            cena = elementi[i];
+                            cena = liczby[i];
                             break;
                         }
                     }
                 }
                 //desumo stawka
-                wartosc = elementi[elementi.Length - 1];
+                wartosc = liczby[liczby.Length - 1];
                 // The rate is the last character of the unfiltered tail. If that character is a
                 // digit, comma or minus, no rate letter was printed and the rate is left empty.
                 stawka = reszta.Substring(reszta.Length - 1).Trim();
@@ -871,27 +871,27 @@ namespace AnalizaSprzedazy
             }
             string wydrum = File.ReadAllText(pliczek, Encoding.GetEncoding("ISO8859-2"));
             wydrum = wydrum.Replace('|', 'Ś');
-            string nazwaProdotto = daneTowarow.CurrentRow.Cells[(int)kolumnySprzedazyDoby.nazwa].Value.ToString();
+            string nazwaTowaru = daneTowarow.CurrentRow.Cells[(int)kolumnySprzedazyDoby.nazwa].Value.ToString();
             foreach (Paragon p in dd.listaParagonow)
             {
-                bool trovato = false;
-                bool negativo = false;
+                bool znaleziono = false;
+                bool ujemna = false;
                 foreach (LiniaParagonowa linia in p.listaPozycji)
                 {
-                    if (linia.nazwa.Equals(nazwaProdotto))
+                    if (linia.nazwa.Equals(nazwaTowaru))
                     {
-                        trovato = true;
+                        znaleziono = true;
                         // The search stops at the first negative matching line. A receipt with no
-                        // negative match still keeps trovato, so it is shown whenever cancelled
+                        // negative match still keeps znaleziono, so it is shown whenever cancelled
                         // receipts are not being filtered.
                         if (linia.ilosc < 0 || linia.wartosc < 0)
                         {
-                            negativo = true;
+                            ujemna = true;
                             break;
                         }
                     }
                 }
-                if (trovato)
+                if (znaleziono)
                 {
                     // poczatekWydruku and koniecWydruku are offsets into the day's text after the
                     // same '|' replacement, so the cut covers exactly this receipt.
@@ -902,7 +902,7 @@ namespace AnalizaSprzedazy
                         {
                             wydrukiList.Add(drukObecny);
                         }
-                        else if (negativo == true)
+                        else if (ujemna == true)
                         {
                             wydrukiList.Add(drukObecny);
                         }
@@ -917,7 +917,7 @@ namespace AnalizaSprzedazy
             string[] wydrumek = wydrukiList.ToArray();
             if (wydrumek.Length > 0)
             {
-                wydruki w = new wydruki(false, wydrumek, nazwaProdotto, pozycjeAnulowane, false);
+                wydruki w = new wydruki(false, wydrumek, nazwaTowaru, pozycjeAnulowane, false);
                 w.ShowDialog(this);
             }
             else
@@ -958,16 +958,16 @@ namespace AnalizaSprzedazy
             string szukanyNazwa = opakowania.CurrentRow.Cells[(int)kolumnyOpakowan.nazwa].Value.ToString();
             foreach (Paragon p in dd.listaParagonow)
             {
-                bool trovato = false;
+                bool znaleziono = false;
                 foreach (LiniaParagonowa lp in p.listaZwrotow)
                 {
                     if (lp.nazwa.Equals(szukanyNazwa))
                     {
-                        trovato = true;
+                        znaleziono = true;
                         break;
                     }
                 }
-                if (trovato)
+                if (znaleziono)
                 {
                     string drukObecny = wydrum.Substring(p.poczatekWydruku, p.koniecWydruku - p.poczatekWydruku);
                     wydrukiList.Add(drukObecny);

@@ -37,11 +37,11 @@ namespace AnalizaSprzedazy
                 doWpisania += "<table frame=border rules=all cellpadding=\"3\" style=\"white-space:nowrap\">";
                 foreach (string opcja in opcje)
                 {
-                    string[] coppia = opcja.Split('\t');
-                    doWpisania += "<tr><td>" + coppia[0] + "</td>";
-                    if (coppia.Length > 1)
+                    string[] czesci = opcja.Split('\t');
+                    doWpisania += "<tr><td>" + czesci[0] + "</td>";
+                    if (czesci.Length > 1)
                     {
-                        doWpisania += "<td>" + coppia[1] + "</td>";
+                        doWpisania += "<td>" + czesci[1] + "</td>";
                     }
                     doWpisania += "</tr>";
                 }
@@ -313,37 +313,37 @@ namespace AnalizaSprzedazy
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, sprzedazLaczna.RowCount);
                 FileInfo fi = new FileInfo(nazwaPliku);
                 int indice = listaDob.SelectedRows.Count > 0 ? listaDob.SelectedRows[0].Index : -1;
-                foreach (string chiave in daneDlaEtykiet.Keys)
+                foreach (string etykieta in daneDlaEtykiet.Keys)
                 {
-                    daneEtykiety datoeti = (daneEtykiety)daneDlaEtykiet[chiave];
-                    doWpisania += Lang._Etykieta_karty + ";" + chiave + ";\n";
-                    doWpisania += Lang.NIP + ";" + datoeti.nip + ";\n";
-                    doWpisania += Lang.____Numer_unikatowy + ";" + datoeti.numerUnikatowy + ";\n";
-                    doWpisania += Lang.Model + ";" + datoeti.model + ";\n";
-                    doWpisania += Lang.Tryb_fiskalny + ";" + datoeti.fiskalna + ";\n";
-                    string[] dataOraInizioData = datoeti.pDoby.Split('|');
-                    string dataOraInizio;
-                    if (dataOraInizioData.Length == 2)
+                    daneEtykiety daneEtyk = (daneEtykiety)daneDlaEtykiet[etykieta];
+                    doWpisania += Lang._Etykieta_karty + ";" + etykieta + ";\n";
+                    doWpisania += Lang.NIP + ";" + daneEtyk.nip + ";\n";
+                    doWpisania += Lang.____Numer_unikatowy + ";" + daneEtyk.numerUnikatowy + ";\n";
+                    doWpisania += Lang.Model + ";" + daneEtyk.model + ";\n";
+                    doWpisania += Lang.Tryb_fiskalny + ";" + daneEtyk.fiskalna + ";\n";
+                    string[] poczatekOkresuCzesci = daneEtyk.pDoby.Split('|');
+                    string poczatekOkresu;
+                    if (poczatekOkresuCzesci.Length == 2)
                     {
-                        dataOraInizio = dataOraInizioData[0] + Lang.r_g + dataOraInizioData[1];
+                        poczatekOkresu = poczatekOkresuCzesci[0] + Lang.r_g + poczatekOkresuCzesci[1];
                     }
                     else
                     {
-                        dataOraInizio = "-";
+                        poczatekOkresu = "-";
                     }
-                    doWpisania += Lang.Poczatek_okresu + ";" + dataOraInizio + ";\n";
-                    string[] dataOraFineData = datoeti.kDoby.Split('|');
-                    string dataOraFine;
-                    if (dataOraFineData.Length == 2)
+                    doWpisania += Lang.Poczatek_okresu + ";" + poczatekOkresu + ";\n";
+                    string[] koniecOkresuCzesci = daneEtyk.kDoby.Split('|');
+                    string koniecOkresu;
+                    if (koniecOkresuCzesci.Length == 2)
                     {
-                        dataOraFine = dataOraFineData[0] + Lang.r_g + dataOraFineData[1];
+                        koniecOkresu = koniecOkresuCzesci[0] + Lang.r_g + koniecOkresuCzesci[1];
                     }
                     else
                     {
-                        dataOraFine = "-";
+                        koniecOkresu = "-";
                     }
-                    doWpisania += Lang.Koniec_okresu + ";" + dataOraFine + ";\n";
-                    string[] parData = datoeti.pParagon.Split('|');
+                    doWpisania += Lang.Koniec_okresu + ";" + koniecOkresu + ";\n";
+                    string[] parData = daneEtyk.pParagon.Split('|');
                     string par;
                     if (parData.Length == 3)
                     {
@@ -354,7 +354,7 @@ namespace AnalizaSprzedazy
                         par = "-";
                     }
                     doWpisania += Lang._Pierwszy_paragon + ";" + par + ";\n";
-                    string[] oparData = datoeti.oParagon.Split('|');
+                    string[] oparData = daneEtyk.oParagon.Split('|');
                     string opar;
                     if (oparData.Length == 3)
                     {
@@ -365,12 +365,12 @@ namespace AnalizaSprzedazy
                         opar = "-";
                     }
                     doWpisania += Lang.Ostatni_paragon + ";" + opar + ";\n";
-                    doWpisania += Lang.Waluta + ";" + datoeti.waluta + ";\n";
-                    doWpisania += Lang._Zakonczonych_paragonow + ";" + datoeti.iloscParagonow + ";\n";
-                    doWpisania += Lang.Laczna_naleznosc_raportow_dobowych + ";" + String.Format("{0:# ### ##0.00}", datoeti.lacznaNaleznosc).Trim() + ";\n";
-                    doWpisania += Lang.Laczna_naleznosc_pozycji_paragonowychbez_uwzgledniania_rabatow_i_narzutow.Replace("\n", ";\n") + ";".PadRight(40) + String.Format("{0:# ### ##0.00}", datoeti.lacznaSumaDobowa).Trim() + ";\n";
-                    doWpisania += Lang.__Anulowanych_paragonow + ";" + datoeti.anulParagonow + ";\n";
-                    doWpisania += Lang.Anulowanych_pozycji + ";" + datoeti.anulPozycji + ";\n;\n";
+                    doWpisania += Lang.Waluta + ";" + daneEtyk.waluta + ";\n";
+                    doWpisania += Lang._Zakonczonych_paragonow + ";" + daneEtyk.iloscParagonow + ";\n";
+                    doWpisania += Lang.Laczna_naleznosc_raportow_dobowych + ";" + String.Format("{0:# ### ##0.00}", daneEtyk.lacznaNaleznosc).Trim() + ";\n";
+                    doWpisania += Lang.Laczna_naleznosc_pozycji_paragonowychbez_uwzgledniania_rabatow_i_narzutow.Replace("\n", ";\n") + ";".PadRight(40) + String.Format("{0:# ### ##0.00}", daneEtyk.lacznaSumaDobowa).Trim() + ";\n";
+                    doWpisania += Lang.__Anulowanych_paragonow + ";" + daneEtyk.anulParagonow + ";\n";
+                    doWpisania += Lang.Anulowanych_pozycji + ";" + daneEtyk.anulPozycji + ";\n;\n";
                 }
                 string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ';');
                 string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
@@ -576,11 +576,11 @@ namespace AnalizaSprzedazy
                 string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
                 string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
                 doWpisania += opcjeWyboruConFineRere;
-                for (int selPerRC = 0; selPerRC < listaDob.RowCount; selPerRC++)
+                for (int indeksDoby = 0; indeksDoby < listaDob.RowCount; indeksDoby++)
                 {
-                    DaneDoby doba = (DaneDoby)(listaDob.Rows[selPerRC].Cells[7].Value);
-                    string infoBeforeCSVRows = "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
-                    doWpisania += infoBeforeCSVRows + "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
+                    DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[7].Value);
+                    string naglowekDoby = "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
+                    doWpisania += naglowekDoby + "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
                     for (int i = 0; i < doba.listaParagonow.Count; i++)
                     {
                         Paragon paragon = doba.listaParagonow[i];
@@ -594,7 +594,7 @@ namespace AnalizaSprzedazy
                             LiniaParagonowa pozycja = paragon.listaZwrotow[j];
                             doWpisania += pozycja.nazwa + ";" + pozycja.ilosc + ";" + pozycja.cena + ";" + pozycja.wartosc + ";" + pozycja.stawka + ";" + paragon.getNumer() + ";" + doba.numerDoby + ";" + paragon.data + ";" + paragon.czas + ";\n";
                         }
-                        ustawSplash("", selPerRC);
+                        ustawSplash("", indeksDoby);
                     }
                 }
                 StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.Default);
@@ -652,9 +652,9 @@ namespace AnalizaSprzedazy
                 string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
                 doWpisania += opcjeWyboruConFineRere;
                 doWpisania += "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";" + Lang.exportLinieParagonoweNumerUnikatowy + ";\n";
-                for (int selPerRC = 0; selPerRC < listaDob.RowCount; selPerRC++)
+                for (int indeksDoby = 0; indeksDoby < listaDob.RowCount; indeksDoby++)
                 {
-                    DaneDoby doba = (DaneDoby)(listaDob.Rows[selPerRC].Cells[7].Value);
+                    DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[7].Value);
                     for (int i = 0; i < doba.listaParagonow.Count; i++)
                     {
                         Paragon paragon = doba.listaParagonow[i];
@@ -668,7 +668,7 @@ namespace AnalizaSprzedazy
                             LiniaParagonowa pozycja = paragon.listaZwrotow[j];
                             doWpisania += pozycja.nazwa + ";" + pozycja.ilosc + ";" + pozycja.cena + ";" + pozycja.wartosc + ";" + pozycja.stawka + ";" + paragon.getNumer() + ";" + doba.numerDoby + ";" + paragon.data + ";" + paragon.czas + ";" + doba.numerUnikatowy + ";\n";
                         }
-                        ustawSplash("", selPerRC);
+                        ustawSplash("", indeksDoby);
                     }
                 }
                 StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.Default);

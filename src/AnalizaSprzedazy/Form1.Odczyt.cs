@@ -72,11 +72,11 @@ namespace AnalizaSprzedazy
 				filtrOdczytu = false;
 				uwzgledniajAnulowane = cAnulowane.Checked;
 
-				int numErrori = 0;
+				int pominieteBledy = 0;
 
 				t1 = new Thread(pokazSplash);
 
-				string errori = "";
+				string bledyOdczytu = "";
 				bool filtryOdczytu = false;
 
 				try
@@ -280,7 +280,7 @@ namespace AnalizaSprzedazy
 
 				#region petla
 
-				int grezzo = 0;
+				int numerPliku = 0;
 				foreach (string plikRCP in pliki)
 				{
 					try
@@ -289,11 +289,11 @@ namespace AnalizaSprzedazy
 
 						if (splash.koniec)
 						{
-							errori += Lang._Odczyt_zostal_przerwany;
+							bledyOdczytu += Lang._Odczyt_zostal_przerwany;
 							return;
 						};
 
-						ustawSplash("", grezzo++, 0);
+						ustawSplash("", numerPliku++, 0);
 						string plikxml = "";
 
 						if (cEtykieta.Checked)
@@ -301,11 +301,11 @@ namespace AnalizaSprzedazy
 							string etykietaFiltra = ((string)etykiety.SelectedItem);
 							if (etykietaFiltra == brakEtykiety)
 							{
-								if (etykietyPlikow[grezzo - 1] != null) continue;
+								if (etykietyPlikow[numerPliku - 1] != null) continue;
 							}
 							else
 							{
-								if (etykietyPlikow[grezzo - 1] != etykietaFiltra) continue;
+								if (etykietyPlikow[numerPliku - 1] != etykietaFiltra) continue;
 							}
 						}
 
@@ -329,17 +329,17 @@ namespace AnalizaSprzedazy
 							fileFunctions.loguj(exc1.ToString());
 							if (infoDebug && exc1 is XmlException)
 							{
-								errori += plikRCP + ":\n" + exc1.ToString();
+								bledyOdczytu += plikRCP + ":\n" + exc1.ToString();
 							}
 							else
 							{
-								if (errori.Length < 1200)
+								if (bledyOdczytu.Length < 1200)
 								{
-									errori += Lang.Blad_danych_lub_brak_pliku + " " + plikxml + "\r\n";
+									bledyOdczytu += Lang.Blad_danych_lub_brak_pliku + " " + plikxml + "\r\n";
 								}
 								else
 								{
-									numErrori++;
+									pominieteBledy++;
 								};
 							};
 
@@ -509,11 +509,11 @@ namespace AnalizaSprzedazy
 								XmlNodeList xmlCzas = nodeCzas.ChildNodes;
 								licz = null;
 								string nn = null;
-								string iva = null;
+								string stawkaPozycji = null;
 
 								if (jestFiltrGodzinowy)
 								{
-									bool jest_gozina = false;
+									bool pozaGodzinami = false;
 									foreach (XmlNode innyCzas in xmlCzas)
 									{
 										if (innyCzas.Name == "po.time")
@@ -524,14 +524,14 @@ namespace AnalizaSprzedazy
 											}
 											else
 											{
-												jest_gozina = true;
+												pozaGodzinami = true;
 											}
 
 											break;
 										};
 									}
 
-									if (jest_gozina) continue;
+									if (pozaGodzinami) continue;
 								}
 
 								foreach (XmlNode innyCzas in xmlCzas)
@@ -547,7 +547,7 @@ namespace AnalizaSprzedazy
 									}
 									else if (innyCzas.Name == "itmvat")
 									{
-										iva = innyCzas.InnerText;
+										stawkaPozycji = innyCzas.InnerText;
 									}
 									else if (innyCzas.Name == "po.date")
 									{
@@ -571,17 +571,17 @@ namespace AnalizaSprzedazy
 										licz2 = innyCzas.InnerText;
 									};
 
-									if (nn != null && iva != null && licz != null)
+									if (nn != null && stawkaPozycji != null && licz != null)
 									{
-										if (iva != "" && licz == "void" && anul == false) RCPTVOID++;
-										if (stawkaVAT != "" && stawkaVAT != iva)
+										if (stawkaPozycji != "" && licz == "void" && anul == false) RCPTVOID++;
+										if (stawkaVAT != "" && stawkaVAT != stawkaPozycji)
 										{
-											iva = null;
+											stawkaPozycji = null;
 											nn = null;
 										}
 										else if (tNazwa.Text != "" && (nn.IndexOf(tNazwa.Text, StringComparison.InvariantCultureIgnoreCase)) < 0)
 										{
-											iva = null;
+											stawkaPozycji = null;
 											nn = null;
 										}
 										else
@@ -599,7 +599,7 @@ namespace AnalizaSprzedazy
 											jakisCudzy = true;
 
 											licz = null;
-											iva = null;
+											stawkaPozycji = null;
 											nn = null;
 										};
 									};
@@ -637,7 +637,7 @@ namespace AnalizaSprzedazy
 						string fiskaln = Lang.nie;
 						if (cFiskalna == "true") fiskaln = Lang.tak;
 
-						string etykieta = etykietyPlikow[grezzo - 1];
+						string etykieta = etykietyPlikow[numerPliku - 1];
 						#region etykiety
 						if (etykieta == null)
 						{
@@ -712,11 +712,11 @@ namespace AnalizaSprzedazy
 						fileFunctions.loguj(exc.ToString());
 						if (infoDebug)
 						{
-							errori += plikRCP + ":\n" + exc.ToString();
+							bledyOdczytu += plikRCP + ":\n" + exc.ToString();
 						}
 						else
 						{
-							errori += Lang.Blad_w_pliku + " " + plikRCP + "\r\n";
+							bledyOdczytu += Lang.Blad_w_pliku + " " + plikRCP + "\r\n";
 						};
 					};
 				};
@@ -864,7 +864,7 @@ namespace AnalizaSprzedazy
 
 					if (splash.koniec)
 					{
-						errori += Lang._Odczyt_zostal_przerwany;
+						bledyOdczytu += Lang._Odczyt_zostal_przerwany;
 						return;
 					}
 					ustawSplash("", i, 0);
@@ -940,7 +940,7 @@ namespace AnalizaSprzedazy
 			catch (Exception exc)
 			{
 				fileFunctions.loguj(exc.ToString());
-				errori += exc.ToString() + "\r\n";
+				bledyOdczytu += exc.ToString() + "\r\n";
 			}
 			finally
 			{
@@ -1067,13 +1067,13 @@ namespace AnalizaSprzedazy
 
 			Activate();
 
-			if (errori != "")
+			if (bledyOdczytu != "")
 			{
-				if (numErrori > 0)
+				if (pominieteBledy > 0)
 				{
-					errori += Lang.i_innych + ": " + numErrori;
+					bledyOdczytu += Lang.i_innych + ": " + pominieteBledy;
 				};
-				blad(Lang.Podczas_odczytu_pojawily_sie_bledy + ":\n" + errori);
+				blad(Lang.Podczas_odczytu_pojawily_sie_bledy + ":\n" + bledyOdczytu);
 			}
 			else
 			{
