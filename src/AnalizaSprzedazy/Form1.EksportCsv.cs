@@ -244,11 +244,11 @@ namespace AnalizaSprzedazy
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, daneTowarow.RowCount);
                 FileInfo fi = new FileInfo(nazwaPliku);
                 int indice = listaDob.SelectedRows[0].Index;
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ';');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ';');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
                 string[] data = listaDob.Rows[indice].Cells[4].Value.ToString().Split('\t');
-                doWpisania += String.Join(";", data) + "\r\n\r\n" + opcjeWyboruConFineRere + "\r\n\r\n";
+                doWpisania += String.Join(";", data) + "\r\n\r\n" + opcjeCrLf + "\r\n\r\n";
                 doWpisania += Lang.__Nazwa_towaru + ";" + Lang.__Stawka_VAT + ";" + Lang.__Ilosc + ";" + Lang.Wartosc + "\r\n";
                 for (int i = 0; i < daneTowarow.RowCount; i++)
                 {
@@ -372,10 +372,10 @@ namespace AnalizaSprzedazy
                     doWpisania += Lang.__Anulowanych_paragonow + ";" + daneEtyk.anulParagonow + ";\n";
                     doWpisania += Lang.Anulowanych_pozycji + ";" + daneEtyk.anulPozycji + ";\n;\n";
                 }
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ';');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
-                doWpisania += opcjeWyboruConFineRere + "\n" + Lang.Nazwa_towaru + ";;" + Lang.Ilosc + ";" + Lang.__Wartosc + "\n";
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ';');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
+                doWpisania += opcjeCrLf + "\n" + Lang.Nazwa_towaru + ";;" + Lang.Ilosc + ";" + Lang.__Wartosc + "\n";
                 for (int i = 0; i < sprzedazLaczna.RowCount; i++)
                 {
                     for (int j = 0; j < sprzedazLaczna.ColumnCount - 1; j++)
@@ -436,10 +436,10 @@ namespace AnalizaSprzedazy
                     doWpisania += ";\r\n";
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, opakowaniaLacznie.RowCount);
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ';');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
-                doWpisania += opcjeWyboruConFineRere + "\n" + Lang.Nazwa + ";" + Lang.Ilosc_sp + ";" + Lang.Wartosc_sp + ";" + Lang.Ilosc_zw + ";" + Lang.Wartosc_zw + ";\n";
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ';');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
+                doWpisania += opcjeCrLf + "\n" + Lang.Nazwa + ";" + Lang.Ilosc_sp + ";" + Lang.Wartosc_sp + ";" + Lang.Ilosc_zw + ";" + Lang.Wartosc_zw + ";\n";
                 for (int i = 0; i < opakowaniaLacznie.RowCount; i++)
                 {
                     for (int j = 0; j < opakowaniaLacznie.ColumnCount; j++)
@@ -502,11 +502,11 @@ namespace AnalizaSprzedazy
                     doWpisania += ";\r\n";
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, doba.listaParagonow.Count);
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ' ');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
-                opcjeWyboruConFineRere += "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
-                doWpisania += opcjeWyboruConFineRere + "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ' ');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
+                opcjeCrLf += "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
+                doWpisania += opcjeCrLf + "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
                 for (int i = 0; i < doba.listaParagonow.Count; i++)
                 {
                     Paragon paragon = doba.listaParagonow[i];
@@ -572,10 +572,10 @@ namespace AnalizaSprzedazy
                     doWpisania += ";\r\n";
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, listaDob.RowCount);
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ' ');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
-                doWpisania += opcjeWyboruConFineRere;
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ' ');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
+                doWpisania += opcjeCrLf;
                 for (int indeksDoby = 0; indeksDoby < listaDob.RowCount; indeksDoby++)
                 {
                     DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[7].Value);
@@ -647,10 +647,10 @@ namespace AnalizaSprzedazy
                     doWpisania += ";\r\n";
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, listaDob.RowCount);
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ' ');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
-                doWpisania += opcjeWyboruConFineRere;
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ' ');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
+                doWpisania += opcjeCrLf;
                 doWpisania += "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";" + Lang.exportLinieParagonoweNumerUnikatowy + ";\n";
                 for (int indeksDoby = 0; indeksDoby < listaDob.RowCount; indeksDoby++)
                 {
@@ -728,11 +728,11 @@ namespace AnalizaSprzedazy
                     doWpisania += ";\r\n";
                 }
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, doba.listaParagonow.Count);
-                string opcjeWyboruConRigheVera = opcjeWyboru.Replace('\t', ' ');
-                string[] opcjeRighe = opcjeWyboruConRigheVera.Split('\n');
-                string opcjeWyboruConFineRere = String.Join("\r\n", opcjeRighe);
-                opcjeWyboruConFineRere += "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
-                doWpisania += opcjeWyboruConFineRere + "\n" + Lang.exportPoczatekUslugiCzasowej + ";" + Lang.exportKoniecUslugiCzasowej + ";" + Lang.exportNumerUslugiCzasowej + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
+                string opcjeBezTabulatorow = opcjeWyboru.Replace('\t', ' ');
+                string[] wierszeOpcji = opcjeBezTabulatorow.Split('\n');
+                string opcjeCrLf = String.Join("\r\n", wierszeOpcji);
+                opcjeCrLf += "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
+                doWpisania += opcjeCrLf + "\n" + Lang.exportPoczatekUslugiCzasowej + ";" + Lang.exportKoniecUslugiCzasowej + ";" + Lang.exportNumerUslugiCzasowej + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
                 for (int i = 0; i < doba.listaParagonow.Count; i++)
                 {
                     Paragon paragon = doba.listaParagonow[i];

@@ -19,18 +19,18 @@ namespace AnalizaSprzedazy
 		private void zapiszCSVUCDpD(string komentarz)
 		{
 			t1=new Thread(new ThreadStart(pokazSplash));
-			string errores="";
+			string bledy="";
 			try {
-				string nomeFile=zapiszPlik(2);
-				if(nomeFile=="") return; 
+				string sciezkaPliku=zapiszPlik(2);
+				if(sciezkaPliku=="") return; 
 				t1.Start();
 				System.Threading.Thread.Sleep(100);	
 				string comm=komentarz;
 				if(comm!="")comm+=";\r\n";
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,listaDob.RowCount);
-				string tmt=this.opcjeWyboru.Replace('\t',' ');
-				string[] linee=tmt.Split('\n');
-				string joined = String.Join("\r\n",linee);
+				string opcjeBezTabulatorow=this.opcjeWyboru.Replace('\t',' ');
+				string[] wierszeOpcji=opcjeBezTabulatorow.Split('\n');
+				string joined = String.Join("\r\n",wierszeOpcji);
 				comm+=joined;			
 				for(int i=0;i<listaDob.RowCount;i++)
 				{
@@ -55,14 +55,14 @@ namespace AnalizaSprzedazy
 						this.ustawSplash("",i,0);
 					}
 				}
-				System.IO.StreamWriter sw=new System.IO.StreamWriter(nomeFile,false,Encoding.Default);
+				System.IO.StreamWriter sw=new System.IO.StreamWriter(sciezkaPliku,false,Encoding.Default);
 				sw.Write(comm);
 				sw.Flush();
 				sw.Close();
 
 			} catch (Exception exc) {
 				fileFunctions.loguj(exc.ToString());
-				errores+=exc.ToString()+"\r\n";
+				bledy+=exc.ToString()+"\r\n";
 			}
 			finally
 			{
@@ -73,8 +73,8 @@ namespace AnalizaSprzedazy
 				if(this.splash!=null && this.splash.Created)
 					this.zamknijSpl();
 			}	
-			if(errores!="")
-				this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+errores);
+			if(bledy!="")
+				this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+bledy);
 			else
 				this.info(Lang.Dane_zostaly_zapisane);
 		}
@@ -82,18 +82,18 @@ namespace AnalizaSprzedazy
 		private void zapiszCSVUCTotal(string komentarz)
 		{
 			t1=new Thread(new ThreadStart(pokazSplash));
-			string errores="";
+			string bledy="";
 			try {
-				string nomeFile=zapiszPlik(2);
-				if(nomeFile=="") return; 
+				string sciezkaPliku=zapiszPlik(2);
+				if(sciezkaPliku=="") return; 
 				t1.Start();
 				System.Threading.Thread.Sleep(100);				
 				string comm=komentarz;
 				if(comm!="")comm+=";\r\n";
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,listaDob.RowCount);
-				string tmt=this.opcjeWyboru.Replace('\t',' ');
-				string[] linee=tmt.Split('\n');
-				string joined = String.Join("\r\n",linee);
+				string opcjeBezTabulatorow=this.opcjeWyboru.Replace('\t',' ');
+				string[] wierszeOpcji=opcjeBezTabulatorow.Split('\n');
+				string joined = String.Join("\r\n",wierszeOpcji);
 				comm+=joined;
 				comm+="\n"+Lang.exportPoczatekUslugiCzasowej+";"+Lang.exportKoniecUslugiCzasowej+";"+Lang.exportNumerUslugiCzasowej+
 					";"+Lang.exportLinieParagonoweNumerParagonu+";"+Lang.exportLinieParagonoweNumerDoby+
@@ -118,14 +118,14 @@ namespace AnalizaSprzedazy
 						}
 					}
 				}
-				System.IO.StreamWriter sw=new System.IO.StreamWriter(nomeFile,false,Encoding.Default);
+				System.IO.StreamWriter sw=new System.IO.StreamWriter(sciezkaPliku,false,Encoding.Default);
 				sw.Write(comm);
 				sw.Flush();
 				sw.Close();
 
 			} catch (Exception exc) {
 				fileFunctions.loguj(exc.ToString());
-				errores+=exc.ToString()+"\r\n";
+				bledy+=exc.ToString()+"\r\n";
 			}
 			finally
 			{
@@ -136,8 +136,8 @@ namespace AnalizaSprzedazy
 				if(this.splash!=null && this.splash.Created)
 					this.zamknijSpl();
 			}	
-			if(errores!="")
-				this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+errores);
+			if(bledy!="")
+				this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+bledy);
 			else
 				this.info(Lang.Dane_zostaly_zapisane);
 		}
@@ -185,18 +185,18 @@ namespace AnalizaSprzedazy
 			}
 
 			t1=new Thread(new ThreadStart(pokazSplash));
-			string errores="";
-			string nomeFile="";
+			string bledy="";
+			string sciezkaPliku="";
 			System.IO.FileStream fs=null;
 			
 			try
 			{				
-				nomeFile=zapiszPlik(pdf); //pedir nuevo nombre de fichero
-				if(nomeFile=="")return; 
+				sciezkaPliku=zapiszPlik(pdf); //pedir nuevo nombre de fichero
+				if(sciezkaPliku=="")return; 
 				t1.Start();
 				System.Threading.Thread.Sleep(100);
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,this.daneTowarow.RowCount);
-				fs=new System.IO.FileStream(nomeFile,FileMode.Create);
+				fs=new System.IO.FileStream(sciezkaPliku,FileMode.Create);
 				
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
@@ -211,15 +211,15 @@ namespace AnalizaSprzedazy
 				document.Open(); //abrir documento	
 
 				iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");				
-				iTextSharp.text.Font titolo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font czcionkaTytulu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
 				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
-				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font czcionkaTekstu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
 
 				int pos=this.listaDob.SelectedRows[0].Index; //indice dato fogli			
 
-				iTextSharp.text.Paragraph intestaz=new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ,titolo);
-				intestaz.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
-				document.Add(intestaz);
+				iTextSharp.text.Paragraph naglowek=new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ,czcionkaTytulu);
+				naglowek.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
+				document.Add(naglowek);
 				if(komentarz!="")
 				{
 					iTextSharp.text.Paragraph cmnt=new iTextSharp.text.Paragraph(komentarz+"\r\n");
@@ -228,27 +228,27 @@ namespace AnalizaSprzedazy
 
 				//Informacja podstawkowa
 
-				iTextSharp.text.Paragraph infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_podstawowe,titolo);
+				iTextSharp.text.Paragraph infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_podstawowe,czcionkaTytulu);
 				iTextSharp.text.pdf.PdfPTable tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{30,80});
 				string[] tinfoPoda=this.listaDob.Rows[pos].Cells[4].Value.ToString().Split('\n');
 				foreach(string st2 in tinfoPoda)
 				{
 					string[] st3=st2.Split('\t');
-					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[0],testo));
-					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],testo));
+					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[0],czcionkaTekstu));
+					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],czcionkaTekstu));
 				}
 				infoPoda.Add(tabInfoPod);
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				document.Add(infoPoda);
 				//Opcje wydruku sprzedazy
-				string[] ttopcje=this.opcjeWyboru.Split('\n');
-				infoPoda=new iTextSharp.text.Paragraph(ttopcje[0],titolo);
+				string[] wierszeOpcji=this.opcjeWyboru.Split('\n');
+				infoPoda=new iTextSharp.text.Paragraph(wierszeOpcji[0],czcionkaTytulu);
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(2);
-				for(int i=1;i<ttopcje.Length;i++)
+				for(int i=1;i<wierszeOpcji.Length;i++)
 				{
-					string[] st3=ttopcje[i].Split('\t');
-					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[0],testo));
-					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],testo));
+					string[] st3=wierszeOpcji[i].Split('\t');
+					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[0],czcionkaTekstu));
+					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],czcionkaTekstu));
 				}
 				infoPoda.Add(tabInfoPod);
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
@@ -258,22 +258,22 @@ namespace AnalizaSprzedazy
 				//informazione Sprzedazy			
 				
 				document.NewPage();
-				infoPoda=new iTextSharp.text.Paragraph("",titolo);
+				infoPoda=new iTextSharp.text.Paragraph("",czcionkaTytulu);
 				infoPoda.Add(new iTextSharp.text.Chunk(Lang.Informacja_o_sprzedazy));
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{50,10,20,30});
-				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru,titolo)));
-				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Stawka_VAT,titolo)));
-				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Ilosc,titolo)));
-				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.Wartosc,titolo)));
+				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru,czcionkaTytulu)));
+				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Stawka_VAT,czcionkaTytulu)));
+				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.__Ilosc,czcionkaTytulu)));
+				tabInfoPod.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.Wartosc,czcionkaTytulu)));
 				
 				for(int i=0;i<this.daneTowarow.RowCount;i++)
 				{
 					for(int j=0;j<this.daneTowarow.ColumnCount-1;j++)
 					{
 						DataGridViewCell c=this.daneTowarow[j,i];
-						iTextSharp.text.pdf.PdfPCell cp=new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c.Value.ToString(),testo));
+						iTextSharp.text.pdf.PdfPCell cp=new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c.Value.ToString(),czcionkaTekstu));
 						if(i%2==0) cp.BackgroundColor=new iTextSharp.text.BaseColor(192,250,192);
 						else cp.BackgroundColor=new iTextSharp.text.BaseColor(192,192,250);
 						tabInfoPod.AddCell(cp);
@@ -292,7 +292,7 @@ namespace AnalizaSprzedazy
 
 				document.Add(infoPoda);
 
-				infoPoda=new iTextSharp.text.Paragraph("",titolo);
+				infoPoda=new iTextSharp.text.Paragraph("",czcionkaTytulu);
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				infoPoda.Add(new iTextSharp.text.Chunk(Lang._Laczna_suma+string.Format("{0:# ### ### ##0.00}",sumw).Trim()));
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
@@ -302,21 +302,21 @@ namespace AnalizaSprzedazy
 
 				//informazione Op
 				document.NewPage();
-				infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_o_opakowaniach_zwrotnych,titolo);				
+				infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_o_opakowaniach_zwrotnych,czcionkaTytulu);				
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{30,20,20,20,20});
 
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Nazwa_opakowania,titolo));
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Ilosc_sprzedana,titolo));
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Wartosc_sprzedazy,titolo));
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang._Ilosc_zwrocona,titolo));
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang._Wartosc_zwrotow,titolo));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Nazwa_opakowania,czcionkaTytulu));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Ilosc_sprzedana,czcionkaTytulu));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Wartosc_sprzedazy,czcionkaTytulu));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang._Ilosc_zwrocona,czcionkaTytulu));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang._Wartosc_zwrotow,czcionkaTytulu));
 				
 				for(int i=0;i<=opakowania.RowCount-1;i++)
 				{
 					for(int j=0;j<=opakowania.ColumnCount-1;j++)
 					{
 						DataGridViewCell c=this.opakowania[j,i];				
-						iTextSharp.text.pdf.PdfPCell cp=new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c.Value.ToString(),testo));
+						iTextSharp.text.pdf.PdfPCell cp=new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c.Value.ToString(),czcionkaTekstu));
 						if(i%2==0) 
 							cp.BackgroundColor=new iTextSharp.text.BaseColor(192,250,192);
 						else 
@@ -332,7 +332,7 @@ namespace AnalizaSprzedazy
 				} 
 				catch (Exception exc) {
 					fileFunctions.loguj(exc.ToString());
-					errores+=exc.ToString()+"\r\n";
+					bledy+=exc.ToString()+"\r\n";
 					if(fs!=null) fs.Close();
 				}
 				finally
@@ -344,8 +344,8 @@ namespace AnalizaSprzedazy
 					if(this.splash!=null && this.splash.Created)
 						this.zamknijSpl();
 				}	
-				if(errores!="") 
-					this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+errores);
+				if(bledy!="") 
+					this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+bledy);
 				else
 					this.info(Lang.Dane_zostaly_zapisane);		
 		}
@@ -361,17 +361,17 @@ namespace AnalizaSprzedazy
 		private void zapiszCSPDF(string komentarz)
 		{
 			t1=new Thread(new ThreadStart(pokazSplash));
-			string errores="";
-			string nomeFile="";
+			string bledy="";
+			string sciezkaPliku="";
 			System.IO.FileStream fs=null;
 			try
 			{				
-				nomeFile=zapiszPlik(pdf); //pedir nuevo nombre de fichero				
-				if(nomeFile=="")return;
+				sciezkaPliku=zapiszPlik(pdf); //pedir nuevo nombre de fichero				
+				if(sciezkaPliku=="")return;
 				t1.Start();
 				System.Threading.Thread.Sleep(100);				
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,this.sprzedazLaczna.RowCount);
-				fs=new System.IO.FileStream(nomeFile,FileMode.Create);
+				fs=new System.IO.FileStream(sciezkaPliku,FileMode.Create);
 
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
@@ -386,15 +386,15 @@ namespace AnalizaSprzedazy
 				document.Open(); //abrir documento	
 
 				iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");				
-				iTextSharp.text.Font titolo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font czcionkaTytulu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
 				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
-				iTextSharp.text.Font testo=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
+				iTextSharp.text.Font czcionkaTekstu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
 
 				int pos=this.listaDob.SelectedRows.Count>0 ? this.listaDob.SelectedRows[0].Index : -1;
 
-				iTextSharp.text.Paragraph intestaz=new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ,titolo);
-				intestaz.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
-				document.Add(intestaz);
+				iTextSharp.text.Paragraph naglowek=new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ,czcionkaTytulu);
+				naglowek.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
+				document.Add(naglowek);
 				if(komentarz!="")
 				{
 					iTextSharp.text.Paragraph cmnt=new iTextSharp.text.Paragraph(komentarz+"\r\n");
@@ -403,7 +403,7 @@ namespace AnalizaSprzedazy
 
 				//informazione etichete
 
-				iTextSharp.text.Paragraph infoEti=new iTextSharp.text.Paragraph(Lang.Dane_etykiet_kart,titolo);
+				iTextSharp.text.Paragraph infoEti=new iTextSharp.text.Paragraph(Lang.Dane_etykiet_kart,czcionkaTytulu);
 				infoEti.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
 				infoEti.Add(iTextSharp.text.Chunk.Newline);
 				infoEti.Add(iTextSharp.text.Chunk.Newline);
@@ -414,76 +414,76 @@ namespace AnalizaSprzedazy
 					infoEti=new iTextSharp.text.Paragraph();
 					Form1.daneEtykiety d=(Form1.daneEtykiety)this.daneDlaEtykiet[st1];
 					tabInfoEti=new iTextSharp.text.pdf.PdfPTable(2);
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang._Etykieta_karty,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(st1,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.NIP,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.nip,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.____Numer_unikatowy,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.numerUnikatowy,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Model,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.model,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Tryb_fiskalny,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.fiskalna,testo));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang._Etykieta_karty,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(st1,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.NIP,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.nip,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.____Numer_unikatowy,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.numerUnikatowy,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Model,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.model,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Tryb_fiskalny,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.fiskalna,czcionkaTekstu));
 					string[] ddt=d.pDoby.Split('|');
 					string wpisz;
 					if(ddt.Length==2) wpisz=ddt[0]+Lang.r_g+ddt[1];
 					else wpisz="-";
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Poczatek_okresu,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,testo));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Poczatek_okresu,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,czcionkaTekstu));
 					ddt=d.kDoby.Split('|');
 					if(ddt.Length==2) wpisz=ddt[0]+Lang.r_g+ddt[1];
 					else wpisz="-";
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Koniec_okresu,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,testo));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Koniec_okresu,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,czcionkaTekstu));
 					ddt=d.pParagon.Split('|');
 					if(ddt.Length==3) wpisz=ddt[2]+" ("+ddt[0]+Lang.r_g+ddt[1]+")";
 					else wpisz="-";
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang._Pierwszy_paragon,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,testo));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang._Pierwszy_paragon,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,czcionkaTekstu));
 					ddt=d.oParagon.Split('|');
 					if(ddt.Length==3) wpisz=ddt[2]+" ("+ddt[0]+Lang.r_g+ddt[1]+")";
 					else wpisz="-";
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Ostatni_paragon,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Waluta,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.waluta,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang._Zakonczonych_paragonow,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.iloscParagonow.ToString(),testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Laczna_naleznosc_raportow_dobowych,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(string.Format("{0:# ### ##0.00}",d.lacznaNaleznosc).Trim(),testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Laczna_naleznosc_pozycji_paragonowychbez_uwzgledniania_rabatow_i_narzutow.Replace("\n",""),testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(string.Format("{0:# ### ##0.00}",d.lacznaSumaDobowa).Trim(),testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.__Anulowanych_paragonow,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.anulParagonow.ToString(),testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Anulowanych_pozycji,testo));
-					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.anulPozycji.ToString(),testo));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Ostatni_paragon,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(wpisz,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Waluta,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.waluta,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang._Zakonczonych_paragonow,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.iloscParagonow.ToString(),czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Laczna_naleznosc_raportow_dobowych,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(string.Format("{0:# ### ##0.00}",d.lacznaNaleznosc).Trim(),czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Laczna_naleznosc_pozycji_paragonowychbez_uwzgledniania_rabatow_i_narzutow.Replace("\n",""),czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(string.Format("{0:# ### ##0.00}",d.lacznaSumaDobowa).Trim(),czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.__Anulowanych_paragonow,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.anulParagonow.ToString(),czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(Lang.Anulowanych_pozycji,czcionkaTekstu));
+					tabInfoEti.AddCell(new iTextSharp.text.Phrase(d.anulPozycji.ToString(),czcionkaTekstu));
 					infoEti.Add(tabInfoEti);
 					infoEti.Add(iTextSharp.text.Chunk.Newline);
 					document.Add(infoEti);
 				}						
 
 				//Opcje wydruku sprzedazy
-				string[] ttopcje=this.opcjeWyboru.Split('\n');
-				iTextSharp.text.Paragraph infoPoda=new iTextSharp.text.Paragraph(ttopcje[0],titolo);
+				string[] wierszeOpcji=this.opcjeWyboru.Split('\n');
+				iTextSharp.text.Paragraph infoPoda=new iTextSharp.text.Paragraph(wierszeOpcji[0],czcionkaTytulu);
 				iTextSharp.text.pdf.PdfPTable tabInfoPod=new iTextSharp.text.pdf.PdfPTable(2);
-				for(int i=1;i<ttopcje.Length;i++)
+				for(int i=1;i<wierszeOpcji.Length;i++)
 				{
-					string[] st3=ttopcje[i].Split('\t');
-					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[0],testo));
-					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],testo));
+					string[] st3=wierszeOpcji[i].Split('\t');
+					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[0],czcionkaTekstu));
+					tabInfoPod.AddCell(new iTextSharp.text.Phrase(st3[1],czcionkaTekstu));
 				}
 				infoPoda.Add(tabInfoPod);
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				document.Add(infoPoda);
 
 				document.NewPage();
-				infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_o_sprzedazy,titolo);
+				infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_o_sprzedazy,czcionkaTytulu);
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{50,20,30});
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru,titolo));
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.__Ilosc,titolo));
-				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Wartosc,titolo));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru,czcionkaTytulu));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.__Ilosc,czcionkaTytulu));
+				tabInfoPod.AddCell(new iTextSharp.text.Phrase(Lang.Wartosc,czcionkaTytulu));
 
 				for(int i=0;i<this.sprzedazLaczna.RowCount;i++)
 				{
@@ -491,7 +491,7 @@ namespace AnalizaSprzedazy
 					{
 						if(j==1)continue;
 						DataGridViewCell c=this.sprzedazLaczna[j,i];
-						iTextSharp.text.pdf.PdfPCell cp=new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c.Value.ToString().Trim(),testo));
+						iTextSharp.text.pdf.PdfPCell cp=new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(c.Value.ToString().Trim(),czcionkaTekstu));
 						if(i%2==0) cp.BackgroundColor=new iTextSharp.text.BaseColor(192,250,192);
 						else cp.BackgroundColor=new iTextSharp.text.BaseColor(192,192,250);
 						tabInfoPod.AddCell(cp);
@@ -504,7 +504,7 @@ namespace AnalizaSprzedazy
 				infoPoda.Add(tabInfoPod);
 				document.Add(infoPoda);
 
-				infoPoda=new iTextSharp.text.Paragraph("",titolo);
+				infoPoda=new iTextSharp.text.Paragraph("",czcionkaTytulu);
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 				infoPoda.Add(new iTextSharp.text.Chunk(Lang.Laczna_suma+": "+string.Format("{0:# ### ### ##0.00}",this.calkowitaSumaWartosci).Trim()));
 				infoPoda.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
@@ -514,7 +514,7 @@ namespace AnalizaSprzedazy
 				} 
 				catch (Exception exc) {
 					fileFunctions.loguj(exc.ToString());
-					errores+=exc.ToString()+"\r\n";
+					bledy+=exc.ToString()+"\r\n";
 					if(fs!=null) fs.Close();
 				}
 				finally
@@ -526,8 +526,8 @@ namespace AnalizaSprzedazy
 					if(this.splash!=null && this.splash.Created)
 						this.zamknijSpl();
 				}	
-				if(errores!="") 
-					this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+errores);
+				if(bledy!="") 
+					this.blad(Lang.Podczas_zapisu_pojawily_sie_bledy+":\n"+bledy);
 				else
 					this.info(Lang.Dane_zostaly_zapisane);		
 		}
