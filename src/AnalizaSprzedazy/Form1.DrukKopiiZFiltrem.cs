@@ -312,12 +312,11 @@ namespace AnalizaSprzedazy
                 if (info)
                     suma += "\n\n" + Lang.Wystapily_towary_z_roznymi_stawkamiPoliczono_sume_dla_pierwszej_wartosci;
 
-                bool vuoleExcel = false;
                 string[] dane1 = { suma };
                 // The summary goes to wydruki as a one-element text array. The title is built from
                 // the first two cells of the current day row, so a current row in listaDob is
                 // required.
-                wydruki f = new wydruki(vuoleExcel, dane1, Lang.Raport + " " + this.listaDob.CurrentRow.Cells[0].Value.ToString() + " (" + this.listaDob.CurrentRow.Cells[1].Value.ToString() + ")", false, true);
+                wydruki f = new wydruki(false, dane1, Lang.Raport + " " + this.listaDob.CurrentRow.Cells[0].Value.ToString() + " (" + this.listaDob.CurrentRow.Cells[1].Value.ToString() + ")", false, true);
                 f.ShowDialog(this);
             }
         }
@@ -379,10 +378,10 @@ namespace AnalizaSprzedazy
         {
             bool pustePodaj = false;
             bool pusteKopiowane = false;
-            List<string> naPrinta = new List<string>();
+            List<string> wybraneWydruki = new List<string>();
             dataPrintForm dpf = new dataPrintForm();
             DialogResult dr2 = dpf.ShowDialog(this);
-            // No cancels. Yes sets naPrinta to null, which means every printout. OK takes the
+            // No cancels. Yes sets wybraneWydruki to null, which means every printout. OK takes the
             // selected names and the choice to skip days with no match. Any other result keeps the
             // empty list, so no printout matches.
             switch (dr2)
@@ -390,10 +389,10 @@ namespace AnalizaSprzedazy
                 case DialogResult.No:
                     return;
                 case DialogResult.Yes:
-                    naPrinta = null;
+                    wybraneWydruki = null;
                     break;
                 case DialogResult.OK:
-                    naPrinta = dpf.dane;
+                    wybraneWydruki = dpf.dane;
                     pustePodaj = dpf.drukujTylkoNiepusteDoby;
                     break;
             }
@@ -415,26 +414,26 @@ namespace AnalizaSprzedazy
             iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
             iTextSharp.text.Font bf = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250",
                 true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
-            iTextSharp.text.Font tahomabold = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250",
+            iTextSharp.text.Font courierNew9 = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250",
                 true, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
-            iTextSharp.text.Font tahomaBIG = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
+            iTextSharp.text.Font courier122 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
                  true, (float)12.1, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
-            iTextSharp.text.Font tahomaDW = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
+            iTextSharp.text.Font courier99 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
                  true, (float)9.9, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
-            iTextSharp.text.Font tahomaWW = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
+            iTextSharp.text.Font courier1515 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
                  true, (float)15.15, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Document dokument = new iTextSharp.text.Document();
             Encoding uni = Encoding.GetEncoding("ISO8859-2");
 
             // The filter text says either all printouts or the chosen names, each followed by ";
             // ", for example "X; Y; ".
-            string naPrintaJest = Lang.wszystkie_wydruki;
-            if (naPrinta != null)
+            string opisFiltra = Lang.wszystkie_wydruki;
+            if (wybraneWydruki != null)
             {
-                naPrintaJest = "";
+                opisFiltra = "";
                 foreach (string n in dpf.nazwy)
                 {
-                    naPrintaJest += n + "; ";
+                    opisFiltra += n + "; ";
                 }
             }
 
@@ -451,7 +450,7 @@ namespace AnalizaSprzedazy
                 dokument.AddTitle(Lang.Kopie_wydrukow);
                 dokument.AddCreationDate();
                 dokument.Open();
-                iTextSharp.text.Paragraph pagetitle = new iTextSharp.text.Paragraph(Lang.KOPIE_WYDRUKOWFiltr + ":" + naPrintaJest + "\n", bf);
+                iTextSharp.text.Paragraph pagetitle = new iTextSharp.text.Paragraph(Lang.KOPIE_WYDRUKOWFiltr + ":" + opisFiltra + "\n", bf);
                 pagetitle.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
                 dokument.Add(pagetitle);
             }
@@ -535,7 +534,7 @@ namespace AnalizaSprzedazy
                         ustawienie.addLine(Lang.Numer_unikatowy + ": " + numUnikat + "; " + Lang.data + ": " + dataRap + "; " + Lang.numer + ": " + nrDoby + jestOK, 240);
                         daneDoPrintu.Add(ustawienie);
                         ustawienie = new X10Line();
-                        ustawienie.addLine(Lang.Filtr + ":" + naPrintaJest, 241);
+                        ustawienie.addLine(Lang.Filtr + ":" + opisFiltra, 241);
                         daneDoPrintu.Add(ustawienie);
 
                     }
@@ -544,7 +543,7 @@ namespace AnalizaSprzedazy
                         string prntNm = c.Attributes.GetNamedItem("PrintoutName").InnerText;
                         // A printout is taken when no filter is set or when its exact name is in
                         // the chosen list.
-                        if (naPrinta == null || naPrinta.IndexOf(prntNm) >= 0)
+                        if (wybraneWydruki == null || wybraneWydruki.IndexOf(prntNm) >= 0)
                         {
                             wydrukPocz = int.Parse(c.Attributes.GetNamedItem("BeginPosition").InnerText);
                             int wydrukKon = int.Parse(c.Attributes.GetNamedItem("EndPosition").InnerText);
@@ -674,17 +673,17 @@ namespace AnalizaSprzedazy
                                 switch (s.generator)
                                 {
                                     case 33:
-                                        napis = tahomaWW;
+                                        napis = courier1515;
                                         break;
                                     case 40:
-                                        napis = tahomaDW;
+                                        napis = courier99;
                                         break;
                                     case 35:
                                     case 41:
-                                        napis = tahomaBIG;
+                                        napis = courier122;
                                         break;
                                     default:
-                                        napis = tahomabold;
+                                        napis = courierNew9;
                                         break;
                                 }
                                 linia.Add(new iTextSharp.text.Chunk(s.txt, napis));
