@@ -118,12 +118,12 @@ namespace AnalizaSprzedazy {
                             etykietyPlikow[indeksPliku] = "";
                             continue;
                         }
-                        XmlDocument pliktxt = new XmlDocument();
-                        pliktxt.Load(plik);
+                        XmlDocument dokumentXml = new XmlDocument();
+                        dokumentXml.Load(plik);
                         // Only the first Info element is used. A missing element or missing serial
                         // or daynumber attribute throws NullReferenceException, which the per-file
                         // catch handles.
-                        XmlNodeList nodes = pliktxt.GetElementsByTagName("Info");
+                        XmlNodeList nodes = dokumentXml.GetElementsByTagName("Info");
                         string numerKasy = nodes.Item(0).Attributes.GetNamedItem("serial").InnerText;
                         string numerDoby = nodes.Item(0).Attributes.GetNamedItem("daynumber").InnerText;
 
@@ -142,14 +142,14 @@ namespace AnalizaSprzedazy {
 						    // Splitting on '\n' leaves a trailing '\r' on lines from CRLF files;
 						    // the label is trimmed and the serial search trims each line, so this
 						    // does not affect matching.
-						    string[] povedenka = zawartosc.Split('\n');
+						    string[] wierszeMetryki = zawartosc.Split('\n');
                             string etykieta = "";
                             // licznik lives outside the loops so that each search continues from
                             // where the previous one stopped: label line first, then the serial
                             // line after it, then the '|' rows after that.
                             int licznik;
-                            for (licznik = 0; licznik < povedenka.Length; licznik++) {
-							    string wiersz = povedenka[licznik];
+                            for (licznik = 0; licznik < wierszeMetryki.Length; licznik++) {
+							    string wiersz = wierszeMetryki[licznik];
 							    // Only the first line that starts with Lang.etykieta is used as
 							    // the label line of a metryka file.
 							    if (wiersz.StartsWith(Lang.etykieta)) {
@@ -172,22 +172,22 @@ namespace AnalizaSprzedazy {
 
 							    // Searches from the label line onward for the first trimmed line
 							    // that starts with the serial read from the XML.
-							    for (; licznik < povedenka.Length; licznik++) {
-								    string wiersz = povedenka[licznik].Trim();
+							    for (; licznik < wierszeMetryki.Length; licznik++) {
+								    string wiersz = wierszeMetryki[licznik].Trim();
 								    if (wiersz.StartsWith(numerKasy))
 									    break;
 							    }
                                 // licznik equal to the line count means no serial line was found
                                 // after the label.
-                                if (licznik < povedenka.Length) {
+                                if (licznik < wierszeMetryki.Length) {
 								    // Starting at the serial line itself, consecutive lines that
 								    // split on '|' into exactly four fields are read, and the
 								    // first line with any other field count ends the block.
 								    // Example: with daynumber 57, a serial line "S1|57|a|b"
 								    // matches at once; "S1|56|a|b" followed by "x|57|c|d" matches
 								    // on the second line.
-								    for (; licznik < povedenka.Length; licznik++) {
-									    string[] seria = povedenka[licznik].Split('|');
+								    for (; licznik < wierszeMetryki.Length; licznik++) {
+									    string[] seria = wierszeMetryki[licznik].Split('|');
 									    if (seria.Length != 4) {
 										    break;
 									    }
@@ -549,11 +549,11 @@ namespace AnalizaSprzedazy {
         /// First shows every row, then hides each row that fails any active check, in this order:
         /// cancelled, name, quantity, value. daneTowarow and sprzedazLaczna hold the name in column
         /// 0, quantity in column 2, value in column 3 and a bool cancelled flag in column 4. The
-        /// totals grids are filtered only when czyWszysko is true.
+        /// totals grids are filtered only when czyWszystko is true.
         /// </summary>
-        private void zastosujFiltr(bool czyWszysko) {
+        private void zastosujFiltr(bool czyWszystko) {
             Application.DoEvents();
-            pokazDanewTabelach(czyWszysko);
+            pokazDanewTabelach(czyWszystko);
 
             // The "*" in the tab titles marks that a filter is active; cFiltAktywny_CheckedChanged
             // restores the plain titles.
@@ -641,11 +641,11 @@ namespace AnalizaSprzedazy {
                         // received passes, and the row is shown.
                         if (iloscMin != 0 || iloscMax != 0) {
                             bool ilosci_ok = false;
-                            double min = iloscMax;
-                            if (min == 0) {
-                                min = ilosc_wydano + ilosc_odebrano + 1;
+                            double gornaGranica = iloscMax;
+                            if (gornaGranica == 0) {
+                                gornaGranica = ilosc_wydano + ilosc_odebrano + 1;
                             }
-                            if (ilosc_wydano >= iloscMin && ilosc_wydano <= min) {
+                            if (ilosc_wydano >= iloscMin && ilosc_wydano <= gornaGranica) {
                                 ilosci_ok = true;
                             } else {
                                 wierzRow.Visible = false;
@@ -653,7 +653,7 @@ namespace AnalizaSprzedazy {
 
 
                             if (ilosci_ok == false) {
-                                if (ilosc_odebrano >= iloscMin && ilosc_odebrano <= min) {
+                                if (ilosc_odebrano >= iloscMin && ilosc_odebrano <= gornaGranica) {
                                     wierzRow.Visible = true;
                                 } else {
                                     wierzRow.Visible = false;
@@ -667,19 +667,19 @@ namespace AnalizaSprzedazy {
                         // value range.
                         if (wartoscMin != 0 || wartoscMax != 0) {
                             bool wartosci_ok = false;
-                            double min = wartoscMax;
-                            if (min == 0) {
-                                min = wartosc_wydano + wartosc_odebrano + 1;
+                            double gornaGranica = wartoscMax;
+                            if (gornaGranica == 0) {
+                                gornaGranica = wartosc_wydano + wartosc_odebrano + 1;
                             }
 
-                            if (wartosc_wydano >= wartoscMin && wartosc_wydano <= min) {
+                            if (wartosc_wydano >= wartoscMin && wartosc_wydano <= gornaGranica) {
                                 wartosci_ok = true;
                             } else {
                                 wierzRow.Visible = false;
                             }
 
                             if (wartosci_ok == false) {
-                                if (wartosc_odebrano >= wartoscMin && wartosc_odebrano <= min) {
+                                if (wartosc_odebrano >= wartoscMin && wartosc_odebrano <= gornaGranica) {
                                     wierzRow.Visible = true;
                                 } else {
                                     wierzRow.Visible = false;
@@ -691,7 +691,7 @@ namespace AnalizaSprzedazy {
             }
             // The totals grids use the same rules as the day grids, and their columns are laid out
             // the same way.
-            if (czyWszysko) {
+            if (czyWszystko) {
                 for (int indCol = 0; indCol < sprzedazLaczna.ColumnCount; indCol++) {
                     for (int indRow = 0; indRow < sprzedazLaczna.RowCount; indRow++) {
                         DataGridViewRow wierzRow = sprzedazLaczna.Rows[indRow];
@@ -746,9 +746,8 @@ namespace AnalizaSprzedazy {
                 }
 
                 if (pozycjeAnulowane) {
-                    // The counter is named indCol but walks the rows.
-                    for (int indCol = 0; indCol < opakowaniaLacznie.RowCount; indCol++) {
-                        opakowaniaLacznie.Rows[indCol].Visible = false;
+                    for (int indRow = 0; indRow < opakowaniaLacznie.RowCount; indRow++) {
+                        opakowaniaLacznie.Rows[indRow].Visible = false;
                     }
                 } else {
                     for (int indCol = 0; indCol < opakowaniaLacznie.ColumnCount; indCol++) {
@@ -769,11 +768,11 @@ namespace AnalizaSprzedazy {
 
                             if (iloscMin != 0 || iloscMax != 0) {
                                 bool ilosci_ok = false;
-                                double min = iloscMax;
-                                if (min == 0) {
-                                    min = ilosc_wydano + ilosc_odebrano + 1;
+                                double gornaGranica = iloscMax;
+                                if (gornaGranica == 0) {
+                                    gornaGranica = ilosc_wydano + ilosc_odebrano + 1;
                                 }
-                                if (ilosc_wydano >= iloscMin && ilosc_wydano <= min) {
+                                if (ilosc_wydano >= iloscMin && ilosc_wydano <= gornaGranica) {
                                     ilosci_ok = true;
                                 } else {
                                     wierzRow.Visible = false;
@@ -781,7 +780,7 @@ namespace AnalizaSprzedazy {
 
 
                                 if (ilosci_ok == false) {
-                                    if (ilosc_odebrano >= iloscMin && ilosc_odebrano <= min) {
+                                    if (ilosc_odebrano >= iloscMin && ilosc_odebrano <= gornaGranica) {
                                         wierzRow.Visible = true;
                                     } else {
                                         wierzRow.Visible = false;
@@ -792,19 +791,19 @@ namespace AnalizaSprzedazy {
 
                             if (wartoscMin != 0 || wartoscMax != 0) {
                                 bool wartosci_ok = false;
-                                double min = wartoscMax;
-                                if (min == 0) {
-                                    min = wartosc_wydano + wartosc_odebrano + 1;
+                                double gornaGranica = wartoscMax;
+                                if (gornaGranica == 0) {
+                                    gornaGranica = wartosc_wydano + wartosc_odebrano + 1;
                                 }
 
-                                if (wartosc_wydano >= wartoscMin && wartosc_wydano <= min) {
+                                if (wartosc_wydano >= wartoscMin && wartosc_wydano <= gornaGranica) {
                                     wartosci_ok = true;
                                 } else {
                                     wierzRow.Visible = false;
                                 }
 
                                 if (wartosci_ok == false) {
-                                    if (wartosc_odebrano >= wartoscMin && wartosc_odebrano <= min) {
+                                    if (wartosc_odebrano >= wartoscMin && wartosc_odebrano <= gornaGranica) {
                                         wierzRow.Visible = true;
                                     } else {
                                         wierzRow.Visible = false;

@@ -632,7 +632,7 @@ namespace AnalizaSprzedazy
 					{
 						if ((string)plikiLngJezykow[dd] == sprawdzajJezyk)
 						{
-							activeLanguage = aktywnyJezyk = dd;
+							wybranyJezyk = aktywnyJezyk = dd;
 							zmienJezyk();
 							break;
 						}
@@ -643,8 +643,8 @@ namespace AnalizaSprzedazy
 		}
 		private void zmienJezyk()
 		{
-			string naTenJezyk = activeLanguage;
-			activeLanguage = "";
+			string naTenJezyk = wybranyJezyk;
+			wybranyJezyk = "";
 			if (naTenJezyk.Equals("polski", StringComparison.InvariantCultureIgnoreCase))
 			{
 				Lang.jezykPodstawowy = true;
@@ -691,17 +691,17 @@ namespace AnalizaSprzedazy
 		void tj_Click(object sender,
 			EventArgs e)
 		{
-			activeLanguage = (sender as ToolStripMenuItem).Text;
+			wybranyJezyk = (sender as ToolStripMenuItem).Text;
 			fLanguageChange(null);
 		}
 		void fLanguageChange(object o)
 		{
-			if (activeLanguage == aktywnyJezyk)
+			if (wybranyJezyk == aktywnyJezyk)
 			{
 				info(Lang.Wybrany_jezyk_jest_juz_aktywny);
 				return;
 			}
-			if (pytanie(Lang.Czy_na_pewno_zmienic_jezyk_na + activeLanguage + "?")
+			if (pytanie(Lang.Czy_na_pewno_zmienic_jezyk_na + wybranyJezyk + "?")
 						== DialogResult.Yes)
 			{
 				zmienJezyk();

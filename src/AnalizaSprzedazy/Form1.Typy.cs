@@ -34,7 +34,7 @@ namespace AnalizaSprzedazy
         /// <summary>
         /// Keys need a leading zero: "03" maps to "marca", while an indexer lookup with "3" throws.
         /// </summary>
-        public static Dictionary<string, string> mesi = new Dictionary<string, string>() { 
+        public static Dictionary<string, string> miesiace = new Dictionary<string, string>() { 
                 {"01", "stycznia"}, {"02", "lutego"}, { "03", "marca" }, { "04", "kwietnia" },
                 { "05", "maja" }, { "06", "czerwca"}, { "07", "lipca" }, { "08", "sierpnia"}, 
                 { "09", "września"}, { "10", "października"}, { "11", "listopada"}, { "12", "grudnia"},
@@ -103,7 +103,7 @@ namespace AnalizaSprzedazy
             public string checkNewVersion;
         }
 
-        public static string activeLanguage = "";
+        public static string wybranyJezyk = "";
 
         /// <summary>
         /// All fields are strings; the sale-history form parses ilosc and cena with Double.Parse in
