@@ -475,7 +475,7 @@ namespace AnalizaSprzedazy
 								data = n.InnerText;
 								break;
 							case "itmname":
-								nazwa_towaru = convert(bezCydzyslowu(n.InnerText));
+								nazwa_towaru = convert(bezCudzyslowu(n.InnerText));
 								break;
 							case "itmvat":
 								stawka = n.InnerText;

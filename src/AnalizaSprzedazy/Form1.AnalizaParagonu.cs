@@ -280,7 +280,7 @@ namespace AnalizaSprzedazy
         /// Strips at most one double quote from each end. For example, "\"abc\"" becomes "abc",
         /// while an inner quote is left in place.
         /// </summary>
-        static public string bezCydzyslowu(string s)
+        static public string bezCudzyslowu(string s)
         {
             string ret = s;
             if (ret.EndsWith("\""))

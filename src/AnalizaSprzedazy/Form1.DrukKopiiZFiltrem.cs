@@ -444,7 +444,7 @@ namespace AnalizaSprzedazy
                 FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(dokument, fs);
                 writer.SetPdfVersion(PdfWriter.PdfVersion14);
-                writer.PageEvent = new peh();
+                writer.PageEvent = new numeracjaStron();
                 dokument.AddAuthor("TELNELIX S.A.");
                 dokument.AddSubject(Lang.Analiza_sprzedazy);
                 dokument.AddTitle(Lang.Kopie_wydrukow);

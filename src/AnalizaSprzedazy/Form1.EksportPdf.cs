@@ -201,7 +201,7 @@ namespace AnalizaSprzedazy
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
 				pw.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PdfVersion14);
-				pw.PageEvent=new peh();  //put headered footer in every page
+				pw.PageEvent=new numeracjaStron();  //put headered footer in every page
 
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
@@ -376,7 +376,7 @@ namespace AnalizaSprzedazy
 				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
 				pw.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PdfVersion14);
-				pw.PageEvent=new peh();  //put headered footer in every page
+				pw.PageEvent=new numeracjaStron();  //put headered footer in every page
 
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);

@@ -29,7 +29,7 @@ namespace AnalizaSprzedazy
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
 				instance.SetPdfVersion(PdfWriter.PdfVersion14);
-				instance.PageEvent = new peh();
+				instance.PageEvent = new numeracjaStron();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
 				document.AddTitle(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""));
@@ -195,7 +195,7 @@ namespace AnalizaSprzedazy
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
 				instance.SetPdfVersion(PdfWriter.PdfVersion14);
-				instance.PageEvent = new peh();
+				instance.PageEvent = new numeracjaStron();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
 				document.AddTitle(Lang.uslugaCzasowa.Replace("&", ""));
@@ -333,7 +333,7 @@ namespace AnalizaSprzedazy
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
 				instance.SetPdfVersion(PdfWriter.PdfVersion14);
-				instance.PageEvent = new peh();
+				instance.PageEvent = new numeracjaStron();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
 				document.AddTitle(Lang.uslugaCzasowa.Replace("&", ""));

@@ -46,7 +46,7 @@ namespace AnalizaSprzedazy
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
                 writer.SetPdfVersion(PdfWriter.PdfVersion14);
-                writer.PageEvent = new peh();
+                writer.PageEvent = new numeracjaStron();
 
 
 
@@ -168,7 +168,7 @@ namespace AnalizaSprzedazy
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
                 writer.SetPdfVersion(PdfWriter.PdfVersion14);
-                writer.PageEvent = new peh();
+                writer.PageEvent = new numeracjaStron();
 
 
 
@@ -336,7 +336,7 @@ namespace AnalizaSprzedazy
                 Document pdfDoc = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, wyjscie);
                 writer.SetPdfVersion(PdfWriter.PdfVersion14);
-                writer.PageEvent = new peh();
+                writer.PageEvent = new numeracjaStron();
 
 
 

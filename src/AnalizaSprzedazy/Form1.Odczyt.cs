@@ -539,7 +539,7 @@ namespace AnalizaSprzedazy
 								   
 									if (innyCzas.Name == "itmname")
 									{
-										nn = convert(bezCydzyslowu(innyCzas.InnerText));
+										nn = convert(bezCudzyslowu(innyCzas.InnerText));
 									}
 									else if (innyCzas.Name == "itmtype")
 									{

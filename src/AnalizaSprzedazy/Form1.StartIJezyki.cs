@@ -36,7 +36,7 @@ namespace AnalizaSprzedazy
 				document = new iTextSharp.text.Document();
 				PdfWriter w = PdfWriter.GetInstance(document, fs);
 				w.SetPdfVersion(PdfWriter.PdfVersion14);
-				w.PageEvent = new peh();
+				w.PageEvent = new numeracjaStron();
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject(Lang.Analiza_sprzedazy);
 				document.AddTitle(Lang.uslugaCzasowa.Replace("&",""));
@@ -583,9 +583,9 @@ namespace AnalizaSprzedazy
 			taby.TabPages.Remove(tabFiltr);
 			if (!string.IsNullOrEmpty(plikZLiniiPolecen))
 			{
-				if (Directory.Exists(bezCydzyslowu(plikZLiniiPolecen)))
+				if (Directory.Exists(bezCudzyslowu(plikZLiniiPolecen)))
 				{
-					tSciezka.Text = bezCydzyslowu(plikZLiniiPolecen);
+					tSciezka.Text = bezCudzyslowu(plikZLiniiPolecen);
 					sciezkaZLiniiOK = true;
 				}
 				else if (!File.Exists(plikZLiniiPolecen))

@@ -342,7 +342,7 @@ namespace AnalizaSprzedazy
                     }
 
                     // Receipts and invoices are kept only if at least one itmname child, after
-                    // Form1.bezCydzyslowu, is in listaTowarowZFiltra. With an empty list, every
+                    // Form1.bezCudzyslowu, is in listaTowarowZFiltra. With an empty list, every
                     // receipt and invoice is dropped, while other printout types are not affected
                     // by the item filter.
                     if (typUtraty == "rcpt" || typUtraty == "inv")
@@ -350,7 +350,7 @@ namespace AnalizaSprzedazy
                         ignoruj = true;
                         foreach (XmlNode child in node)
                         {
-                            if ((child.Name == "itmname") && (listaTowarowZFiltra.IndexOf(Form1.bezCydzyslowu(child.InnerText)) >= 0))
+                            if ((child.Name == "itmname") && (listaTowarowZFiltra.IndexOf(Form1.bezCudzyslowu(child.InnerText)) >= 0))
                             {
                                 ignoruj = false;
                                 break;
@@ -666,7 +666,7 @@ namespace AnalizaSprzedazy
                 // are looked up by family name with Cp1250 encoding and embedding.
                 PdfWriter ppf = PdfWriter.GetInstance(dok, plikpdf);
                 ppf.SetPdfVersion(PdfWriter.PdfVersion14);
-                ppf.PageEvent = new peh();
+                ppf.PageEvent = new numeracjaStron();
                 dok.AddAuthor("TELNELIX S.A.");
                 dok.AddSubject("Analiza karty pamięci");
                 dok.AddTitle(Lang.Kopie_wydrukow);

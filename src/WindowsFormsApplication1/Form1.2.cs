@@ -514,7 +514,7 @@ namespace WindowsFormsApplication1
                     if (node2.Name == "po.date")
                         dataDobyDoListy = node2.InnerText;
                     if (node2.Name == "itmname")
-                        nazwa = bezCydzyslowu(node2.InnerText);
+                        nazwa = bezCudzyslowu(node2.InnerText);
                     if (node2.Name == "itmvat")
                         stawka = node2.InnerText;
 

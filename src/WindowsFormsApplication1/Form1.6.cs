@@ -41,7 +41,7 @@ namespace WindowsFormsApplication1
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
 				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
 				writer.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4);
-				writer.PageEvent = new peh();
+				writer.PageEvent = new numeracjaStron();
 
 				doc.AddAuthor("TELNELIX S.A.");
 				doc.AddSubject("Analiza karty pamięci");
@@ -226,7 +226,7 @@ namespace WindowsFormsApplication1
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
 				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
 				writer.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4);
-				writer.PageEvent = new peh();
+				writer.PageEvent = new numeracjaStron();
 
 				doc.AddAuthor("TELNELIX S.A.");
 				doc.AddSubject("Analiza karty pamięci");
@@ -451,7 +451,7 @@ namespace WindowsFormsApplication1
 				iTextSharp.text.Document doc = new iTextSharp.text.Document();
 				iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs = new System.IO.FileStream(plik, System.IO.FileMode.Create));
 				writer.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4);
-				writer.PageEvent = new peh();
+				writer.PageEvent = new numeracjaStron();
 
 				doc.AddAuthor("TELNELIX S.A.");
 				doc.AddSubject("Analiza karty pamięci");

@@ -342,13 +342,13 @@ namespace WindowsFormsApplication1
             this.cFiltr.SelectedIndex = 0;
             this.taby.TabPages.Remove(this.tabFiltr);
             // The command-line argument may name a folder or a file. The folder test uses the
-            // value returned by bezCydzyslowu, while the file test and the read below use the raw
+            // value returned by bezCudzyslowu, while the file test and the read below use the raw
             // value.
             if (!string.IsNullOrEmpty(this.plikZLiniiPolecen))
             {
-                if (Directory.Exists(this.bezCydzyslowu(this.plikZLiniiPolecen)))
+                if (Directory.Exists(this.bezCudzyslowu(this.plikZLiniiPolecen)))
                 {
-                    this.tSciezka.Text = this.bezCydzyslowu(this.plikZLiniiPolecen);
+                    this.tSciezka.Text = this.bezCudzyslowu(this.plikZLiniiPolecen);
                     this.sciezkaZLiniiOK = true;
                 }
                 else

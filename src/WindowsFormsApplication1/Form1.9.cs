@@ -103,7 +103,7 @@ namespace WindowsFormsApplication1
 				fs = new FileStream(nazwaPliku, FileMode.Create);
 				writer = PdfWriter.GetInstance(document, fs);
 				writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_4);
-				writer.PageEvent = new peh();
+				writer.PageEvent = new numeracjaStron();
 
 				document.AddAuthor("TELNELIX S.A.");
 				document.AddSubject("Analiza karty pamięci");

@@ -499,7 +499,7 @@ namespace WindowsFormsApplication1
                                         {
                                             if (x5.Name == "itmname")
                                             {
-                                                nazwa = convert(bezCydzyslowu(x5.InnerText));
+                                                nazwa = convert(bezCudzyslowu(x5.InnerText));
                                             }
                                             else if (x5.Name == "itmtype")
                                                 typ = x5.InnerText;

@@ -1,6 +1,6 @@
 /*
- * Adds a page number to every page of an iTextSharp PDF: peh runs at each page end and writes the
- * localized label and writer.PageNumber below the bottom margin.
+ * Adds a page number to every page of an iTextSharp PDF: numeracjaStron runs at each page end and
+ * writes the localized label and writer.PageNumber below the bottom margin.
  */
 using AnalizaSprzedazy;
 using iTextSharp.text.pdf;
@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace AnalizaSprzedazy
 {
-    class peh : PdfPageEventHelper
+    class numeracjaStron : PdfPageEventHelper
     {
         public override void OnEndPage(PdfWriter writer, iTextSharp.text.Document document)
         {
