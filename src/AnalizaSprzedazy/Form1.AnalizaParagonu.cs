@@ -1001,7 +1001,7 @@ namespace AnalizaSprzedazy
                 blad(Lang.Brak_pliku+" excelw.dll!\n" + Lang.Nie_mozna_zrobic_eksportu_do_xlsx);
                 return;
             }
-            pytanieXLS pXLS = new pytanieXLS(0);
+            pytanieXLS pXLS = new pytanieXLS(xlsx);
             pXLS.ShowDialog(this);
             if (pXLS.wybor == -1) return;
             switch (pXLS.wybor)

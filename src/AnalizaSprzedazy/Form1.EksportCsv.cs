@@ -172,7 +172,7 @@ namespace AnalizaSprzedazy
             {
                 return;
             }
-            pytanieXLS dialogOpcje = new pytanieXLS(2);
+            pytanieXLS dialogOpcje = new pytanieXLS(csv);
             dialogOpcje.ShowDialog(this);
             if (dialogOpcje.wybor == -1)
             {
@@ -229,7 +229,7 @@ namespace AnalizaSprzedazy
             string nazwaPliku = "";
             try
             {
-                nazwaPliku = zapiszPlik(2);
+                nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;
@@ -298,7 +298,7 @@ namespace AnalizaSprzedazy
             string nazwaPliku = "";
             try
             {
-                nazwaPliku = zapiszPlik(2);
+                nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;
@@ -423,7 +423,7 @@ namespace AnalizaSprzedazy
             string blad = "";
             try
             {
-                string nazwaPliku = zapiszPlik(2);
+                string nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;
@@ -487,7 +487,7 @@ namespace AnalizaSprzedazy
             string blad = "";
             try
             {
-                string nazwaPliku = zapiszPlik(2);
+                string nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;
@@ -559,7 +559,7 @@ namespace AnalizaSprzedazy
             string blad = "";
             try
             {
-                string nazwaPliku = zapiszPlik(2);
+                string nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;
@@ -634,7 +634,7 @@ namespace AnalizaSprzedazy
             string blad = "";
             try
             {
-                string nazwaPliku = zapiszPlik(2);
+                string nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;
@@ -715,7 +715,7 @@ namespace AnalizaSprzedazy
                     info(Lang.exportBrakUslugCzasowychDlaTejDoby);
                     return;
                 }
-                string nazwaPliku = zapiszPlik(2);
+                string nazwaPliku = zapiszPlik(csv);
                 if (nazwaPliku == "")
                 {
                     return;

@@ -21,7 +21,7 @@ namespace AnalizaSprzedazy
 			t1=new Thread(new ThreadStart(pokazSplash));
 			string bledy="";
 			try {
-				string sciezkaPliku=zapiszPlik(2);
+				string sciezkaPliku=zapiszPlik(csv);
 				if(sciezkaPliku=="") return; 
 				t1.Start();
 				System.Threading.Thread.Sleep(100);	
@@ -84,7 +84,7 @@ namespace AnalizaSprzedazy
 			t1=new Thread(new ThreadStart(pokazSplash));
 			string bledy="";
 			try {
-				string sciezkaPliku=zapiszPlik(2);
+				string sciezkaPliku=zapiszPlik(csv);
 				if(sciezkaPliku=="") return; 
 				t1.Start();
 				System.Threading.Thread.Sleep(100);				

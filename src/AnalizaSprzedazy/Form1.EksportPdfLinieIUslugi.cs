@@ -17,7 +17,7 @@ namespace AnalizaSprzedazy
 			string text = "";
 			try
 			{
-				text = zapiszPlik(3);
+				text = zapiszPlik(pdf);
 				if (text == "")
 				{
 					return;
@@ -183,7 +183,7 @@ namespace AnalizaSprzedazy
 					info(Lang.exportBrakUslugCzasowychDlaTejDoby);
 					return;
 				}
-				text = zapiszPlik(3);
+				text = zapiszPlik(pdf);
 				if (text == "")
 				{
 					return;
@@ -321,7 +321,7 @@ namespace AnalizaSprzedazy
 			string text = "";
 			try
 			{
-				text = zapiszPlik(3);
+				text = zapiszPlik(pdf);
 				if (text == "")
 				{
 					return;

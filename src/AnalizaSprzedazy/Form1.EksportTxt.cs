@@ -32,7 +32,7 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bledy = "", sc = "";
 			try {
-				sc = zapiszPlik(0);
+				sc = zapiszPlik(xlsx);
 				if (sc == "")
 					return;
 				t1.Start() ;
@@ -142,7 +142,7 @@ namespace AnalizaSprzedazy
 			if (!eksportujToolStripMenuItem.Enabled)
 				return;
 			
-			pytanieXLS pxls = new pytanieXLS(1);
+			pytanieXLS pxls = new pytanieXLS(txt);
 			pxls.ShowDialog(this);
 			
 			if (pxls.wybor == -1)
@@ -197,7 +197,7 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bledy = "", sc = "";
 			try {
-				sc = zapiszPlik(1);
+				sc = zapiszPlik(txt);
 				if (sc == "")
 					return;
 				
@@ -294,7 +294,7 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bledy = "", sc = "";
 			try {
-				sc = zapiszPlik(1);
+				sc = zapiszPlik(txt);
 				if (sc == "")
 					return;
 				
@@ -406,7 +406,7 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bledy = "", sc = "";
 			try {
-				sc = zapiszPlik(1);
+				sc = zapiszPlik(txt);
 				if (sc == "")
 					return;
 				
@@ -473,7 +473,7 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bledy = "", sc = "";
 			try {
-				sc = zapiszPlik(1);
+				sc = zapiszPlik(txt);
 				if (sc == "")
 					return;
 				
@@ -544,7 +544,7 @@ namespace AnalizaSprzedazy
 			t1 = new Thread(pokazSplash);
 			string bledy = "", sc = "";
 			try {
-				sc = zapiszPlik(1);
+				sc = zapiszPlik(txt);
 				if (sc == "")
 					return;
 				

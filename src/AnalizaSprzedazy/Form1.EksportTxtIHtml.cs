@@ -23,7 +23,7 @@ namespace AnalizaSprzedazy
             String pathFile = "";
             try
             {
-                pathFile = zapiszPlik(1);
+                pathFile = zapiszPlik(txt);
                 if (pathFile == "") return;
                 t1.Start();
                 System.Threading.Thread.Sleep(100);
@@ -103,7 +103,7 @@ namespace AnalizaSprzedazy
                     this.info(Lang.exportBrakUslugCzasowychDlaTejDoby);
                     return;
                 }
-                pathFile = zapiszPlik(1);
+                pathFile = zapiszPlik(txt);
                 if (pathFile == "") return;
                 t1.Start();
                 System.Threading.Thread.Sleep(100);
@@ -166,7 +166,7 @@ namespace AnalizaSprzedazy
 			String pathFile = "";
             try
             {
-                pathFile = zapiszPlik(1);
+                pathFile = zapiszPlik(txt);
                 if (pathFile == "") return;
                 t1.Start();
                 System.Threading.Thread.Sleep(100);
@@ -235,7 +235,7 @@ namespace AnalizaSprzedazy
             String pathFile = "";
             try
             {
-                pathFile = zapiszPlik(1);
+                pathFile = zapiszPlik(txt);
                 if (pathFile == "") return;
                 t1.Start();
                 System.Threading.Thread.Sleep(100);

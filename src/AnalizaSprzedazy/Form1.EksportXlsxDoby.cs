@@ -24,7 +24,7 @@ namespace AnalizaSprzedazy{
 			
 			string plik = "";
 			try{
-				plik = zapiszPlik(0);			
+				plik = zapiszPlik(xlsx);			
 				if(plik == "") return;
 				t1.Start();
 				System.Threading.Thread.Sleep(300);
@@ -135,7 +135,7 @@ namespace AnalizaSprzedazy{
             ExcelPackage package;
             string plik = "";
 			try{
-			plik = zapiszPlik(0);
+			plik = zapiszPlik(xlsx);
 			if(plik == "") return;
 			t1.Start();
 			System.Threading.Thread.Sleep(100);
@@ -298,7 +298,7 @@ namespace AnalizaSprzedazy{
 			ExcelPackage package;
 			string plik = "";
 			try{
-				plik = zapiszPlik(0);
+				plik = zapiszPlik(xlsx);
 				if(plik == "") return;
 				t1.Start();
 				System.Threading.Thread.Sleep(100);

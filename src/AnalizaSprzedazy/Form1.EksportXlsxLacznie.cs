@@ -34,7 +34,7 @@ namespace AnalizaSprzedazy
             try
             {
                 
-                f = zapiszPlik(0);
+                f = zapiszPlik(xlsx);
                 if (f == "")
                 {
                     return;
@@ -230,7 +230,7 @@ namespace AnalizaSprzedazy
             try
             {
 
-                f = zapiszPlik(0);
+                f = zapiszPlik(xlsx);
                 if (f == "")
                 {
                     return;
@@ -340,7 +340,7 @@ namespace AnalizaSprzedazy
             try
             {
 
-                f = zapiszPlik(0);
+                f = zapiszPlik(xlsx);
                 if (f == "")
                 {
                     return;

@@ -32,7 +32,7 @@ namespace AnalizaSprzedazy
             string fileName = "";
             try
             {
-                fileName = zapiszPlik(0);
+                fileName = zapiszPlik(xlsx);
                 if (fileName == "")
                 {
                     return;
@@ -182,7 +182,7 @@ namespace AnalizaSprzedazy
             string fileName = "";
             try
             {
-                fileName = zapiszPlik(0);
+                fileName = zapiszPlik(xlsx);
                 if (fileName == "")
                 {
                     return;
@@ -334,7 +334,7 @@ namespace AnalizaSprzedazy
                     return;
                 }
 
-                fileName = zapiszPlik(0);
+                fileName = zapiszPlik(xlsx);
                 if (fileName == "")
                 {
                     return;
@@ -454,7 +454,7 @@ namespace AnalizaSprzedazy
             string fileName = "";
             try
             {
-                fileName = zapiszPlik(0);
+                fileName = zapiszPlik(xlsx);
                 if (fileName == "")
                 {
                     return;

@@ -24,7 +24,7 @@ namespace AnalizaSprzedazy
 
         private void toolStripMenuItem11_Click(object sender, EventArgs e)
         {
-            nazwaPliku = zapiszPlik(3);
+            nazwaPliku = zapiszPlik(pdf);
             if (nazwaPliku != "")
             {
                 drukowanieZFiltrem(true);
