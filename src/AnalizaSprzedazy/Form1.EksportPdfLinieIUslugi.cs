@@ -13,19 +13,19 @@ namespace AnalizaSprzedazy
 		private void zapiszPDFLPTotal(string komentarz)
 		{
 			t1 = new Thread(pokazSplash);
-			string message = "";
-			string text = "";
+			string bledy = "";
+			string plik = "";
 			try
 			{
-				text = zapiszPlik(pdf);
-				if (text == "")
+				plik = zapiszPlik(pdf);
+				if (plik == "")
 				{
 					return;
 				}
 				t1.Start();
 				Thread.Sleep(100);
 				ustawSplash(Lang.Czekaj_trwa_zapis, 0, listaDob.RowCount);
-				FileStream fileStream = new FileStream(text, FileMode.Create);
+				FileStream fileStream = new FileStream(plik, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
 				instance.SetPdfVersion(PdfWriter.PdfVersion14);
@@ -36,12 +36,12 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 12f, 1, BaseColor.Black);
-				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
-				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 8f, 0, BaseColor.Black);
+				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 12f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 8f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 				document.Add(new Paragraph(Lang.linieParagonoweZwrotowTotal.Replace("&", ""), font)
 				{
-					Alignment = 1
+					Alignment = Element.ALIGN_CENTER
 				});
 				if (komentarz != "")
 				{
@@ -49,14 +49,14 @@ namespace AnalizaSprzedazy
 					document.Add(element);
 				}
 				Paragraph paragraph = new Paragraph("", font);
-				string[] array = opcjeWyboru.Split('\n');
-				paragraph = new Paragraph(array[0], font);
+				string[] opcje = opcjeWyboru.Split('\n');
+				paragraph = new Paragraph(opcje[0], font);
 				PdfPTable pdfPTable = new PdfPTable(2);
-				for (int i = 1; i < array.Length; i++)
+				for (int i = 1; i < opcje.Length; i++)
 				{
-					string[] array2 = array[i].Split('\t');
-					pdfPTable.AddCell(new Phrase(array2[0], font2));
-					pdfPTable.AddCell(new Phrase(array2[1], font2));
+					string[] kawalki = opcje[i].Split('\t');
+					pdfPTable.AddCell(new Phrase(kawalki[0], font2));
+					pdfPTable.AddCell(new Phrase(kawalki[1], font2));
 				}
 				paragraph.Add(pdfPTable);
 				paragraph.Add(new Chunk(Chunk.Newline));
@@ -87,7 +87,7 @@ namespace AnalizaSprzedazy
 				pdfPTable.AddCell(new PdfPCell(new Phrase(Lang.exportLinieParagonoweData, font2)));
 				pdfPTable.AddCell(new PdfPCell(new Phrase(Lang.exportLinieParagonoweCzas, font2)));
 				pdfPTable.AddCell(new PdfPCell(new Phrase(Lang.exportLinieParagonoweNumerUnikatowy, font2)));
-				int num = 0;
+				int numerWiersza = 0;
 				for (int j = 0; j < listaDob.RowCount; j++)
 				{
 					DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
@@ -97,46 +97,44 @@ namespace AnalizaSprzedazy
 						for (int l = 0; l < paragon.listaPozycji.Count; l++)
 						{
 							LiniaParagonowa liniaParagonowa = paragon.listaPozycji[l];
-							PdfPCell[] array3 = new PdfPCell[10];
-							array3[0] = new PdfPCell(new Phrase(liniaParagonowa.nazwa, font2));
-							array3[1] = new PdfPCell(new Phrase(liniaParagonowa.ilosc.ToString(), font2));
-							array3[2] = new PdfPCell(new Phrase(liniaParagonowa.cena.ToString(), font2));
-							array3[3] = new PdfPCell(new Phrase(liniaParagonowa.wartosc.ToString(), font2));
-							array3[4] = new PdfPCell(new Phrase(liniaParagonowa.stawka, font2));
-							array3[5] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
-							array3[6] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
-							array3[7] = new PdfPCell(new Phrase(paragon.data, font2));
-							array3[8] = new PdfPCell(new Phrase(paragon.czas, font2));
-							array3[9] = new PdfPCell(new Phrase(daneDoby.numerUnikatowy, font2));
-							PdfPCell[] array4 = array3;
-							foreach (PdfPCell pdfPCell in array4)
+							PdfPCell[] komorki = new PdfPCell[10];
+							komorki[0] = new PdfPCell(new Phrase(liniaParagonowa.nazwa, font2));
+							komorki[1] = new PdfPCell(new Phrase(liniaParagonowa.ilosc.ToString(), font2));
+							komorki[2] = new PdfPCell(new Phrase(liniaParagonowa.cena.ToString(), font2));
+							komorki[3] = new PdfPCell(new Phrase(liniaParagonowa.wartosc.ToString(), font2));
+							komorki[4] = new PdfPCell(new Phrase(liniaParagonowa.stawka, font2));
+							komorki[5] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
+							komorki[6] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
+							komorki[7] = new PdfPCell(new Phrase(paragon.data, font2));
+							komorki[8] = new PdfPCell(new Phrase(paragon.czas, font2));
+							komorki[9] = new PdfPCell(new Phrase(daneDoby.numerUnikatowy, font2));
+							foreach (PdfPCell pdfPCell in komorki)
 							{
-								pdfPCell.BackgroundColor = ((num % 2 != 0) ? color2 : color);
+								pdfPCell.BackgroundColor = ((numerWiersza % 2 != 0) ? color2 : color);
 							}
-							pdfPTable.Rows.Add(new PdfPRow(array4));
-							num++;
+							pdfPTable.Rows.Add(new PdfPRow(komorki));
+							numerWiersza++;
 						}
 						for (int m = 0; m < paragon.listaZwrotow.Count; m++)
 						{
 							LiniaParagonowa liniaParagonowa2 = paragon.listaZwrotow[m];
-							PdfPCell[] array5 = new PdfPCell[10];
-							array5[0] = new PdfPCell(new Phrase(liniaParagonowa2.nazwa, font2));
-							array5[1] = new PdfPCell(new Phrase(liniaParagonowa2.ilosc.ToString(), font2));
-							array5[2] = new PdfPCell(new Phrase(liniaParagonowa2.cena.ToString(), font2));
-							array5[3] = new PdfPCell(new Phrase(liniaParagonowa2.wartosc.ToString(), font2));
-							array5[4] = new PdfPCell(new Phrase(liniaParagonowa2.stawka, font2));
-							array5[5] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
-							array5[6] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
-							array5[7] = new PdfPCell(new Phrase(paragon.data, font2));
-							array5[8] = new PdfPCell(new Phrase(paragon.czas, font2));
-							array5[9] = new PdfPCell(new Phrase(daneDoby.numerUnikatowy, font2));
-							PdfPCell[] array6 = array5;
-							foreach (PdfPCell pdfPCell2 in array6)
+							PdfPCell[] komorkiZwrotu = new PdfPCell[10];
+							komorkiZwrotu[0] = new PdfPCell(new Phrase(liniaParagonowa2.nazwa, font2));
+							komorkiZwrotu[1] = new PdfPCell(new Phrase(liniaParagonowa2.ilosc.ToString(), font2));
+							komorkiZwrotu[2] = new PdfPCell(new Phrase(liniaParagonowa2.cena.ToString(), font2));
+							komorkiZwrotu[3] = new PdfPCell(new Phrase(liniaParagonowa2.wartosc.ToString(), font2));
+							komorkiZwrotu[4] = new PdfPCell(new Phrase(liniaParagonowa2.stawka, font2));
+							komorkiZwrotu[5] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
+							komorkiZwrotu[6] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
+							komorkiZwrotu[7] = new PdfPCell(new Phrase(paragon.data, font2));
+							komorkiZwrotu[8] = new PdfPCell(new Phrase(paragon.czas, font2));
+							komorkiZwrotu[9] = new PdfPCell(new Phrase(daneDoby.numerUnikatowy, font2));
+							foreach (PdfPCell pdfPCell2 in komorkiZwrotu)
 							{
-								pdfPCell2.BackgroundColor = ((num % 2 != 0) ? color2 : color);
+								pdfPCell2.BackgroundColor = ((numerWiersza % 2 != 0) ? color2 : color);
 							}
-							pdfPTable.Rows.Add(new PdfPRow(array6));
-							num++;
+							pdfPTable.Rows.Add(new PdfPRow(komorkiZwrotu));
+							numerWiersza++;
 						}
 					}
 					ustawSplash("", j, 0);
@@ -147,7 +145,7 @@ namespace AnalizaSprzedazy
 			catch (Exception ex)
 			{
 				fileFunctions.loguj(ex.ToString());
-				message = message + ex.ToString() + "\r\n";
+				bledy = bledy + ex.ToString() + "\r\n";
 			}
 			finally
 			{
@@ -160,9 +158,9 @@ namespace AnalizaSprzedazy
 					zamknijSpl();
 				}
 			}
-			if (message != "")
+			if (bledy != "")
 			{
-				blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + message);
+				blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + bledy);
 			}
 			else
 			{
@@ -173,8 +171,8 @@ namespace AnalizaSprzedazy
 		private void zapiszPDFUC1(string komentarz)
 		{
 			t1 = new Thread(pokazSplash);
-			string message = "";
-			string text = "";
+			string bledy = "";
+			string plik = "";
 			try
 			{
 				DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
@@ -183,15 +181,15 @@ namespace AnalizaSprzedazy
 					info(Lang.exportBrakUslugCzasowychDlaTejDoby);
 					return;
 				}
-				text = zapiszPlik(pdf);
-				if (text == "")
+				plik = zapiszPlik(pdf);
+				if (plik == "")
 				{
 					return;
 				}
 				t1.Start();
 				Thread.Sleep(100);
 				ustawSplash(Lang.Czekaj_trwa_zapis, 0, daneDoby.listaParagonow.Count);
-				FileStream fileStream = new FileStream(text, FileMode.Create);
+				FileStream fileStream = new FileStream(plik, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
 				instance.SetPdfVersion(PdfWriter.PdfVersion14);
@@ -202,12 +200,12 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
-				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
-				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, 0, BaseColor.Black);
+				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 				document.Add(new Paragraph(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""), font)
 				{
-					Alignment = 1
+					Alignment = Element.ALIGN_CENTER
 				});
 				if (komentarz != "")
 				{
@@ -215,14 +213,14 @@ namespace AnalizaSprzedazy
 					document.Add(element);
 				}
 				Paragraph paragraph = new Paragraph("", font);
-				string[] array = opcjeWyboru.Split('\n');
-				paragraph = new Paragraph(array[0], font);
+				string[] opcje = opcjeWyboru.Split('\n');
+				paragraph = new Paragraph(opcje[0], font);
 				PdfPTable pdfPTable = new PdfPTable(2);
-				for (int i = 1; i < array.Length; i++)
+				for (int i = 1; i < opcje.Length; i++)
 				{
-					string[] array2 = array[i].Split('\t');
-					pdfPTable.AddCell(new Phrase(array2[0], font2));
-					pdfPTable.AddCell(new Phrase(array2[1], font2));
+					string[] kawalki = opcje[i].Split('\t');
+					pdfPTable.AddCell(new Phrase(kawalki[0], font2));
+					pdfPTable.AddCell(new Phrase(kawalki[1], font2));
 				}
 				paragraph.Add(pdfPTable);
 				paragraph.Add(new Chunk(Chunk.Newline));
@@ -266,20 +264,19 @@ namespace AnalizaSprzedazy
 						for (int k = 0; k < paragon.uslugiCzasowe.Count; k++)
 						{
 							UslugaCzasowa uslugaCzasowa = paragon.uslugiCzasowe[k];
-							PdfPCell[] array3 = new PdfPCell[7];
-							array3[0] = new PdfPCell(new Phrase(uslugaCzasowa.getPoczatekUslugi(), font2));
-							array3[1] = new PdfPCell(new Phrase(uslugaCzasowa.getKoniecUslugi(), font2));
-							array3[2] = new PdfPCell(new Phrase(uslugaCzasowa.numerCennika.ToString(), font2));
-							array3[3] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
-							array3[4] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
-							array3[5] = new PdfPCell(new Phrase(paragon.data, font2));
-							array3[6] = new PdfPCell(new Phrase(paragon.czas, font2));
-							PdfPCell[] array4 = array3;
-							foreach (PdfPCell pdfPCell in array4)
+							PdfPCell[] komorki = new PdfPCell[7];
+							komorki[0] = new PdfPCell(new Phrase(uslugaCzasowa.getPoczatekUslugi(), font2));
+							komorki[1] = new PdfPCell(new Phrase(uslugaCzasowa.getKoniecUslugi(), font2));
+							komorki[2] = new PdfPCell(new Phrase(uslugaCzasowa.numerCennika.ToString(), font2));
+							komorki[3] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
+							komorki[4] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
+							komorki[5] = new PdfPCell(new Phrase(paragon.data, font2));
+							komorki[6] = new PdfPCell(new Phrase(paragon.czas, font2));
+							foreach (PdfPCell pdfPCell in komorki)
 							{
 								pdfPCell.BackgroundColor = ((j % 2 != 0) ? color2 : color);
 							}
-							pdfPTable.Rows.Add(new PdfPRow(array4));
+							pdfPTable.Rows.Add(new PdfPRow(komorki));
 						}
 					}
 					ustawSplash("", j, 0);
@@ -291,7 +288,7 @@ namespace AnalizaSprzedazy
 			catch (Exception ex)
 			{
 				fileFunctions.loguj(ex.ToString());
-				message = message + ex.ToString() + "\r\n";
+				bledy = bledy + ex.ToString() + "\r\n";
 			}
 			finally
 			{
@@ -304,9 +301,9 @@ namespace AnalizaSprzedazy
 					zamknijSpl();
 				}
 			}
-			if (message != "")
+			if (bledy != "")
 			{
-				blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + message);
+				blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + bledy);
 			}
 			else
 			{
@@ -317,19 +314,19 @@ namespace AnalizaSprzedazy
 		private void zapiszPDFUCDpD(string komentarz)
 		{
 			t1 = new Thread(pokazSplash);
-			string message = "";
-			string text = "";
+			string bledy = "";
+			string plik = "";
 			try
 			{
-				text = zapiszPlik(pdf);
-				if (text == "")
+				plik = zapiszPlik(pdf);
+				if (plik == "")
 				{
 					return;
 				}
 				t1.Start();
 				Thread.Sleep(100);
 				ustawSplash(Lang.Czekaj_trwa_zapis, 0, listaDob.RowCount);
-				FileStream fileStream = new FileStream(text, FileMode.Create);
+				FileStream fileStream = new FileStream(plik, FileMode.Create);
 				Document document = new Document();
 				PdfWriter instance = PdfWriter.GetInstance(document, fileStream);
 				instance.SetPdfVersion(PdfWriter.PdfVersion14);
@@ -340,12 +337,12 @@ namespace AnalizaSprzedazy
 				document.AddCreationDate();
 				document.Open();
 				FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
-				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, 1, BaseColor.Black);
-				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, 0, BaseColor.Black);
+				Font font = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+				_ = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 14f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+				Font font2 = FontFactory.GetFont("Times New Roman", "Cp1250", embedded: true, 10f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 				document.Add(new Paragraph(Lang.uslugaCzasowa.Replace("&", ""), font)
 				{
-					Alignment = 1
+					Alignment = Element.ALIGN_CENTER
 				});
 				if (komentarz != "")
 				{
@@ -353,14 +350,14 @@ namespace AnalizaSprzedazy
 					document.Add(element);
 				}
 				Paragraph paragraph = new Paragraph("", font);
-				string[] array = opcjeWyboru.Split('\n');
-				paragraph = new Paragraph(array[0], font);
+				string[] opcje = opcjeWyboru.Split('\n');
+				paragraph = new Paragraph(opcje[0], font);
 				PdfPTable pdfPTable = new PdfPTable(2);
-				for (int i = 1; i < array.Length; i++)
+				for (int i = 1; i < opcje.Length; i++)
 				{
-					string[] array2 = array[i].Split('\t');
-					pdfPTable.AddCell(new Phrase(array2[0], font2));
-					pdfPTable.AddCell(new Phrase(array2[1], font2));
+					string[] kawalki = opcje[i].Split('\t');
+					pdfPTable.AddCell(new Phrase(kawalki[0], font2));
+					pdfPTable.AddCell(new Phrase(kawalki[1], font2));
 				}
 				paragraph.Add(pdfPTable);
 				paragraph.Add(new Chunk(Chunk.Newline));
@@ -406,20 +403,19 @@ namespace AnalizaSprzedazy
 								for (int l = 0; l < paragon.uslugiCzasowe.Count; l++)
 								{
 									UslugaCzasowa uslugaCzasowa = paragon.uslugiCzasowe[l];
-									PdfPCell[] array3 = new PdfPCell[7];
-									array3[0] = new PdfPCell(new Phrase(uslugaCzasowa.getPoczatekUslugi(), font2));
-									array3[1] = new PdfPCell(new Phrase(uslugaCzasowa.getKoniecUslugi(), font2));
-									array3[2] = new PdfPCell(new Phrase(uslugaCzasowa.numerCennika.ToString(), font2));
-									array3[3] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
-									array3[4] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
-									array3[5] = new PdfPCell(new Phrase(paragon.data, font2));
-									array3[6] = new PdfPCell(new Phrase(paragon.czas, font2));
-									PdfPCell[] array4 = array3;
-									foreach (PdfPCell pdfPCell in array4)
+									PdfPCell[] komorki = new PdfPCell[7];
+									komorki[0] = new PdfPCell(new Phrase(uslugaCzasowa.getPoczatekUslugi(), font2));
+									komorki[1] = new PdfPCell(new Phrase(uslugaCzasowa.getKoniecUslugi(), font2));
+									komorki[2] = new PdfPCell(new Phrase(uslugaCzasowa.numerCennika.ToString(), font2));
+									komorki[3] = new PdfPCell(new Phrase(paragon.getNumer(), font2));
+									komorki[4] = new PdfPCell(new Phrase(daneDoby.numerDoby, font2));
+									komorki[5] = new PdfPCell(new Phrase(paragon.data, font2));
+									komorki[6] = new PdfPCell(new Phrase(paragon.czas, font2));
+									foreach (PdfPCell pdfPCell in komorki)
 									{
 										pdfPCell.BackgroundColor = ((k % 2 != 0) ? color2 : color);
 									}
-									pdfPTable.Rows.Add(new PdfPRow(array4));
+									pdfPTable.Rows.Add(new PdfPRow(komorki));
 								}
 							}
 							ustawSplash("", j, 0);
@@ -433,7 +429,7 @@ namespace AnalizaSprzedazy
 			catch (Exception ex)
 			{
 				fileFunctions.loguj(ex.ToString());
-				message = message + ex.ToString() + "\r\n";
+				bledy = bledy + ex.ToString() + "\r\n";
 			}
 			finally
 			{
@@ -446,9 +442,9 @@ namespace AnalizaSprzedazy
 					zamknijSpl();
 				}
 			}
-			if (message != "")
+			if (bledy != "")
 			{
-				blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + message);
+				blad(Lang.Podczas_zapisu_pojawily_sie_bledy + ":\n" + bledy);
 			}
 			else
 			{
