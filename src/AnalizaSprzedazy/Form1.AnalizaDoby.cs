@@ -19,7 +19,7 @@ namespace AnalizaSprzedazy
                 String[] opisy = new String[listaDob.RowCount];
                 for (int j = 0; j < listaDob.RowCount; j++)
                 {
-                    DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+                    DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (nazwaPlatnosci == platnosciLacznie)
                     {
                         foreach (String nazwa in daneDoby.platnosci.Keys)
@@ -99,8 +99,8 @@ namespace AnalizaSprzedazy
 			if (e.Column == listaDob.Columns[0])
 			{
 				int x = 0, y = 0;
-				x = int.Parse(listaDob.Rows[e.RowIndex1].Cells[0].Value.ToString());
-				y = int.Parse(listaDob.Rows[e.RowIndex2].Cells[0].Value.ToString());
+				x = int.Parse(listaDob.Rows[e.RowIndex1].Cells[(int)kolumnyDoby.numerDoby].Value.ToString());
+				y = int.Parse(listaDob.Rows[e.RowIndex2].Cells[(int)kolumnyDoby.numerDoby].Value.ToString());
 				if (x < y)
 				{
 					e.SortResult = -1;
@@ -155,7 +155,7 @@ namespace AnalizaSprzedazy
 				{
 					return;
 				}
-				DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+				DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
 				String suma = String.Format("{0:# ### ##0.00}", Double.Parse(dd.sumaWartosci), System.Globalization.NumberStyles.Any).Trim();
 				String naleznosc = String.Format("{0:# ### ##0.00}", Double.Parse(dd.naleznosc), System.Globalization.NumberStyles.Any).Trim();
 				ustawStatus(Lang.Wartosc_raportu_dobowego + ": " + naleznosc + ". " + Lang.Suma_wartosci_bez_rabatow_i_narzutow_na_paragon + ": " + suma);
@@ -228,7 +228,7 @@ namespace AnalizaSprzedazy
 				listaDob.Rows[0].Selected = true;
 			}
 			wpiszInfo(listaDob.CurrentRow.Cells[4].Value.ToString());
-			DaneDoby daneDoby = (DaneDoby)listaDob.Rows[wiersz].Cells[7].Value;
+			DaneDoby daneDoby = (DaneDoby)listaDob.Rows[wiersz].Cells[(int)kolumnyDoby.daneDoby].Value;
 			if (daneDoby != null && daneDoby.sprzedaz != null)
 			{
 				dane = new System.Collections.Hashtable(daneDoby.sprzedaz);
@@ -338,10 +338,10 @@ namespace AnalizaSprzedazy
 		}
 		void analizaDanych(int wiersz)
 		{
-			DaneDoby dd = (DaneDoby)listaDob.Rows[wiersz].Cells[7].Value;
+			DaneDoby dd = (DaneDoby)listaDob.Rows[wiersz].Cells[(int)kolumnyDoby.daneDoby].Value;
 			string data = "";
 			string godzina = "";
-			string plik = listaDob.Rows[wiersz].Cells[3].Value.ToString();
+			string plik = listaDob.Rows[wiersz].Cells[(int)kolumnyDoby.plikDoby].Value.ToString();
 			String cala;
 			String xmlNazwa = "";
 			System.Text.Encoding zrodlo = System.Text.Encoding.GetEncoding("ISO8859-2");
@@ -587,7 +587,7 @@ namespace AnalizaSprzedazy
 						paragon.listaPozycji.Clear();
 						paragon.listaPozycji.AddRange(przetworzony);
 					}
-					((DaneDoby)listaDob.Rows[wiersz].Cells[7].Value).listaParagonow.Add(paragon);
+					((DaneDoby)listaDob.Rows[wiersz].Cells[(int)kolumnyDoby.daneDoby].Value).listaParagonow.Add(paragon);
 				}
 			}
 			foreach (Paragon rcpt in dd.listaParagonow)

@@ -316,7 +316,7 @@ namespace AnalizaSprzedazy
                 // The summary goes to wydruki as a one-element text array. The title is built from
                 // the first two cells of the current day row, so a current row in listaDob is
                 // required.
-                wydruki f = new wydruki(false, dane1, Lang.Raport + " " + this.listaDob.CurrentRow.Cells[0].Value.ToString() + " (" + this.listaDob.CurrentRow.Cells[1].Value.ToString() + ")", false, true);
+                wydruki f = new wydruki(false, dane1, Lang.Raport + " " + this.listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + " (" + this.listaDob.CurrentRow.Cells[1].Value.ToString() + ")", false, true);
                 f.ShowDialog(this);
             }
         }
@@ -401,7 +401,7 @@ namespace AnalizaSprzedazy
             // not verified. If any day is unverified, the user is offered verification through the
             // menu item before printing.
             for (int i = 0; i < listaDob.RowCount; i++)
-                if ((CheckState)listaDob.Rows[i].Cells[9].Value == CheckState.Indeterminate)
+                if ((CheckState)listaDob.Rows[i].Cells[(int)kolumnyDoby.weryfikacja].Value == CheckState.Indeterminate)
                     powtorz = true;
 
             if (powtorz && pytanie(Lang.Czy_chcesz_przed_wydrukiem_zweryfikowac_dane_z_urzadzeniem) == System.Windows.Forms.DialogResult.Yes)
@@ -485,7 +485,7 @@ namespace AnalizaSprzedazy
                     // Column 3 holds the day's report path, and its index has the same path with
                     // an xml extension. If the index fails to load, the error is logged and the
                     // whole day is skipped.
-                    pelnaSciezka = listaDob.Rows[i].Cells[3].Value.ToString();
+                    pelnaSciezka = listaDob.Rows[i].Cells[(int)kolumnyDoby.plikDoby].Value.ToString();
                     XmlDocument dokXml = new XmlDocument();
                     string sciezka = "";
                     try

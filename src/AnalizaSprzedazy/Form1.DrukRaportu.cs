@@ -34,7 +34,7 @@ using System.Windows.Forms;
                 if ((p.wybor == (int)eksportZawartosci.OPAKOWANIADOBY_TYLKODOBYZOPAKOWANIAMIZWROTNYMI) && pytanie(Lang.Drukowac_tylko_doby_w_ktorych_byly_operacje_na_opakowaniach) == DialogResult.Yes)
                     pomin = true;
                  if ((p.wybor == (int)eksportZawartosci.USLUGICZASOWE_POJEDYNCZADOBA)){
-                    DaneDoby dane = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                    DaneDoby dane = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 
                     if(dane.nazwyUslugCzasowych==null){
                         info(Lang.exportBrakUslugCzasowychDlaTejDoby);
@@ -89,7 +89,7 @@ using System.Windows.Forms;
                         ustawSplash(Lang.Czekaj,0,listaDob.RowCount);
                         for (int j = 0; j < listaDob.RowCount; j++){
                             dane.Clear();
-                            DaneDoby ddTMP = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+                            DaneDoby ddTMP = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
                             if (ddTMP.sprzedaz != null){
                                 dane = new Hashtable(ddTMP.sprzedaz);
 
@@ -121,7 +121,7 @@ using System.Windows.Forms;
                             ustawSplash(Lang.Czekaj,0,listaDob.RowCount);
                             for (int j = 0; j < listaDob.RowCount; j++){ 
                                 dane.Clear();
-                                DaneDoby ddTMP = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+                                DaneDoby ddTMP = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
                                 if (ddTMP.zwroty != null){
                                     dane = new Hashtable(ddTMP.zwroty);
 
@@ -183,7 +183,7 @@ using System.Windows.Forms;
                             }
                             break;
                         case (int)eksportZawartosci.LINIEPARAGONOWE_POJEDYNCZADOBA:
-                            DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;  
+                            DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;  
                             ustawSplash(Lang.Czekaj,0,dd.listaParagonow.Count);
                                
                             string[] dobaWszystko2 = listaDob.CurrentRow.Cells[4].Value.ToString().Split('\n');
@@ -224,7 +224,7 @@ using System.Windows.Forms;
                             ustawSplash(Lang.Czekaj,0,listaDob.RowCount);
                             
                             for (int j = 0; j < listaDob.RowCount; j++){                                
-                                DaneDoby dd1 = (DaneDoby)listaDob.Rows[j].Cells[7].Value;  
+                                DaneDoby dd1 = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;  
                                 
                                 wynik +="\n\n"+Lang.exportLinieParagonoweNumerDoby+"\t"+dd1.numerDoby+"\n";
                                 wynik +=Lang.exportLinieParagonoweData+"\t"+dd1.koniecDoby+"\n";
@@ -268,7 +268,7 @@ using System.Windows.Forms;
                                     Lang.exportLinieParagonoweNumerParagonu,Lang.exportLinieParagonoweNumerDoby,Lang.exportLinieParagonoweData,Lang.exportLinieParagonoweCzas,Lang.exportLinieParagonoweNumerUnikatowy);
            
                             for (int j = 0; j < listaDob.RowCount; j++){                                
-                                DaneDoby dd1 = (DaneDoby)listaDob.Rows[j].Cells[7].Value;  
+                                DaneDoby dd1 = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;  
                                 
 
             
@@ -295,7 +295,7 @@ using System.Windows.Forms;
                             }
                             break;
                         case (int)eksportZawartosci.USLUGICZASOWE_POJEDYNCZADOBA:
-                            DaneDoby dd2 = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;  
+                            DaneDoby dd2 = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;  
                             ustawSplash(Lang.Czekaj,0,dd2.listaParagonow.Count);
                                
                             string[] dobaWszystko3 = listaDob.CurrentRow.Cells[4].Value.ToString().Split('\n');
@@ -333,7 +333,7 @@ using System.Windows.Forms;
                             ustawSplash(Lang.Czekaj,0,listaDob.RowCount);
                             
                             for (int j = 0; j < listaDob.RowCount; j++){ 
-                                DaneDoby dd3 = (DaneDoby)listaDob.Rows[j].Cells[7].Value;  
+                                DaneDoby dd3 = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;  
                                 
                                 int licznik5 = 1;
                             
@@ -376,7 +376,7 @@ using System.Windows.Forms;
                                 Lang.exportLinieParagonoweNumerParagonu,Lang.exportLinieParagonoweNumerDoby,Lang.exportLinieParagonoweData,Lang.exportLinieParagonoweCzas,Lang.exportLinieParagonoweNumerUnikatowy);
                                 
                             for (int j = 0; j < listaDob.RowCount; j++){ 
-                                DaneDoby dd3 = (DaneDoby)listaDob.Rows[j].Cells[7].Value;  
+                                DaneDoby dd3 = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;  
                                 if(dd3.nazwyUslugCzasowych!=null){
                                     for (int j1 = 0; j1 < dd3.listaParagonow.Count; j1++){
                                     Paragon p3 = dd3.listaParagonow[j1];

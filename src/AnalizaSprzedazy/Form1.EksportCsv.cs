@@ -51,7 +51,7 @@ namespace AnalizaSprzedazy
                 int licznik = 0;
                 for (int i = 0; i < listaDob.RowCount; i++)
                 {
-                    DaneDoby doba = (DaneDoby)(listaDob.Rows[i].Cells[7].Value);
+                    DaneDoby doba = (DaneDoby)(listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value);
                     if (doba.nazwyUslugCzasowych != null)
                     {
                         for (int j = 0; j < doba.listaParagonow.Count; j++)
@@ -219,7 +219,7 @@ namespace AnalizaSprzedazy
 
         private void zapiszCSV1(string komentarz)
         {
-            if (listaDob.RowCount == 0 || ((DaneDoby)(listaDob.CurrentRow.Cells[7].Value)).sprzedaz == null)
+            if (listaDob.RowCount == 0 || ((DaneDoby)(listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value)).sprzedaz == null)
             {
                 this.blad(Lang.Nie_odczytano_zadnych_danych);
                 return;
@@ -493,7 +493,7 @@ namespace AnalizaSprzedazy
                     return;
                 }
                 DaneDoby doba;
-                doba = (DaneDoby)(listaDob.CurrentRow.Cells[7].Value);
+                doba = (DaneDoby)(listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value);
                 t1.Start();
                 Thread.Sleep(100);
                 string doWpisania = komentarz;
@@ -578,7 +578,7 @@ namespace AnalizaSprzedazy
                 doWpisania += opcjeCrLf;
                 for (int indeksDoby = 0; indeksDoby < listaDob.RowCount; indeksDoby++)
                 {
-                    DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[7].Value);
+                    DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[(int)kolumnyDoby.daneDoby].Value);
                     string naglowekDoby = "\n" + Lang.exportLinieParagonoweNumerDoby + ";" + doba.numerDoby + "\n" + Lang.exportLinieParagonoweData + ";" + doba.koniecDoby + "\n" + Lang.exportLinieParagonoweNumerUnikatowy + ";" + doba.numerUnikatowy + "\n\n";
                     doWpisania += naglowekDoby + "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";\n";
                     for (int i = 0; i < doba.listaParagonow.Count; i++)
@@ -654,7 +654,7 @@ namespace AnalizaSprzedazy
                 doWpisania += "\n" + Lang.exportLinieParagonoweNazwa + ";" + Lang.exportLinieParagonoweIlość + ";" + Lang.exportLinieParagonoweCena + ";" + Lang.exportLinieParagonoweWartość + ";" + Lang.exportLinieParagonoweStawka + ";" + Lang.exportLinieParagonoweNumerParagonu + ";" + Lang.exportLinieParagonoweNumerDoby + ";" + Lang.exportLinieParagonoweData + ";" + Lang.exportLinieParagonoweCzas + ";" + Lang.exportLinieParagonoweNumerUnikatowy + ";\n";
                 for (int indeksDoby = 0; indeksDoby < listaDob.RowCount; indeksDoby++)
                 {
-                    DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[7].Value);
+                    DaneDoby doba = (DaneDoby)(listaDob.Rows[indeksDoby].Cells[(int)kolumnyDoby.daneDoby].Value);
                     for (int i = 0; i < doba.listaParagonow.Count; i++)
                     {
                         Paragon paragon = doba.listaParagonow[i];
@@ -709,7 +709,7 @@ namespace AnalizaSprzedazy
             try
             {
                 DaneDoby doba;
-                doba = (DaneDoby)(listaDob.CurrentRow.Cells[7].Value);
+                doba = (DaneDoby)(listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value);
                 if (doba.nazwyUslugCzasowych == null)
                 {
                     info(Lang.exportBrakUslugCzasowychDlaTejDoby);

@@ -86,7 +86,7 @@ private void zapiszHTMLLP1(string komentarz)
       	string resp="", file="";
 		try
 		{        
-		DaneDoby d=(DaneDoby) (listaDob.CurrentRow.Cells[7].Value);
+		DaneDoby d=(DaneDoby) (listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value);
       		file = zapiszPlik(html);
       		if (file == "") return;
       		t1.Start();
@@ -188,7 +188,7 @@ private void zapiszHTMLLPDpD(string komentarz)
 		plik +="</table><br>";		
 		for (int k=0; k<listaDob.RowCount; k++)
 		{
-		DaneDoby d=(DaneDoby) (listaDob.Rows[k].Cells[7].Value);
+		DaneDoby d=(DaneDoby) (listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value);
 		
 		plik += "<hr>" + Lang.exportLinieParagonoweNumerDoby + ": " + d.numerDoby + "<br>";
 		plik += Lang.exportLinieParagonoweData + ": " + d.koniecDoby + "<br>";
@@ -275,7 +275,7 @@ private void zapiszHTMLLPTotal(string komentarz)
 		int wiersz=0;
 		for (int k=0; k<listaDob.RowCount; k++)
 		{
-		DaneDoby d=(DaneDoby) (listaDob.Rows[k].Cells[7].Value);
+		DaneDoby d=(DaneDoby) (listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value);
 		
 		
 		
@@ -337,7 +337,7 @@ private void zapiszHTMLUC1(string komentarz)
 		string resp="", file="";
 		try
 		{        
-		DaneDoby d=(DaneDoby) (listaDob.CurrentRow.Cells[7].Value);
+		DaneDoby d=(DaneDoby) (listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value);
 		
 		if (d.nazwyUslugCzasowych == null)
 		{
@@ -435,7 +435,7 @@ private void zapiszHTMLUCDpD(string komentarz)
 		plik +="</table><br>";		
 		for (int k=0; k<listaDob.RowCount; k++)
 		{
-		DaneDoby d=(DaneDoby) (listaDob.Rows[k].Cells[7].Value);
+		DaneDoby d=(DaneDoby) (listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value);
 		
 		plik += "<hr>" + Lang.exportLinieParagonoweNumerDoby + ": " + d.numerDoby + "<br>";
 		plik += Lang.exportLinieParagonoweData + ": " + d.koniecDoby + "<br>";

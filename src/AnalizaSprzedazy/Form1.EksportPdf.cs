@@ -34,7 +34,7 @@ namespace AnalizaSprzedazy
 				comm+=joined;			
 				for(int i=0;i<listaDob.RowCount;i++)
 				{
-					DaneDoby dd=(DaneDoby)listaDob.Rows[i].Cells[7].Value;
+					DaneDoby dd=(DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
 					string temp="\n"+Lang.exportLinieParagonoweNumerDoby+";"+dd.numerDoby+
 						"\n"+Lang.exportLinieParagonoweData+";"+dd.koniecDoby+
 						"\n"+Lang.exportLinieParagonoweNumerUnikatowy+";"+dd.numerUnikatowy+"\n\n";
@@ -101,7 +101,7 @@ namespace AnalizaSprzedazy
 					";"+Lang.exportLinieParagonoweNumerUnikatowy+";\n";
 				for(int i=0;i<listaDob.RowCount;i++)
 				{
-					DaneDoby dd=(DaneDoby)listaDob.Rows[i].Cells[7].Value;
+					DaneDoby dd=(DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
 					if(dd.nazwyUslugCzasowych!=null)
 					{
 						for(int j=0;j<dd.listaParagonow.Count;j++)
@@ -178,7 +178,7 @@ namespace AnalizaSprzedazy
 
 		private void zapiszPDF1(string komentarz)
 		{
-			if(((DaneDoby)this.listaDob.CurrentRow.Cells[7].Value).sprzedaz==null)
+			if(((DaneDoby)this.listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedaz==null)
 			{
 				this.blad(Lang.Nie_odczytano_danych_dla_tej_doby);
 				return;
@@ -286,7 +286,7 @@ namespace AnalizaSprzedazy
 
 				infoPoda.Add(tabInfoPod);
 
-				DaneDoby dd=(DaneDoby)this.listaDob.CurrentRow.Cells[7].Value;
+				DaneDoby dd=(DaneDoby)this.listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
 				string sumw=string.Format("{0:# ### ##0.00}",double.Parse(dd.sumaWartosci)).Trim();
 				string naln=string.Format("{0:# ### ##0.00}",double.Parse(dd.naleznosc)).Trim();
 

@@ -90,7 +90,7 @@ namespace AnalizaSprzedazy
 				int numerWiersza = 0;
 				for (int j = 0; j < listaDob.RowCount; j++)
 				{
-					DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+					DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
 					for (int k = 0; k < daneDoby.listaParagonow.Count; k++)
 					{
 						Paragon paragon = daneDoby.listaParagonow[k];
@@ -175,7 +175,7 @@ namespace AnalizaSprzedazy
 			string plik = "";
 			try
 			{
-				DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+				DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
 				if (daneDoby.nazwyUslugCzasowych == null)
 				{
 					info(Lang.exportBrakUslugCzasowychDlaTejDoby);
@@ -367,7 +367,7 @@ namespace AnalizaSprzedazy
 				BaseColor color2 = new BaseColor(192, 250, 250);
 				for (int j = 0; j < listaDob.RowCount; j++)
 				{
-					DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+					DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
 					pdfPTable = new PdfPTable(2);
 					pdfPTable.AddCell(new Phrase(Lang.exportLinieParagonoweNumerDoby, font2));
 					pdfPTable.AddCell(new Phrase(daneDoby.numerDoby, font2));

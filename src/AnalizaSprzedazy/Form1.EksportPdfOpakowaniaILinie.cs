@@ -156,7 +156,7 @@ namespace AnalizaSprzedazy
             try
             {
 
-                DaneDoby dobaDane = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                DaneDoby dobaDane = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 plik = zapiszPlik(pdf);
                 if (plik == "")
                     return;
@@ -382,7 +382,7 @@ namespace AnalizaSprzedazy
                 for (int k = 0; k < listaDob.RowCount; k++)//Prześeitanie wszystkich doby
                 {
 
-                    DaneDoby dobaDane = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby dobaDane = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
 
 
                     tabelaP = new PdfPTable(2);

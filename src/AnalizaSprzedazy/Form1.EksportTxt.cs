@@ -75,7 +75,7 @@ namespace AnalizaSprzedazy
 					int ii = pluskomentarz + 4;
 					for (int i = 0; i < listaDob.RowCount ; i++)
 					{
-						DaneDoby dd = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
+						DaneDoby dd = (DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
 						if (dd.nazwyUslugCzasowych != null && dd.nazwyUslugCzasowych.Count > 0)
 						{
 							for (int j = 0 ; j < dd.listaParagonow.Count ; j++)
@@ -189,7 +189,7 @@ namespace AnalizaSprzedazy
 		}
 		
 		private void zapiszTXT1(string komentarz) {
-			if (listaDob.RowCount == 0 || ((DaneDoby)listaDob.CurrentRow.Cells[7].Value).sprzedaz == null) {
+			if (listaDob.RowCount == 0 || ((DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedaz == null) {
 				blad(Lang.Nie_odczytano_danych_dla_tej_doby);
 				return;
 			}
@@ -477,7 +477,7 @@ namespace AnalizaSprzedazy
 				if (sc == "")
 					return;
 				
-				DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+				DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
 				t1.Start() ;
 				Thread.Sleep(100);
 				
@@ -569,7 +569,7 @@ namespace AnalizaSprzedazy
 				}
 				
 				for (int k = 0 ; k < listaDob.RowCount ; k++) {
-					DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+					DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
 					
 					x += "~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
 					

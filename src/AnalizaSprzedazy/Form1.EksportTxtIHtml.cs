@@ -49,7 +49,7 @@ namespace AnalizaSprzedazy
                     Lang.exportLinieParagonoweNumerUnikatowy.PadRight(15)+"\r\n";
                 for (int i = 0; i < this.listaDob.RowCount; i++)
                 {
-                    DaneDoby doba = (DaneDoby)this.listaDob.Rows[i].Cells[7].Value;
+                    DaneDoby doba = (DaneDoby)this.listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
                     for (int j=0;j<doba.listaParagonow.Count;j++)
                     {
                         Paragon p = doba.listaParagonow[j];
@@ -97,7 +97,7 @@ namespace AnalizaSprzedazy
             String pathFile = "";
             try
             {
-                DaneDoby doba =(DaneDoby)this.listaDob.CurrentRow.Cells[7].Value;
+                DaneDoby doba =(DaneDoby)this.listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 if (doba.nazwyUslugCzasowych == null || doba.nazwyUslugCzasowych.Count == 0)
                 {
                     this.info(Lang.exportBrakUslugCzasowychDlaTejDoby);
@@ -183,7 +183,7 @@ namespace AnalizaSprzedazy
                 }
                 for (int i = 0; i < this.listaDob.RowCount; i++)
                 {
-                    DaneDoby doba = (DaneDoby)this.listaDob.Rows[i].Cells[7].Value;
+                    DaneDoby doba = (DaneDoby)this.listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
                     s+="~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
 					s+="\r\n"+Lang.exportLinieParagonoweNumerDoby.PadRight(20)+doba.numerDoby+"\r\n";
 					s+=Lang.exportLinieParagonoweData.PadRight(20)+doba.koniecDoby+"\r\n";
@@ -260,7 +260,7 @@ namespace AnalizaSprzedazy
 				
                 for (int i = 0; i < this.listaDob.RowCount; i++)
                 {
-                    DaneDoby doba = (DaneDoby)this.listaDob.Rows[i].Cells[7].Value;
+                    DaneDoby doba = (DaneDoby)this.listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
 					if (doba.nazwyUslugCzasowych != null)
 					for (int j=0;j<doba.listaParagonow.Count;j++)
 					{
@@ -349,7 +349,7 @@ namespace AnalizaSprzedazy
         }
         void zapiszHTML1(string komentarz)
         {
-        	if (this.listaDob.RowCount==0 || ((DaneDoby)this.listaDob.CurrentRow.Cells[7].Value).sprzedaz==null)
+        	if (this.listaDob.RowCount==0 || ((DaneDoby)this.listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedaz==null)
             {
                 this.blad(Lang.Nie_odczytano_danych_dla_tej_doby);
                 return;

@@ -56,12 +56,12 @@ namespace AnalizaSprzedazy
                 double sumaN = 0, sumaS = 0;
 
                 for (int k = 0 ; k < listaDob.RowCount ; k++) {
-                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (dd.sprzedaz == null)
                         continue;
 
                     x += "~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
-                    x += "\r\n" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[0].Value.ToString() + "\r\n";
+                    x += "\r\n" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + "\r\n";
 
                     foreach (string s in listaDob.Rows[k].Cells[4].Value.ToString().Split('\n')) {
                         tmp2 = s.Split('\t');
@@ -158,12 +158,12 @@ namespace AnalizaSprzedazy
                 double sumaN = 0, sumaS = 0;
                 for (int k = 0; k < listaDob.RowCount; k++)
                 {
-                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (dd.sprzedaz == null)
                     {
                         continue;
                     }
-                    doWpisania += "\r\n" + Lang.Raport_dobowy_nr + ";" + listaDob.Rows[k].Cells[0].Value.ToString() + ";\r\n";
+                    doWpisania += "\r\n" + Lang.Raport_dobowy_nr + ";" + listaDob.Rows[k].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + ";\r\n";
                     doWpisania += String.Join("\r\n", listaDob.Rows[k].Cells[4].Value.ToString().Replace('\t', ';').Split('\n')) + "\r\n";
                     double naleznosc = double.Parse(dd.naleznosc);
                     double sumaDoby = double.Parse(dd.sumaWartosci);
@@ -260,9 +260,9 @@ namespace AnalizaSprzedazy
                 double sumaN = 0, sumaS = 0;
                 for (int k = 0; k < listaDob.RowCount; k++)
                 {
-                    DaneDoby d = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby d = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (d.sprzedaz == null) continue;
-                    plik += "<hr><h2>" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[0].Value.ToString() + "</h2>";
+                    plik += "<hr><h2>" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + "</h2>";
                     plik += "<table frame=border rules=all cellpadding=\"3\" style=\"white-space:nowrap\">";
                     foreach (string t in listaDob.Rows[k].Cells[4].Value.ToString().Split('\n'))
                     {
@@ -371,12 +371,12 @@ namespace AnalizaSprzedazy
                 double[] wartoscZ = new double[wszystkieOpakowania.Count];
 
                 for (int k = 0 ; k < listaDob.RowCount ; k++) {
-                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (dd.zwroty == null)
                         continue;
 
                     x += "~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~\r\n";
-                    x += "\r\n" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[0].Value.ToString() + " (" + listaDob.Rows[k].Cells[1].Value.ToString() + ")\r\n";
+                    x += "\r\n" + Lang.Raport_dobowy_nr + " " + listaDob.Rows[k].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + " (" + listaDob.Rows[k].Cells[1].Value.ToString() + ")\r\n";
                     x += Lang.OPAKOWANIA__Nazwa_opakowania__________________________Ilosc_sp______Wartosc_sp______Ilosc_zw______Wartosc_zw__;
 
                     for (int i = 0 ; i < wszystkieOpakowania.Count ; i++) {
@@ -458,12 +458,12 @@ namespace AnalizaSprzedazy
                 double[] wartoscZ = new double[wszystkieOpakowania.Count];
                 for (int k = 0; k < listaDob.RowCount; k++)
                 {
-                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby dd = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (dd.zwroty == null)
                     {
                         continue;
                     }
-                    doWpisania += "\r\n" + Lang.___Raport_dobowy + ";" + listaDob.Rows[k].Cells[0].Value.ToString() + ";" + listaDob.Rows[k].Cells[1].Value.ToString() + ";\r\n";
+                    doWpisania += "\r\n" + Lang.___Raport_dobowy + ";" + listaDob.Rows[k].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + ";" + listaDob.Rows[k].Cells[1].Value.ToString() + ";\r\n";
                     doWpisania += Lang.Nazwa + ";" + Lang.Ilosc_sp + ";" + Lang.Wartosc_sp + ";" + Lang.Ilosc_zw + ";" + Lang.Wartosc_zw + ";\r\n";
                     for (int i = 0; i < wszystkieOpakowania.Count; i++)
                     {
@@ -554,9 +554,9 @@ namespace AnalizaSprzedazy
                 double[] wartoscZ = new double[wszystkieOpakowania.Count];
                 for (int k = 0; k < listaDob.RowCount; k++)
                 {
-                    DaneDoby d = (DaneDoby)listaDob.Rows[k].Cells[7].Value;
+                    DaneDoby d = (DaneDoby)listaDob.Rows[k].Cells[(int)kolumnyDoby.daneDoby].Value;
                     if (d.zwroty == null) continue;
-                    plik += "<hr><h2>" + Lang.___Raport_dobowy + " " + listaDob.Rows[k].Cells[0].Value.ToString() + " (" + listaDob.Rows[k].Cells[1].Value.ToString() + ")</h2>";
+                    plik += "<hr><h2>" + Lang.___Raport_dobowy + " " + listaDob.Rows[k].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + " (" + listaDob.Rows[k].Cells[1].Value.ToString() + ")</h2>";
                     plik += "<table frame=border rules=all cellpadding=\"3\" style=\"white-space:nowrap\">";
                     plik += "<tr><th>" + Lang.Nazwa_opakowania + "</th><th>" + Lang.Ilosc_sprzedana + "</th><th>" + Lang.Wartosc_sprzedazy + "</th><th>" + Lang._Ilosc_zwrocona + "</th><th>" + Lang._Wartosc_zwrotow + "</th></tr>";
                     int j = 0;

@@ -14,7 +14,7 @@ namespace AnalizaSprzedazy{
 		/// Zapis do pliku XLS
 		/// </summary>
 		void zapiszXLS1(string komentarz){			
-			if(listaDob.RowCount == 0 || ((DaneDoby )listaDob.CurrentRow.Cells[7].Value).sprzedaz == null){
+			if(listaDob.RowCount == 0 || ((DaneDoby )listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedaz == null){
 				blad(Lang.Nie_odczytano_danych_dla_tej_doby);
 				return;
 			}			
@@ -184,7 +184,7 @@ namespace AnalizaSprzedazy{
 			    sheet.Cells[19, 1].Value = Lang.__Nazwa_towaru;
 			    ustawSplash(Lang.Czekaj_trwa_zapis, 1, listaDob.RowCount);
 			    for (int j = 0; j < listaDob.RowCount; j++){
-			        DaneDoby doba = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+			        DaneDoby doba = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
 			        using(ExcelRange r = sheet.Cells[18, 3*j+2, wszystkieNazwy.Count+20, 3*j+4]){
 			        r.StyleName = (j % 2 == 0) ? "c1":"c3";
 			        }
@@ -198,7 +198,7 @@ namespace AnalizaSprzedazy{
 			        Application.DoEvents();
 			        if (doba.sprzedaz != null){
 			            dane = new Hashtable(doba.sprzedaz);
-			            sheet.Cells[18, 3 * j + 2].Value = Lang.Raport_dobowy_nr + " " + listaDob.Rows[j].Cells[0].Value.ToString();
+			            sheet.Cells[18, 3 * j + 2].Value = Lang.Raport_dobowy_nr + " " + listaDob.Rows[j].Cells[(int)kolumnyDoby.numerDoby].Value.ToString();
 			            using(ExcelRange r = sheet.Cells[18, 3*j+2, 18, 3*j+4]){
 			            	r.Merge = true;
 			            }
@@ -335,7 +335,7 @@ namespace AnalizaSprzedazy{
 
 		    		sheet.Cells[przesuniecie + 2, 1].Value = Lang.Nazwa_opakowania;
 		    		for (int j = 0; j <= listaDob.RowCount - 1; j++) {
-		    		    DaneDoby doba = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+		    		    DaneDoby doba = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
 		    		    if(splash.koniec){
 			    				wynik = Lang.Zapis_zostal_przerwany + "\n";
 			    				package.Save();
@@ -346,7 +346,7 @@ namespace AnalizaSprzedazy{
 		    		    if(doba.zwroty != null){
 		    		    	daneOpakowan = new Hashtable(doba.zwroty);
 		    			    zwrotyL = przesuniecie + 2;
-		    			    sheet.Cells[zwrotyL, 4*j + 2].Value = Lang.___Raport_dobowy + " " + listaDob.Rows[j].Cells[0].Value.ToString() + " (" + listaDob.Rows[j].Cells[1].Value.ToString() + ")";
+		    			    sheet.Cells[zwrotyL, 4*j + 2].Value = Lang.___Raport_dobowy + " " + listaDob.Rows[j].Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + " (" + listaDob.Rows[j].Cells[1].Value.ToString() + ")";
 		    			    using(ExcelRange r = sheet.Cells[zwrotyL, 4 * j + 2, zwrotyL, 4 * j + 5]){
 		    			    	r.Merge = true;
 		    			    }

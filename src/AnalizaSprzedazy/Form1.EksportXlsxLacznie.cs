@@ -345,7 +345,7 @@ namespace AnalizaSprzedazy
                 {
                     return;
                 }
-                DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 t1.Start();
                 System.Threading.Thread.Sleep(300);
                 ustawSplash(Lang.Czekaj_trwa_zapis, 0, dd.listaParagonow.Count);

@@ -52,7 +52,7 @@ namespace AnalizaSprzedazy
                         r = 1;
                         ExcelWorksheet ws = pck.Workbook.Worksheets.Add((dd + 1).ToString());
 
-                        DaneDoby doba = (DaneDoby)listaDob.Rows[dd].Cells[7].Value;
+                        DaneDoby doba = (DaneDoby)listaDob.Rows[dd].Cells[(int)kolumnyDoby.daneDoby].Value;
                         ws.Cells[3, 1].Value = Lang.exportLinieParagonoweNumerDoby;
                         ws.Cells[3, 2].Value = doba.numerDoby;
                         ws.Cells[3, 3].Value = Lang.exportLinieParagonoweData;
@@ -227,7 +227,7 @@ namespace AnalizaSprzedazy
                     int l = r + 4;
                     for (int dd = 0; dd < listaDob.RowCount; dd++)
                     {
-                        DaneDoby doba = (DaneDoby)listaDob.Rows[dd].Cells[7].Value;
+                        DaneDoby doba = (DaneDoby)listaDob.Rows[dd].Cells[(int)kolumnyDoby.daneDoby].Value;
                         for (int p = 0; p < doba.listaParagonow.Count; p++)
                         {
                             Paragon paragon = doba.listaParagonow[p];
@@ -327,7 +327,7 @@ namespace AnalizaSprzedazy
             string fileName = "";
             try
             {
-                DaneDoby dobaBiezaca = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                DaneDoby dobaBiezaca = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 if (dobaBiezaca.nazwyUslugCzasowych == null || dobaBiezaca.nazwyUslugCzasowych.Count == 0)
                 {
                     info(Lang.exportBrakUslugCzasowychDlaTejDoby);
@@ -474,7 +474,7 @@ namespace AnalizaSprzedazy
                         r = 1;
                         ExcelWorksheet ws = pck.Workbook.Worksheets.Add((dd + 1).ToString());
 
-                        DaneDoby doba = (DaneDoby)listaDob.Rows[dd].Cells[7].Value;
+                        DaneDoby doba = (DaneDoby)listaDob.Rows[dd].Cells[(int)kolumnyDoby.daneDoby].Value;
                         ws.Cells[3, 1].Value = Lang.exportLinieParagonoweNumerDoby;
                         ws.Cells[3, 2].Value = doba.numerDoby;
                         ws.Cells[3, 3].Value = Lang.exportLinieParagonoweData;

@@ -57,7 +57,7 @@ namespace AnalizaSprzedazy
 				};
 
 				numerDobyNaLiscie = null;
-				if (listaDob.RowCount > 0) numerDobyNaLiscie = listaDob.CurrentRow.Cells[0].Value.ToString();
+				if (listaDob.RowCount > 0) numerDobyNaLiscie = listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerDoby].Value.ToString();
 
 				if (poKasowaniu)
 				{
@@ -756,7 +756,7 @@ namespace AnalizaSprzedazy
 					this.Update();
 					Application.DoEvents();
 
-					DaneDoby d = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
+					DaneDoby d = (DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
 					double ggg = 0;
 
 					foreach (object[] jjj in dane.Values)
@@ -775,7 +775,7 @@ namespace AnalizaSprzedazy
 						string[] dP = d.dataOst.Split('.');
 						if (dP.Length == 3)
 						{
-							conf = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaOst + "|" + d.iloscParagonow + "/" + ((string)listaDob.Rows[i].Cells[0].Value).PadLeft(4, '0');
+							conf = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaOst + "|" + d.iloscParagonow + "/" + ((string)listaDob.Rows[i].Cells[(int)kolumnyDoby.numerDoby].Value).PadLeft(4, '0');
 							if (dat.oParagon.CompareTo(conf) < 0) dat.oParagon = conf;
 						};
 
@@ -787,7 +787,7 @@ namespace AnalizaSprzedazy
 						dP = d.dataPocz.Split('.');
 						if (dP.Length == 3)
 						{
-							conf = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaPocz + "|" + d.nr1 + "/" + ((string)listaDob.Rows[i].Cells[0].Value).PadLeft(4, '0');
+							conf = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaPocz + "|" + d.nr1 + "/" + ((string)listaDob.Rows[i].Cells[(int)kolumnyDoby.numerDoby].Value).PadLeft(4, '0');
 							if ((conf.CompareTo(dat.pParagon) < 0) || (dat.pParagon == "-")) dat.pParagon = conf;
 						};
 
@@ -821,7 +821,7 @@ namespace AnalizaSprzedazy
 						dP = d.dataPocz.Split('.');
 						if (dP.Length == 3)
 						{
-							dat.pParagon = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaPocz + "|" + d.nr1 + "/" + ((string)listaDob.Rows[i].Cells[0].Value).PadLeft(4, '0');
+							dat.pParagon = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaPocz + "|" + d.nr1 + "/" + ((string)listaDob.Rows[i].Cells[(int)kolumnyDoby.numerDoby].Value).PadLeft(4, '0');
 						}
 						else
 						{
@@ -832,7 +832,7 @@ namespace AnalizaSprzedazy
 						dP = d.dataOst.Split('.');
 						if (dP.Length == 3)
 						{
-							dat.oParagon = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaOst + "|" + d.iloscParagonow + "/" + ((string)listaDob.Rows[i].Cells[0].Value).PadLeft(4, '0');
+							dat.oParagon = dP[2] + "." + dP[1] + "." + dP[0] + "|" + d.godzinaOst + "|" + d.iloscParagonow + "/" + ((string)listaDob.Rows[i].Cells[(int)kolumnyDoby.numerDoby].Value).PadLeft(4, '0');
 						}
 						else
 						{
@@ -857,7 +857,7 @@ namespace AnalizaSprzedazy
 					d.platnosci = new Hashtable(platnosci);
 
 
-					listaDob.Rows[i].Cells[7].Value = d;
+					listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value = d;
 
 					calkowitaSumaWartosci += ggg;
 					calkowitaSumaNaleznosci += double.Parse(listaDob.Rows[i].Cells[5].Value.ToString(), NumberStyles.Any);
@@ -1116,7 +1116,7 @@ namespace AnalizaSprzedazy
 				{
 					// The day chosen before a repeated read stays current; its data, not the first
 					// day's, fill the grids.
-					listaDob.CurrentRow.Cells[0].Selected = true;
+					listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerDoby].Selected = true;
 					listaDob.CurrentRow.Selected = true;
 					wpiszInfo(((string)listaDob.CurrentRow.Cells[4].Value));
 					wpiszDane(listaDob.CurrentRow.Index);

@@ -25,9 +25,9 @@ namespace AnalizaSprzedazy
             List<string> tableFilter = new List<string>();
             foreach (DataGridViewRow row in daneTowarow.Rows)
                 if (row.Visible) tableFilter.Add(row.Cells[0].Value.ToString());
-            dayViewer dV = new dayViewer(this, listaDob.Rows[wierszDoby].Cells[3].Value.ToString(),
+            dayViewer dV = new dayViewer(this, listaDob.Rows[wierszDoby].Cells[(int)kolumnyDoby.plikDoby].Value.ToString(),
                                           godzOd, godzDo, tableFilter, jestFiltrGodzinowy,
-                                          listaDob.Rows[wierszDoby].Cells[2].Value.ToString());
+                                          listaDob.Rows[wierszDoby].Cells[(int)kolumnyDoby.numerUnikatowy].Value.ToString());
             dV.ShowDialog(this);
         }
     }

@@ -959,7 +959,7 @@ namespace AnalizaSprzedazy {
             List<string[]> dane = new List<string[]>();
 
             for (int indRow = 0; indRow < listaDob.RowCount; indRow++) {
-                DaneDoby dd = (DaneDoby)listaDob.Rows[indRow].Cells[7].Value;
+                DaneDoby dd = (DaneDoby)listaDob.Rows[indRow].Cells[(int)kolumnyDoby.daneDoby].Value;
                 if (dd == null) {
                     continue;
                 }
@@ -994,7 +994,7 @@ namespace AnalizaSprzedazy {
                     // finally even if that throws; the day's data is then loaded by calling
                     // wpiszDane directly.
                     toJaWpisuje = true;
-                    listaDob.CurrentCell = listaDob.Rows[indRow].Cells[0];
+                    listaDob.CurrentCell = listaDob.Rows[indRow].Cells[(int)kolumnyDoby.numerDoby];
                 } finally {
                     toJaWpisuje = false;
                 }
@@ -1039,7 +1039,7 @@ namespace AnalizaSprzedazy {
         private void listaDob_Sorted(object sender, EventArgs e) {
             if (listaDob.RowCount > 0) {
                 if (wybranyRzad < listaDob.RowCount) {
-                    listaDob.CurrentCell = listaDob.Rows[wybranyRzad].Cells[0];
+                    listaDob.CurrentCell = listaDob.Rows[wybranyRzad].Cells[(int)kolumnyDoby.numerDoby];
                 }
             }
         }
@@ -1062,7 +1062,7 @@ namespace AnalizaSprzedazy {
             string nazwaTowaru = wierzRow.Cells[0].Value.ToString();
             List<string[]> dane = new List<string[]>();
             for (int indRow = 0; indRow < listaDob.RowCount; indRow++) {
-                DaneDoby dd = (DaneDoby)listaDob.Rows[indRow].Cells[7].Value;
+                DaneDoby dd = (DaneDoby)listaDob.Rows[indRow].Cells[(int)kolumnyDoby.daneDoby].Value;
                 if (dd == null) {
                     continue;
                 }
@@ -1087,7 +1087,7 @@ namespace AnalizaSprzedazy {
             if (o.nrDoby != null) {
                 wpisanoOpakowania = false;
                 int indRow = int.Parse(o.nrDoby);
-                listaDob.CurrentCell = listaDob.Rows[indRow].Cells[0];
+                listaDob.CurrentCell = listaDob.Rows[indRow].Cells[(int)kolumnyDoby.numerDoby];
 
                 // Waits at most about one second, in 20 ms steps, for wpisanoOpakowania.
                 for (int i = 0; i < 50; i++) {

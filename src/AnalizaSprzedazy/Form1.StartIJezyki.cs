@@ -84,7 +84,7 @@ namespace AnalizaSprzedazy
 				int numerWiersza = 0;
 				for (int i = 0; i < listaDob.RowCount; i++)
 				{
-					DaneDoby doba = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
+					DaneDoby doba = (DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
 					if (doba.nazwyUslugCzasowych != null)
 					{
 						for (int j = 0; j < doba.listaParagonow.Count; j++)

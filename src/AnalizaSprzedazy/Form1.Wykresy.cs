@@ -109,7 +109,7 @@ namespace AnalizaSprzedazy
             try {
                 fileWatcher.EnableRaisingEvents = false;
                 string formaPlatnosci = e.ClickedItem.Text;
-                DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 double[] wartosci = new double[24];
 
                 if (formaPlatnosci == platnosciLacznie) {
@@ -139,7 +139,7 @@ namespace AnalizaSprzedazy
             try
             {
                 fileWatcher.EnableRaisingEvents = false;
-                double[] ilosc = ((DaneDoby)listaDob.CurrentRow.Cells[7].Value).sprzedazGodzinowa;
+                double[] ilosc = ((DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedazGodzinowa;
                 wykresGodzinowy(ilosc, Lang.Sprzedaz_w_wybranym_dniu_godzinowo.Replace("&", "") + ": ");
             }
             finally
@@ -210,7 +210,7 @@ namespace AnalizaSprzedazy
         /// day's number and its two dates.
         /// </summary>
         private void wykresGodzinowy(double[] wartosci, string tytul) {
-            tytul += Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[2].Value.ToString();
+            tytul += Lang.doba_numer + " " + listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerDoby].Value.ToString() + "; " + listaDob.CurrentRow.Cells[1].Value.ToString() + "; " + listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerUnikatowy].Value.ToString();
             string[] godziny = new string[24];
             for (int i = 0; i < godziny.Length; i++) { godziny[i] = i.ToString(); }
 
@@ -225,7 +225,7 @@ namespace AnalizaSprzedazy
         private void ilośćParagonówToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 fileWatcher.EnableRaisingEvents = false;
-                int[] tablica = ((DaneDoby)listaDob.CurrentRow.Cells[7].Value).iloscParagonowGodzinowa;
+                int[] tablica = ((DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).iloscParagonowGodzinowa;
                 double[] wartosci = new double[tablica.Length];
                 for (int i = 0; i < tablica.Length; i++) {
                     wartosci[i] = tablica[i];
@@ -252,7 +252,7 @@ namespace AnalizaSprzedazy
                 return;
             }
 
-            string dobaInfo = " (" + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[0].Value + ", " + listaDob.CurrentRow.Cells[1].Value + ")" ;
+            string dobaInfo = " (" + Lang.doba_numer + " " + listaDob.CurrentRow.Cells[(int)kolumnyDoby.numerDoby].Value + ", " + listaDob.CurrentRow.Cells[1].Value + ")" ;
 
             string towar = "";
             if (taby.SelectedTab == tabSprzedaz && daneTowarow.CurrentRow != null) {
@@ -282,7 +282,7 @@ namespace AnalizaSprzedazy
             usługiczasoweWWybranymDniuGodzinowoToolStripMenuItem.Text = Lang.uslugiCzasoweDziennie + dobaInfo;
 
             formyPłatnościToolStripMenuItem.DropDownItems.Clear();
-            DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+            DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
 
             Hashtable formy = daneDoby.platnosci;
 
@@ -332,7 +332,7 @@ namespace AnalizaSprzedazy
                 string[] daty = new string[listaDob.RowCount];
 
                 for (int i = 0; i < listaDob.RowCount; i++) {
-                    DaneDoby o = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
+                    DaneDoby o = (DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
                     wartosci[i] = double.Parse(o.iloscParagonow);
                     daty[i] = listaDob.Rows[i].Cells[1].Value.ToString();
                 }
@@ -357,7 +357,7 @@ namespace AnalizaSprzedazy
                 String[] opisy = new String[listaDob.RowCount];
                 for (int j = 0; j < listaDob.RowCount; j++)
                 {
-                    DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[7].Value;
+                    DaneDoby daneDoby = (DaneDoby)listaDob.Rows[j].Cells[(int)kolumnyDoby.daneDoby].Value;
                     foreach (Paragon paragon in daneDoby.listaParagonow)
                     {
                         if (paragon.uslugiCzasowe != null)
@@ -391,7 +391,7 @@ namespace AnalizaSprzedazy
             {
                 fileWatcher.EnableRaisingEvents = false;
                 String nazwaUslugi = e.ClickedItem.Text;
-                DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
+                DaneDoby daneDoby = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
                 double[] wartosci = new double[24];
                 foreach (Paragon paragon in daneDoby.listaParagonow)
                 {
