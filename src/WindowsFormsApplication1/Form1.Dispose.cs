@@ -6,8 +6,8 @@ using System.IO.Compression;
 using System.Drawing;
 using System.Management;
 using System.Xml;
-using pdfw;
-using excelw;
+using iTextSharp.text.pdf;
+using OfficeOpenXml;
 
 namespace WindowsFormsApplication1 {
     public partial class Form1 : Form {
