@@ -148,12 +148,12 @@ namespace AnalizaSprzedazy
                     FileStream fs = File.Create(tmpFile);
                     byte[] buffer = new byte[32768];
                     int read;
-                    long propertion = 0;
+                    long pobrano = 0;
                     while ((read = responseStream.Read(buffer, 0, buffer.Length)) > 0) {
                         if (splash.koniec) break;
                         fs.Write(buffer, 0, read);
-                        propertion += read;
-                        ustawSplash("", (int)propertion, 0);
+                        pobrano += read;
+                        ustawSplash("", (int)pobrano, 0);
                         Application.DoEvents();
                     }
 
@@ -257,7 +257,7 @@ namespace AnalizaSprzedazy
             Process.Start(Application.ExecutablePath, "ASupd!!!");
         }
 
-        private void checkA() {
+        private void sprawdzAktualizacjeWTle() {
 
             FtpWebResponse response;
             Stream responseStream = null;

@@ -52,13 +52,13 @@ namespace AnalizaSprzedazy {
             }
         }
         
-        public static int porownaj(string czas, string ghs) {
+        public static int porownaj(string czas, string godzina) {
             //returns less than 0 - when string1 is earlier than string2;
             //0 - when string1 is equal to string2
             //more than 0 - when string1 is later than string2
-            string[] spl = ghs.Split(':');
-            // Only the hour and minute of ghs are used, so "12:30:45" is compared as "12:30"; a
-            // ghs without a colon throws.
+            string[] spl = godzina.Split(':');
+            // Only the hour and minute of godzina are used, so "12:30:45" is compared as "12:30"; a
+            // godzina without a colon throws.
             return czas.CompareTo(spl[0] + ':' + spl[1]);
         }
 

@@ -620,7 +620,7 @@ namespace AnalizaSprzedazy
 				if (po.Month.ToString() != mdata)
 				{
 
-					Thread x = new Thread(checkA);
+					Thread x = new Thread(sprawdzAktualizacjeWTle);
 					x.Start();
 				}
 			}

@@ -67,7 +67,7 @@ namespace AnalizaSprzedazy
 
         private delegate void ustawLabelDelegate(int color);
 
-        private struct nv
+        private struct towarIlosc
         {
             public double value;
             public String name;

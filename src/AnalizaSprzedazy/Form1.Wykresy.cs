@@ -51,18 +51,18 @@ namespace AnalizaSprzedazy
         /// when the tenth ties with the next), best first.
         /// </summary>
         private void bestsellery(DataGridView tabela, out string[] ss, out double[] dd) {
-            List<nv> towary = new List<nv>();
+            List<towarIlosc> towary = new List<towarIlosc>();
 
             foreach (DataGridViewRow dr in tabela.Rows) {
                 if (dr.Visible) {
-                    nv tw = new nv();
+                    towarIlosc tw = new towarIlosc();
                     tw.name = dr.Cells[0].Value.ToString();
                     tw.value = double.Parse(dr.Cells[2].Value.ToString());
                     towary.Add(tw);
                 }
             }
 
-            towary.Sort(new Comparison<nv>((nv nv1, nv nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
+            towary.Sort(new Comparison<towarIlosc>((towarIlosc nv1, towarIlosc nv2) => { return (nv1.value == nv2.value) ? 0 : ((nv1.value > nv2.value) ? -1 : 1); }));
             int liczba = 10;
 
             if (towary.Count > 10) {
@@ -88,15 +88,15 @@ namespace AnalizaSprzedazy
             try
             {
                 fileWatcher.EnableRaisingEvents = false;
-                double[] ilosc = new double[listaDob.RowCount];
+                double[] wartosciDob = new double[listaDob.RowCount];
                 string[] dni = new string[listaDob.RowCount];
                 for (int i = 0; i < listaDob.RowCount; i++)
                 {
                     // Column 5 must hold a boxed double, or this cast throws.
-                    ilosc[i] = (double) listaDob.Rows[i].Cells[5].Value;
+                    wartosciDob[i] = (double) listaDob.Rows[i].Cells[5].Value;
                     dni[i] = listaDob.Rows[i].Cells[1].Value.ToString();
                 }
-                Wykres wyk = new Wykres(dni, ilosc, Lang.Sprzedaz_w_calym_okresie.Replace("&", ""));
+                Wykres wyk = new Wykres(dni, wartosciDob, Lang.Sprzedaz_w_calym_okresie.Replace("&", ""));
                 wyk.ShowDialog(this);
             }
             finally
@@ -139,8 +139,8 @@ namespace AnalizaSprzedazy
             try
             {
                 fileWatcher.EnableRaisingEvents = false;
-                double[] ilosc = ((DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedazGodzinowa;
-                wykresGodzinowy(ilosc, Lang.Sprzedaz_w_wybranym_dniu_godzinowo.Replace("&", "") + ": ");
+                double[] wartosciGodzinowe = ((DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value).sprzedazGodzinowa;
+                wykresGodzinowy(wartosciGodzinowe, Lang.Sprzedaz_w_wybranym_dniu_godzinowo.Replace("&", "") + ": ");
             }
             finally
             {
@@ -153,53 +153,53 @@ namespace AnalizaSprzedazy
         /// the user to choose one) when none is.
         /// </summary>
         private string wybranyTowar() {
-            string kodTowaru = "";
+            string nazwaTowaru = "";
             try {
                 if (taby.SelectedTab == tabSprzedaz) {
-                    kodTowaru = daneTowarow.CurrentRow.Cells[0].Value.ToString();
+                    nazwaTowaru = daneTowarow.CurrentRow.Cells[0].Value.ToString();
                 }
 
                 if (taby.SelectedTab == tabLaczna) {
-                    kodTowaru = sprzedazLaczna.CurrentRow.Cells[0].Value.ToString();
+                    nazwaTowaru = sprzedazLaczna.CurrentRow.Cells[0].Value.ToString();
                 }
             } catch (Exception exp) {
                 fileFunctions.loguj(exp.ToString());
-                kodTowaru = "";
+                nazwaTowaru = "";
             }
 
-            if (kodTowaru == "")
+            if (nazwaTowaru == "")
                 blad(Lang.Wybierz_towar_na_zakladce_sprzedazy_dziennej_lub_lacznej);
-            return kodTowaru;
+            return nazwaTowaru;
         }
 
         private void historiaCenySprzedażyProduktuWCałymOkresieToolStripMenuItem_Click(object sender, EventArgs e) {
-            string kodTowaru = wybranyTowar();
-            if (kodTowaru == "")
+            string nazwaTowaru = wybranyTowar();
+            if (nazwaTowaru == "")
                 return;
 
-            List<zmianaCeny> lsk = ((List<zmianaCeny>)listaZmianCen[kodTowaru]);
+            List<zmianaCeny> zmianyCen = ((List<zmianaCeny>)listaZmianCen[nazwaTowaru]);
             
-            using (historySaleForm hsf = new historySaleForm(lsk, kodTowaru,null)) {
+            using (historySaleForm hsf = new historySaleForm(zmianyCen, nazwaTowaru,null)) {
                 hsf.ShowDialog(this);
             }
             
         }
 
         private void historiaCenySprzedażyProduktuWWybranymDniuToolStripMenuItem_Click(object sender, EventArgs e) {
-            string kodTowaru = wybranyTowar();
-            if (kodTowaru == "")
+            string nazwaTowaru = wybranyTowar();
+            if (nazwaTowaru == "")
                 return;
 
             string dzien = listaDob.CurrentRow.Cells[1].Value.ToString();
-            List<zmianaCeny> lsk = ((List<zmianaCeny>)listaZmianCen[kodTowaru]).FindAll(new Predicate<zmianaCeny>((zmianaCeny zc) => { return zc.data.IndexOf(dzien) >= 0; }));
+            List<zmianaCeny> zmianyCen = ((List<zmianaCeny>)listaZmianCen[nazwaTowaru]).FindAll(new Predicate<zmianaCeny>((zmianaCeny zc) => { return zc.data.IndexOf(dzien) >= 0; }));
 
 
-            if (lsk.Count == 0) {
-                blad(Lang.Brak_sprzedazy_towaru + " " + kodTowaru + " " + Lang.w_dniu + " " + dzien);
+            if (zmianyCen.Count == 0) {
+                blad(Lang.Brak_sprzedazy_towaru + " " + nazwaTowaru + " " + Lang.w_dniu + " " + dzien);
                 return;
             }
 
-            using (historySaleForm hsf = new historySaleForm(lsk, kodTowaru, dzien)) {
+            using (historySaleForm hsf = new historySaleForm(zmianyCen, nazwaTowaru, dzien)) {
                 hsf.ShowDialog(this);
             }
             

@@ -152,7 +152,7 @@ namespace AnalizaSprzedazy
                 progressBarCalosc.Update();
                 Application.DoEvents();
                 //Ustalam nazwy plików źródłowych i docelowych
-                bool merawe = comm.typProtokolu == comm.DUDEK2 && comm.typPodlaczonejKasy.IndexOf("Mera", StringComparison.InvariantCultureIgnoreCase) >= 0;
+                bool kasaMeraE = comm.typProtokolu == comm.DUDEK2 && comm.typPodlaczonejKasy.IndexOf("Mera", StringComparison.InvariantCultureIgnoreCase) >= 0;
                 List<comm.plikDanych> listaNazw = null;
                 bool listaGotowa = false;
                 // These shared comm values are reset before the listing thread starts, so the wait
@@ -179,7 +179,7 @@ namespace AnalizaSprzedazy
                             }).Start();
                         break;
                     case comm.DUDEK2:
-                        if (merawe)//Mera WE
+                        if (kasaMeraE)//Mera WE
                             new Thread(() =>
                             {
                                 listaNazw = comm.listujMeraE();
@@ -401,7 +401,7 @@ namespace AnalizaSprzedazy
                             comm.inicjowanieK10();
                             break;
                         case comm.DUDEK2:
-                            if (merawe)//Mera WE
+                            if (kasaMeraE)//Mera WE
                                 comm.inicjowanieOdczytuMera();
                             else
                                 comm.inicjowanieKasyE();
@@ -559,7 +559,7 @@ namespace AnalizaSprzedazy
                                 }).Start();
                             break;
                         case comm.DUDEK2:
-                            if (merawe)
+                            if (kasaMeraE)
                                 new Thread(() =>
                                 {
                                     wynik = comm.pobierzPlikMeraE(pd.nazwa, ref danePliku);

@@ -315,7 +315,7 @@ namespace AnalizaSprzedazy
                 podpis = Info.Item(0).Attributes.GetNamedItem("data.sign").InnerText; podpis = podpis.Substring(1);
                 foreach (XmlNode node in Akcje)
                 {
-                    string typUtraty = node.Attributes.GetNamedItem("PrintoutName").InnerText;
+                    string typWydruku = node.Attributes.GetNamedItem("PrintoutName").InnerText;
                     bool ignoruj = false;
                     if (jestFiltrGodzinowy)
                     {
@@ -345,7 +345,7 @@ namespace AnalizaSprzedazy
                     // Form1.bezCudzyslowu, is in listaTowarowZFiltra. With an empty list, every
                     // receipt and invoice is dropped, while other printout types are not affected
                     // by the item filter.
-                    if (typUtraty == "rcpt" || typUtraty == "inv")
+                    if (typWydruku == "rcpt" || typWydruku == "inv")
                     {
                         ignoruj = true;
                         foreach (XmlNode child in node)
@@ -397,7 +397,7 @@ namespace AnalizaSprzedazy
                     }
                     // The daily report never shows a receipt number, and a cancelled printout
                     // shows the word "anulowany" in place of its number.
-                    if (typUtraty == "rep.day")
+                    if (typWydruku == "rep.day")
                         numerParagonu = "";
                     if (anulowany)
                         numerParagonu = Lang.anulowany;
@@ -406,7 +406,7 @@ namespace AnalizaSprzedazy
                     {
                         // An unknown printout name throws KeyNotFoundException, and the
                         // placeholder label is used for that row.
-                        str = printDictionary[typUtraty];
+                        str = printDictionary[typWydruku];
                     }
                     catch
                     {
