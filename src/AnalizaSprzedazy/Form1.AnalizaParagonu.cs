@@ -92,10 +92,10 @@ namespace AnalizaSprzedazy
                 // surcharge or cancellation row becomes an extra item line. It copies the name and
                 // rate of the previous item, and its value comes from the last number on the row.
                 if ((!cz1 && zaczynaSieOd(wiersz, Lang.RABAT_NARZUT_ANULOWANIE_NARZUTUANULOWANIE_RABATU)) && paragonWydruk.listaPozycji.Count > 0)
-                {//riga sconto o maggiorazione
+                {//wiersz rabatu lub narzutu
                     //cena pozycji drukuje sie do ostatniej kolumny jin nalezy to sprawdzic
                     if (wiersz.Length >= x)
-                    {//riga finisce in ultima colonna
+                    {//wiersz kończy się w ostatniej kolumnie
                         LiniaParagonowa lpop = paragonWydruk.listaPozycji[paragonWydruk.listaPozycji.Count - 1];
                         LiniaParagonowa lp = new LiniaParagonowa();
                         lp.nazwa = lpop.nazwa;
@@ -190,7 +190,7 @@ namespace AnalizaSprzedazy
                                     paragonWydruk.listaZwrotow.Add(lp);
                                     break;//przerwij petle szukajaca nazwy
                                 }
-                            }//"opak.zw" nel nome del prodotto
+                            }//"opak.zw" w nazwie towaru
                             else
                             {
                                 string ilosc;
@@ -350,7 +350,7 @@ namespace AnalizaSprzedazy
         double wartoscRN(string linia)
         {
             string vartoscRet = "";
-            //cerco ultimo numero
+            //szukam ostatniej liczby
             int i = linia.Length - 1;
             for (; i >= 0; i--)
             {
@@ -395,7 +395,7 @@ namespace AnalizaSprzedazy
                 // The '*' and '=' signs are turned into spaces, so "2*3,50=7,00" separates into
                 // distinct numbers. A missing '\0' makes linie[1] throw, which is caught below.
                 string reszta = linie[1].Trim().Replace('*', ' ').Replace('=', ' ');
-                //mantengo solo cifre, virgola, spazio e apice
+                //zostawiam tylko cyfry, przecinek, spację i apostrof
                 string cyfry = "";
                 // Letters such as the rate are dropped here. Repeated spaces stay, so the split
                 // below produces empty entries, which the price search skips.
@@ -405,7 +405,7 @@ namespace AnalizaSprzedazy
                         cyfry += c;
                 }
                 cyfry = cyfry.Trim();
-                //tolgo apici se ce ne sono
+                //usuwam apostrofy, jeśli są
                 if (cyfry.StartsWith("'"))
                 {
                     // A leading token that starts with an apostrophe is discarded up to the first
@@ -415,7 +415,7 @@ namespace AnalizaSprzedazy
                 }
                 string[] liczby = cyfry.Split(' ');
                 // A single token is taken as the value alone, so quantity and price both become 0.
-                if (liczby.Length == 1) //non c e spazio
+                if (liczby.Length == 1) //nie ma spacji
                 {
                     ilosc = "0";
                     cena = "0";
@@ -423,7 +423,7 @@ namespace AnalizaSprzedazy
                 else
                 {
                     ilosc = liczby[0];
-                    //cerco ultima non vuota
+                    //szukam ostatniej niepustej
                     for (int i = liczby.Length - 2; i >= 1; i--)
                     {
                         if (liczby[i] != "")

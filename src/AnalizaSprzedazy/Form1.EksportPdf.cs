@@ -191,14 +191,14 @@ namespace AnalizaSprzedazy
 			
 			try
 			{				
-				sciezkaPliku=zapiszPlik(pdf); //pedir nuevo nombre de fichero
+				sciezkaPliku=zapiszPlik(pdf); //pytanie o nazwę nowego pliku
 				if(sciezkaPliku=="")return; 
 				t1.Start();
 				System.Threading.Thread.Sleep(100);
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,this.daneTowarow.RowCount);
 				fs=new System.IO.FileStream(sciezkaPliku,FileMode.Create);
 				
-				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
+				iTextSharp.text.Document document=new iTextSharp.text.Document(); //nowy dokument PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
 				pw.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PdfVersion14);
 				pw.PageEvent=new numeracjaStron();  //put headered footer in every page
@@ -208,14 +208,14 @@ namespace AnalizaSprzedazy
 				document.AddTitle(Lang.Analiza_dnia);
 				document.AddCreationDate();
 
-				document.Open(); //abrir documento	
+				document.Open(); //otwarcie dokumentu	
 
 				iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");				
 				iTextSharp.text.Font czcionkaTytulu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
 				iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
 				iTextSharp.text.Font czcionkaTekstu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,10,iTextSharp.text.Font.NORMAL,iTextSharp.text.BaseColor.Black);
 
-				int pos=this.listaDob.SelectedRows[0].Index; //indice dato fogli			
+				int pos=this.listaDob.SelectedRows[0].Index; //indeks zaznaczonej doby			
 
 				iTextSharp.text.Paragraph naglowek=new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ,czcionkaTytulu);
 				naglowek.Alignment=iTextSharp.text.Element.ALIGN_CENTER;
@@ -255,7 +255,7 @@ namespace AnalizaSprzedazy
 				document.Add(infoPoda);
 
 
-				//informazione Sprzedazy			
+				//informacja o sprzedaży			
 				
 				document.NewPage();
 				infoPoda=new iTextSharp.text.Paragraph("",czcionkaTytulu);
@@ -300,7 +300,7 @@ namespace AnalizaSprzedazy
 				document.Add(infoPoda);
 
 
-				//informazione Op
+				//informacja o opakowaniach
 				document.NewPage();
 				infoPoda=new iTextSharp.text.Paragraph(Lang.Informacja_o_opakowaniach_zwrotnych,czcionkaTytulu);				
 				tabInfoPod=new iTextSharp.text.pdf.PdfPTable(new float[]{30,20,20,20,20});
@@ -366,14 +366,14 @@ namespace AnalizaSprzedazy
 			System.IO.FileStream fs=null;
 			try
 			{				
-				sciezkaPliku=zapiszPlik(pdf); //pedir nuevo nombre de fichero				
+				sciezkaPliku=zapiszPlik(pdf); //pytanie o nazwę nowego pliku				
 				if(sciezkaPliku=="")return;
 				t1.Start();
 				System.Threading.Thread.Sleep(100);				
 				this.ustawSplash(Lang.Czekaj_trwa_zapis,0,this.sprzedazLaczna.RowCount);
 				fs=new System.IO.FileStream(sciezkaPliku,FileMode.Create);
 
-				iTextSharp.text.Document document=new iTextSharp.text.Document(); //crear nuevo documento PDF
+				iTextSharp.text.Document document=new iTextSharp.text.Document(); //nowy dokument PDF
 				iTextSharp.text.pdf.PdfWriter pw=iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
 				pw.SetPdfVersion(iTextSharp.text.pdf.PdfWriter.PdfVersion14);
 				pw.PageEvent=new numeracjaStron();  //put headered footer in every page
@@ -383,7 +383,7 @@ namespace AnalizaSprzedazy
 				document.AddTitle(Lang.Analiza_calosci);
 				document.AddCreationDate();
 
-				document.Open(); //abrir documento	
+				document.Open(); //otwarcie dokumentu	
 
 				iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");				
 				iTextSharp.text.Font czcionkaTytulu=iTextSharp.text.FontFactory.GetFont("Times New Roman","Cp1250",true,14,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Black);
@@ -401,7 +401,7 @@ namespace AnalizaSprzedazy
 					document.Add(cmnt);
 				}
 
-				//informazione etichete
+				//informacja o etykietach
 
 				iTextSharp.text.Paragraph infoEti=new iTextSharp.text.Paragraph(Lang.Dane_etykiet_kart,czcionkaTytulu);
 				infoEti.Alignment=iTextSharp.text.Element.ALIGN_CENTER;

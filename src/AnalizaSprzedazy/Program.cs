@@ -7,7 +7,7 @@ namespace AnalizaSprzedazy
     static class Program
     {
         /// <summary>
-        /// Point d'entrée principal de l'application.
+        /// Główny punkt wejścia aplikacji.
         /// </summary>
         [STAThread]
         static void Main(string[] parametry)
