@@ -984,7 +984,7 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
-        /// Exporting needs the export menu to be enabled and excelw.dll next to the executable.
+        /// Exporting needs the export menu to be enabled and EPPlus.dll next to the executable.
         /// pytanieXLS returns the chosen layout and a comment. A choice of -1 cancels, and any
         /// unlisted choice does nothing.
         /// </summary>
@@ -996,9 +996,9 @@ namespace AnalizaSprzedazy
                 return;
             }
             if (!eksportujToolStripMenuItem.Enabled) return;
-            if (!File.Exists(Application.StartupPath + "\\excelw.dll"))
+            if (!File.Exists(Application.StartupPath + "\\EPPlus.dll"))
             {
-                blad(Lang.Brak_pliku+" excelw.dll!\n" + Lang.Nie_mozna_zrobic_eksportu_do_xlsx);
+                blad(Lang.Brak_pliku+" EPPlus.dll!\n" + Lang.Nie_mozna_zrobic_eksportu_do_xlsx);
                 return;
             }
             pytanieXLS pXLS = new pytanieXLS(xlsx);

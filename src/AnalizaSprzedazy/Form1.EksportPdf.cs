@@ -151,9 +151,9 @@ namespace AnalizaSprzedazy
 			}
 
 			if(this.eksportujToolStripMenuItem.Enabled==false)return;
-			if(!System.IO.File.Exists(Application.StartupPath+"\\pdfw.dll"))
+			if(!System.IO.File.Exists(Application.StartupPath+"\\iTextSharp.LGPLv2.Core.dll"))
 			{
-			    this.blad(Lang.Brak_pliku+" pdfw.dll!\n"+Lang.Nie_mozna_zrobic_eksportu_do_pdf);
+			    this.blad(Lang.Brak_pliku+" iTextSharp.LGPLv2.Core.dll!\n"+Lang.Nie_mozna_zrobic_eksportu_do_pdf);
 			    return;
 			}
 

@@ -262,16 +262,16 @@ namespace AnalizaSprzedazy
 
 
         /// <summary>
-        /// Export runs only when pdfw.dll sits beside the executable; the directory gets a trailing
-        /// backslash so the concatenation forms a valid path.
+        /// Export runs only when iTextSharp.LGPLv2.Core.dll sits beside the executable; the directory
+        /// gets a trailing backslash so the concatenation forms a valid path.
         /// </summary>
         private void zapiszDoPDFToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string dir = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
             if (!dir.EndsWith("\\"))
                 dir += "\\";
-            if (!System.IO.File.Exists(dir + "pdfw.dll"))
-            { blad(Lang.Brak_pliku + " pdfw.dll!\n" + Lang.Nie_mozna_zrobic_eksportu_do_pdf); return; }
+            if (!System.IO.File.Exists(dir + "iTextSharp.LGPLv2.Core.dll"))
+            { blad(Lang.Brak_pliku + " iTextSharp.LGPLv2.Core.dll!\n" + Lang.Nie_mozna_zrobic_eksportu_do_pdf); return; }
             else
             {
                 zapiszPdf();

@@ -244,10 +244,10 @@ namespace AnalizaSprzedazy.Tests
             string folder = Drukarka();
             HashSet<string> bylo = new HashSet<string>(Directory.GetFiles(folder));
             string plik = Path.GetTempFileName() + ".pdf";
-            // the window saves a PDF only with pdfw.dll beside the program (here: the test runner)
-            string pdfw = Path.Combine(Application.StartupPath, "pdfw.dll");
-            bool bylPdfw = File.Exists(pdfw);
-            if (!bylPdfw) File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "iTextSharp.LGPLv2.Core.dll"), pdfw);
+            // the window saves a PDF only with iTextSharp.LGPLv2.Core.dll beside the program (here: the test runner)
+            string biblioteka = Path.Combine(Application.StartupPath, "iTextSharp.LGPLv2.Core.dll");
+            bool bylaBiblioteka = File.Exists(biblioteka);
+            if (!bylaBiblioteka) File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "iTextSharp.LGPLv2.Core.dll"), biblioteka);
             try
             {
                 using (Okna okna = new Okna())
@@ -275,7 +275,7 @@ namespace AnalizaSprzedazy.Tests
             }
             finally
             {
-                if (!bylPdfw) File.Delete(pdfw);
+                if (!bylaBiblioteka) File.Delete(biblioteka);
                 File.Delete(plik);
             }
         }

@@ -55,7 +55,7 @@ namespace AnalizaSprzedazy.Tests
         }
 
         [Fact]
-        public void XlsxAllDaysNeedsExcelwDllAndReadsBackWithEPPlus()
+        public void XlsxAllDaysNeedsEPPlusDllAndReadsBack()
         {
             using (FolderProgramu program = new FolderProgramu())
             using (Okna okna = new Okna())
@@ -63,8 +63,8 @@ namespace AnalizaSprzedazy.Tests
                 Form1 f = Ui.Odczytaj(okna);
                 Eksportuj(f, okna, "doxlsToolStripMenuItem_Click", "rWszystkie", ".xlsx", out string plik);
                 Assert.False(File.Exists(plik));
-                Assert.Contains("Brak pliku excelw.dll!\nNie można zrobić eksportu do xlsx", okna.Wszystkie);
-                program.ZBudowania("excelw.dll", "styles.xml");
+                Assert.Contains("Brak pliku EPPlus.dll!\nNie można zrobić eksportu do xlsx", okna.Wszystkie);
+                program.ZBudowania("EPPlus.dll", "styles.xml");
                 Eksportuj(f, okna, "doxlsToolStripMenuItem_Click", "rWszystkie", ".xlsx", out plik, "Eksport próbny");
                 Assert.EndsWith("Dane zostały zapisane", okna.Wszystkie);
                 using (ExcelPackage p = new ExcelPackage(new FileInfo(plik)))
@@ -126,7 +126,7 @@ namespace AnalizaSprzedazy.Tests
         }
 
         [Fact]
-        public void PdfTotalSalesNeedsPdfwDllAndKeepsThePolishLetters()
+        public void PdfTotalSalesNeedsITextSharpDllAndKeepsThePolishLetters()
         {
             using (FolderProgramu program = new FolderProgramu())
             using (Okna okna = new Okna())
@@ -134,8 +134,8 @@ namespace AnalizaSprzedazy.Tests
                 Form1 f = Ui.Odczytaj(okna);
                 Eksportuj(f, okna, "dopdfToolStripMenuItem_Click", "rLaczna", ".pdf", out string plik);
                 Assert.False(File.Exists(plik));
-                Assert.Contains("Brak pliku pdfw.dll!\nNie można zrobić eksportu do pdf", okna.Wszystkie);
-                program.ZBudowania("pdfw.dll");
+                Assert.Contains("Brak pliku iTextSharp.LGPLv2.Core.dll!\nNie można zrobić eksportu do pdf", okna.Wszystkie);
+                program.ZBudowania("iTextSharp.LGPLv2.Core.dll");
                 Eksportuj(f, okna, "dopdfToolStripMenuItem_Click", "rLaczna", ".pdf", out plik);
                 string t = string.Join(" ", DrukTests.Pdf(plik).Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 Zawiera(t, "ODCZYT SPRZEDAŻY Z DANYCH POCHODZĄCYCH Z NOŚNIKA", "Łączna należność raportów dobowych 71,30",

@@ -34,7 +34,7 @@ namespace AnalizaSprzedazy.Tests
             Assert.Equal(Sciezka, Application.StartupPath);
         }
 
-        /// <summary>Copies files the build leaves beside the program (excelw.dll, pdfw.dll, styles.xml, Ionic.Zip.dll) here.</summary>
+        /// <summary>Copies files the build leaves beside the program (EPPlus.dll, iTextSharp.LGPLv2.Core.dll, styles.xml, Ionic.Zip.dll) here.</summary>
         public void ZBudowania(params string[] nazwy)
         {
             string bin = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
