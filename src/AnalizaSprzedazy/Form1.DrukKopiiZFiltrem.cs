@@ -417,11 +417,11 @@ namespace AnalizaSprzedazy
             iTextSharp.text.Font courierNew9 = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250",
                 true, 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font courier122 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
-                 true, (float)12.1, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                 true, 12.1f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font courier99 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
-                 true, (float)9.9, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
-            iTextSharp.text.Font courier1515 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
-                 true, (float)15.15, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                 true, 9.9f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font courier151 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
+                 true, 15.15f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Document dokument = new iTextSharp.text.Document();
             Encoding uni = Encoding.GetEncoding("ISO8859-2");
 
@@ -673,7 +673,7 @@ namespace AnalizaSprzedazy
                                 switch (s.generator)
                                 {
                                     case 33:
-                                        napis = courier1515;
+                                        napis = courier151;
                                         break;
                                     case 40:
                                         napis = courier99;

@@ -44,11 +44,11 @@ namespace AnalizaSprzedazy
 						";"+Lang.exportLinieParagonoweData+";"+Lang.exportLinieParagonoweCzas+";\n";
 					for(int j=0;j<dd.listaParagonow.Count;j++)
 					{
-						Paragon p=(Paragon)dd.listaParagonow[j];
+						Paragon p=dd.listaParagonow[j];
 						if(p.uslugiCzasowe!=null)
 							for(int k=0;k<p.uslugiCzasowe.Count;k++)
 							{
-								UslugaCzasowa uc=(UslugaCzasowa)p.uslugiCzasowe[k];
+								UslugaCzasowa uc=p.uslugiCzasowe[k];
 								comm+=uc.getPoczatekUslugi()+";"+uc.getKoniecUslugi()+";"+uc.numerCennika+
 									";"+p.getNumer()+";"+dd.numerDoby+";"+p.data+";"+p.czas+";\n";
 							}
@@ -106,11 +106,11 @@ namespace AnalizaSprzedazy
 					{
 						for(int j=0;j<dd.listaParagonow.Count;j++)
 						{
-							Paragon p=(Paragon)dd.listaParagonow[j];
+							Paragon p=dd.listaParagonow[j];
 							if(p.uslugiCzasowe!=null)
 								for(int k=0;k<p.uslugiCzasowe.Count;k++)
 								{
-									UslugaCzasowa uc=(UslugaCzasowa)p.uslugiCzasowe[k];
+									UslugaCzasowa uc=p.uslugiCzasowe[k];
 									comm+=uc.getPoczatekUslugi()+";"+uc.getKoniecUslugi()+";"+uc.numerCennika+
 										";"+p.getNumer()+";"+dd.numerDoby+";"+p.data+";"+p.czas+";"+dd.numerUnikatowy+";\n";
 								}

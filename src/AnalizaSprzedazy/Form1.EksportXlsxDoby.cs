@@ -252,9 +252,9 @@ namespace AnalizaSprzedazy{
 			    r.StyleName = "c4";
 			    }
 			    sheet.Cells[15, 3*listaDob.RowCount+6].Value = Lang.Laczna_naleznosc;
-			    sheet.Cells[15, 3 * listaDob.RowCount + 8].Value = (double)sumaN;
+			    sheet.Cells[15, 3 * listaDob.RowCount + 8].Value = sumaN;
 			    sheet.Cells[16, 3 * listaDob.RowCount + 6].Value = Lang.Laczna_suma;
-			    sheet.Cells[16, 3 * listaDob.RowCount + 8].Value = (double)sumaS;
+			    sheet.Cells[16, 3 * listaDob.RowCount + 8].Value = sumaS;
 			    sheet.Cells[19, 3 * listaDob.RowCount + 6].Value = Lang.Ilosc_calkowita;
 			    sheet.Cells[19, 3 * listaDob.RowCount + 8].Value = Lang.Wartosc_calkowita;
 			    for (int j = 21; j < wszystkieNazwy.Count + 20 + 1; j++) {
@@ -399,7 +399,7 @@ namespace AnalizaSprzedazy{
 		    		sheet.Cells[przesuniecie + 2, 4 * listaDob.RowCount + 5].Value = Lang.Wartosc_calk_zwrotow;
 		    		sheet.Cells[przesuniecie + 2, 4 * listaDob.RowCount + 5].StyleName = "c4";
 				    for (int l = przesuniecie + 3; l < wszystkieOpakowania.Count + przesuniecie + 3; l++) {
-				        sheet.Cells[l, 4* listaDob.RowCount+2].Value = (double)sumaS[l-przesuniecie-3];
+				        sheet.Cells[l, 4* listaDob.RowCount+2].Value = sumaS[l-przesuniecie-3];
 				        sheet.Cells[l, 4 * listaDob.RowCount + 2].StyleName = "c5";
 				        sheet.Cells[l, 4 * listaDob.RowCount + 3].Value = (double)wartoscS[l - przesuniecie - 3];
 				        sheet.Cells[l, 4 * listaDob.RowCount + 3].StyleName = "c4";

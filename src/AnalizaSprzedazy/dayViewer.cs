@@ -676,9 +676,9 @@ namespace AnalizaSprzedazy
                 Font cp_a = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 Font cp_s99 = FontFactory.GetFont("Courier New", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Font courier9 = FontFactory.GetFont("Courier", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
-                Font courier122 = FontFactory.GetFont("Courier", "Cp1250", true, (float)12.1, iTextSharp.text.Font.BOLD, BaseColor.Black);
-                Font courier99 = FontFactory.GetFont("Courier", "Cp1250", true, (float)9.9, iTextSharp.text.Font.BOLD, BaseColor.Black);
-                Font courier151 = FontFactory.GetFont("Courier", "Cp1250", true, (float)15.15, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font courier122 = FontFactory.GetFont("Courier", "Cp1250", true, 12.1f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font courier99 = FontFactory.GetFont("Courier", "Cp1250", true, 9.9f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                Font courier151 = FontFactory.GetFont("Courier", "Cp1250", true, 15.15f, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 Paragraph naglowek = new Paragraph("KOPIE WYDRUKÓW\n", cp_a);
                 naglowek.Alignment = Element.ALIGN_CENTER;
                 dok.Add(naglowek);
