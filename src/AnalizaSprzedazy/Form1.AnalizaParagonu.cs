@@ -37,7 +37,7 @@ namespace AnalizaSprzedazy
 
             // Becomes true at the subtotal row. After that, discount and surcharge rows are no
             // longer applied to the last item and fall through to name matching.
-            bool cz1 = false;//je czesc od podsumy
+            bool poPodsumie = false;//je czesc od podsumy
 
             string[] wiersze;
             // Splitting on '\n' alone can leave a trailing '\r' on each row; the TrimEnd below
@@ -83,24 +83,24 @@ namespace AnalizaSprzedazy
 
 
                 // The subtotal row is recognised by its prefix together with a trailing digit, so
-                // a bare heading with the same prefix does not switch cz1.
+                // a bare heading with the same prefix does not switch poPodsumie.
                 if (wiersz.StartsWith(Lang.P_O_D_S_U_M_A) && Char.IsDigit(wiersz[wiersz.Length - 1]))
                 {
-                    cz1 = true;
+                    poPodsumie = true;
                 }
                 // Before the subtotal, and only once at least one item exists, a discount,
                 // surcharge or cancellation row becomes an extra item line. It copies the name and
                 // rate of the previous item, and its value comes from the last number on the row.
-                if ((!cz1 && zaczynaSieOd(wiersz, Lang.RABAT_NARZUT_ANULOWANIE_NARZUTUANULOWANIE_RABATU)) && paragonWydruk.listaPozycji.Count > 0)
+                if ((!poPodsumie && zaczynaSieOd(wiersz, Lang.RABAT_NARZUT_ANULOWANIE_NARZUTUANULOWANIE_RABATU)) && paragonWydruk.listaPozycji.Count > 0)
                 {//wiersz rabatu lub narzutu
                     //cena pozycji drukuje sie do ostatniej kolumny jin nalezy to sprawdzic
                     if (wiersz.Length >= x)
                     {//wiersz kończy się w ostatniej kolumnie
-                        LiniaParagonowa lpop = paragonWydruk.listaPozycji[paragonWydruk.listaPozycji.Count - 1];
+                        LiniaParagonowa poprzedniaPozycja = paragonWydruk.listaPozycji[paragonWydruk.listaPozycji.Count - 1];
                         LiniaParagonowa lp = new LiniaParagonowa();
-                        lp.nazwa = lpop.nazwa;
+                        lp.nazwa = poprzedniaPozycja.nazwa;
                         lp.wartosc = wartoscRN(wiersz);
-                        lp.stawka = lpop.stawka;
+                        lp.stawka = poprzedniaPozycja.stawka;
                         paragonWydruk.listaPozycji.Add(lp);
                     }
                 }
@@ -349,7 +349,7 @@ namespace AnalizaSprzedazy
         /// </summary>
         double wartoscRN(string linia)
         {
-            string vartoscRet = "";
+            string wartoscOdKonca = "";
             //szukam ostatniej liczby
             int i = linia.Length - 1;
             for (; i >= 0; i--)
@@ -361,9 +361,9 @@ namespace AnalizaSprzedazy
             {
                 if (linia[i] == ' ')
                     break;
-                vartoscRet += linia[i];
+                wartoscOdKonca += linia[i];
             }
-            char[] ret = vartoscRet.ToCharArray();
+            char[] ret = wartoscOdKonca.ToCharArray();
             Array.Reverse(ret);
             return Double.Parse(new string(ret), NumberStyles.Any);
         }
@@ -863,14 +863,14 @@ namespace AnalizaSprzedazy
             }
             List<string> wydrukiList = new List<string>();
             DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
-            string pliczek = dd.sciezkaPliku;
-            if (!File.Exists(pliczek))
+            string sciezkaPliku = dd.sciezkaPliku;
+            if (!File.Exists(sciezkaPliku))
             {
-                fileFunctions.loguj("Brak pliku " + pliczek); blad(Lang.Brak_dostepu_do_pliku + " " + pliczek);
+                fileFunctions.loguj("Brak pliku " + sciezkaPliku); blad(Lang.Brak_dostepu_do_pliku + " " + sciezkaPliku);
                 return;
             }
-            string wydrum = File.ReadAllText(pliczek, Encoding.GetEncoding("ISO8859-2"));
-            wydrum = wydrum.Replace('|', 'Ś');
+            string trescPliku = File.ReadAllText(sciezkaPliku, Encoding.GetEncoding("ISO8859-2"));
+            trescPliku = trescPliku.Replace('|', 'Ś');
             string nazwaTowaru = daneTowarow.CurrentRow.Cells[(int)kolumnySprzedazyDoby.nazwa].Value.ToString();
             foreach (Paragon p in dd.listaParagonow)
             {
@@ -895,7 +895,7 @@ namespace AnalizaSprzedazy
                 {
                     // poczatekWydruku and koniecWydruku are offsets into the day's text after the
                     // same '|' replacement, so the cut covers exactly this receipt.
-                    string drukObecny = wydrum.Substring(p.poczatekWydruku, p.koniecWydruku - p.poczatekWydruku);
+                    string drukObecny = trescPliku.Substring(p.poczatekWydruku, p.koniecWydruku - p.poczatekWydruku);
                     if (pozycjeAnulowane==true)
                     {
                         if (p.anulowany == true)
@@ -914,10 +914,10 @@ namespace AnalizaSprzedazy
                 }
             }
             //ricavo epos
-            string[] wydrumek = wydrukiList.ToArray();
-            if (wydrumek.Length > 0)
+            string[] tablicaWydrukow = wydrukiList.ToArray();
+            if (tablicaWydrukow.Length > 0)
             {
-                wydruki w = new wydruki(false, wydrumek, nazwaTowaru, pozycjeAnulowane, false);
+                wydruki w = new wydruki(false, tablicaWydrukow, nazwaTowaru, pozycjeAnulowane, false);
                 w.ShowDialog(this);
             }
             else
@@ -937,24 +937,24 @@ namespace AnalizaSprzedazy
             }
             List<string> wydrukiList = new List<string>();
             DaneDoby dd = (DaneDoby)listaDob.CurrentRow.Cells[(int)kolumnyDoby.daneDoby].Value;
-            string pliczek = dd.sciezkaPliku;
-            string wydrum;
+            string sciezkaPliku = dd.sciezkaPliku;
+            string trescPliku;
             System.Text.Encoding enc = System.Text.Encoding.GetEncoding("ISO8859-2");
             try
             {
-                using (StreamReader s = new StreamReader(pliczek, enc))
+                using (StreamReader s = new StreamReader(sciezkaPliku, enc))
                 {
-                    wydrum = s.ReadToEnd();
+                    trescPliku = s.ReadToEnd();
                     s.Close();
                 }
             }
             catch (Exception ex)
             {
                 fileFunctions.loguj(ex.ToString());
-                blad(Lang.Brak_dostepu_do_pliku + " " + pliczek);
+                blad(Lang.Brak_dostepu_do_pliku + " " + sciezkaPliku);
                 return;
             }
-            wydrum = wydrum.Replace('|', 'Ś');
+            trescPliku = trescPliku.Replace('|', 'Ś');
             string szukanyNazwa = opakowania.CurrentRow.Cells[(int)kolumnyOpakowan.nazwa].Value.ToString();
             foreach (Paragon p in dd.listaParagonow)
             {
@@ -969,14 +969,14 @@ namespace AnalizaSprzedazy
                 }
                 if (znaleziono)
                 {
-                    string drukObecny = wydrum.Substring(p.poczatekWydruku, p.koniecWydruku - p.poczatekWydruku);
+                    string drukObecny = trescPliku.Substring(p.poczatekWydruku, p.koniecWydruku - p.poczatekWydruku);
                     wydrukiList.Add(drukObecny);
                 }
             }//ricavo epos
-            string[] wydrumek = wydrukiList.ToArray();
-            if (wydrumek.Length > 0)
+            string[] tablicaWydrukow = wydrukiList.ToArray();
+            if (tablicaWydrukow.Length > 0)
             {
-                wydruki w = new wydruki(false, wydrumek, szukanyNazwa, false, false);
+                wydruki w = new wydruki(false, tablicaWydrukow, szukanyNazwa, false, false);
                 w.ShowDialog(this);
             }
             else

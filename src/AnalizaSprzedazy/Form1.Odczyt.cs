@@ -346,7 +346,7 @@ namespace AnalizaSprzedazy
 							continue;
 						}
 
-						XmlNodeList tozerowaniaObroty = doc.GetElementsByTagName("Action");
+						XmlNodeList akcje = doc.GetElementsByTagName("Action");
 						XmlNodeList xmlInfo = doc.GetElementsByTagName("Info");
 
 						pocz = "";
@@ -356,16 +356,16 @@ namespace AnalizaSprzedazy
 						anulParag = "0";
 						_1Parag = "1";
 						ostParag = "0";
-						double[] ___czasowensprzedaz = new double[24];
-						for (int yy = 0; yy < ___czasowensprzedaz.Length; yy++)
+						double[] sprzedazGodzinowa = new double[24];
+						for (int yy = 0; yy < sprzedazGodzinowa.Length; yy++)
 						{
-							___czasowensprzedaz[yy] = 0.0;
+							sprzedazGodzinowa[yy] = 0.0;
 						};
 
-						int[] ___czasowenilosc = new int[24];
-						for (int yy = 0; yy < ___czasowenilosc.Length; yy++)
+						int[] iloscParagonowGodzinowa = new int[24];
+						for (int yy = 0; yy < iloscParagonowGodzinowa.Length; yy++)
 						{
-							___czasowenilosc[yy] = 0;
+							iloscParagonowGodzinowa[yy] = 0;
 						};
 
 
@@ -447,7 +447,7 @@ namespace AnalizaSprzedazy
 						};
 						#endregion
 
-						double piat = 0;
+						double naleznoscDoby = 0;
 						RCPTVOID = 0;
 						string licz = null;
 						string licz2 = null;
@@ -456,8 +456,8 @@ namespace AnalizaSprzedazy
 						this.Update();
 						Application.DoEvents();
 
-						bool jakisCudzy = false;
-						foreach (XmlNode nodeCzas in tozerowaniaObroty)
+						bool jestPasujacaPozycja = false;
+						foreach (XmlNode nodeCzas in akcje)
 						{
 							bool anul = false;
 							string Pname = nodeCzas.Attributes.GetNamedItem("PrintoutName").InnerText;
@@ -489,7 +489,7 @@ namespace AnalizaSprzedazy
 										{
 											double ddd = double.Parse(sss.Replace('.', ','), NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL"));
 
-											piat += ddd;
+											naleznoscDoby += ddd;
 										}
 									};
 								}
@@ -596,7 +596,7 @@ namespace AnalizaSprzedazy
 												if (!wszystkieNazwy.Contains(nn))
 													wszystkieNazwy.Add(nn);
 											};
-											jakisCudzy = true;
+											jestPasujacaPozycja = true;
 
 											licz = null;
 											stawkaPozycji = null;
@@ -615,9 +615,9 @@ namespace AnalizaSprzedazy
 									foreach (string sss in ss)
 									{
 										double ddd = double.Parse(sss.Replace('.', ','), NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL"));
-										___czasowensprzedaz[ora] += ddd;
+										sprzedazGodzinowa[ora] += ddd;
 									}
-									___czasowenilosc[ora] += 1;
+									iloscParagonowGodzinowa[ora] += 1;
 								}
 								godzinaLit = null;
 								licz2 = null;
@@ -627,9 +627,9 @@ namespace AnalizaSprzedazy
 
 						if (ostParag == "0" && tNazwa.Text == "" && !cStawka.Checked && !jestFiltrGodzinowy)
 						{
-							jakisCudzy = true;
+							jestPasujacaPozycja = true;
 						}
-						if (filtryOdczytu && !jakisCudzy)
+						if (filtryOdczytu && !jestPasujacaPozycja)
 						{
 							continue;
 						};
@@ -671,21 +671,21 @@ namespace AnalizaSprzedazy
 						dd.dataOst = koniec;
 						dd.godzinaOst = godzinaOst;
 						dd.anulParagonow = RCPTVOID;
-						dd.sprzedazGodzinowa = ___czasowensprzedaz;
-						dd.iloscParagonowGodzinowa = ___czasowenilosc;
+						dd.sprzedazGodzinowa = sprzedazGodzinowa;
+						dd.iloscParagonowGodzinowa = iloscParagonowGodzinowa;
 
 						dd.podpisDoby = cPodpisDoby;
 
-						string tt = "";
+						string opisDoby = "";
 						if (ostParag.Equals("0"))
 						{
-							tt +=
+							opisDoby +=
 								Lang.Zakonczonych_paragonow + "\t" + "0" +
 								"\n" + Lang.Anulowanych_paragonow + "\t" + anulParag;
 						}
 						else
 						{
-							tt +=
+							opisDoby +=
 								Lang.Pierwszy_paragon + "\t" + _1Parag + "/" + cNumer.PadLeft(4, '0') + " (" + pocz + Lang.r_g + godzinaPocz + ")\n" +
 								Lang._Ostatni_paragon + ":\t" + ostParag + "/" +
 								cNumer.PadLeft(4, '0') + " (" + koniec + Lang.r_g + godzinaOst + ")\n" +
@@ -693,7 +693,7 @@ namespace AnalizaSprzedazy
 								Lang.Anulowanych_pozycji_w_zakonczonych_paragonach + "\t" + RCPTVOID + "";
 						};
 
-						tt += "\n" + Lang._Etykieta_karty + "\t" + etykieta +
+						opisDoby += "\n" + Lang._Etykieta_karty + "\t" + etykieta +
 							"\n" + cNip +
 							"\n" + Lang.____Numer_unikatowy + "\t" + cSerial +
 							"\n" + Lang.Model + "\t" + cModel +
@@ -701,11 +701,11 @@ namespace AnalizaSprzedazy
 							"\n" + Lang.Poczatek_doby + "\t" + cPoczatekDoby + Lang.r_g + cGodzinaPoczatkuDoby +
 							"\n" + Lang.Koniec_doby + "\t" + cKoniecDoby + Lang.r_g + cGodzinaKoniecaDoby +
 							"\n" + Lang._Waluta + "\t" + cWaluta;
-						tt += "\n" + Lang.Stawki_VAT + "\t" + cVATs;
+						opisDoby += "\n" + Lang.Stawki_VAT + "\t" + cVATs;
 
 						calkowitaIloscParagonow += ulong.Parse(ostParag);
 						calkowitaIloscAnulowanychParagonow += ulong.Parse(anulParag);
-						listaDob.Rows.Add(cNumer, cKoniecDoby, cSerial, plikRCP, tt, piat, 0, dd, cModel, CheckState.Indeterminate);
+						listaDob.Rows.Add(cNumer, cKoniecDoby, cSerial, plikRCP, opisDoby, naleznoscDoby, 0, dd, cModel, CheckState.Indeterminate);
 					}
 					catch (Exception exc)
 					{
@@ -757,11 +757,11 @@ namespace AnalizaSprzedazy
 					Application.DoEvents();
 
 					DaneDoby d = (DaneDoby)listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value;
-					double ggg = 0;
+					double sumaWartosciDoby = 0;
 
 					foreach (object[] jjj in dane.Values)
 					{
-						ggg += (double)jjj[2];
+						sumaWartosciDoby += (double)jjj[2];
 					}
 
 					if (daneDlaEtykiet.Contains(d.etykieta))
@@ -796,7 +796,7 @@ namespace AnalizaSprzedazy
 
 						dat.iloscParagonow = int.Parse(d.iloscParagonow) + dat.iloscParagonow;
 						dat.lacznaNaleznosc = double.Parse(listaDob.Rows[i].Cells[5].Value.ToString(), NumberStyles.Any) + dat.lacznaNaleznosc;
-						dat.lacznaSumaDobowa += ggg;
+						dat.lacznaSumaDobowa += sumaWartosciDoby;
 						dat.anulParagonow += d.anulParagonow;
 						dat.anulPozycji += d.anulPozycji;
 
@@ -842,7 +842,7 @@ namespace AnalizaSprzedazy
 						dat.waluta = d.waluta;
 						dat.iloscParagonow = int.Parse(d.iloscParagonow);
 						dat.lacznaNaleznosc = double.Parse(listaDob.Rows[i].Cells[5].Value.ToString(), NumberStyles.Any);
-						dat.lacznaSumaDobowa = ggg;
+						dat.lacznaSumaDobowa = sumaWartosciDoby;
 						dat.anulParagonow = d.anulParagonow;
 						dat.anulPozycji = d.anulPozycji;
 
@@ -850,7 +850,7 @@ namespace AnalizaSprzedazy
 					};
 
 
-					d.sumaWartosci = ggg.ToString();
+					d.sumaWartosci = sumaWartosciDoby.ToString();
 					d.naleznosc = listaDob.Rows[i].Cells[5].Value.ToString();
 					d.sprzedaz = new Hashtable(dane);
 					d.zwroty = new Hashtable(daneOpakowan);
@@ -859,7 +859,7 @@ namespace AnalizaSprzedazy
 
 					listaDob.Rows[i].Cells[(int)kolumnyDoby.daneDoby].Value = d;
 
-					calkowitaSumaWartosci += ggg;
+					calkowitaSumaWartosci += sumaWartosciDoby;
 					calkowitaSumaNaleznosci += double.Parse(listaDob.Rows[i].Cells[5].Value.ToString(), NumberStyles.Any);
 
 					if (splash.koniec)
