@@ -376,8 +376,8 @@ namespace AnalizaSprzedazy
         /// </summary>
         private void drukowanieZFiltrem(bool pdf)
         {
-            bool pustePodaj = false;
-            bool pusteKopiowane = false;
+            bool tylkoNiepusteDoby = false;
+            bool cosWydrukowano = false;
             List<string> wybraneWydruki = new List<string>();
             dataPrintForm dpf = new dataPrintForm();
             DialogResult dr2 = dpf.ShowDialog(this);
@@ -393,7 +393,7 @@ namespace AnalizaSprzedazy
                     break;
                 case DialogResult.OK:
                     wybraneWydruki = dpf.dane;
-                    pustePodaj = dpf.drukujTylkoNiepusteDoby;
+                    tylkoNiepusteDoby = dpf.drukujTylkoNiepusteDoby;
                     break;
             }
             bool powtorz = false;
@@ -407,8 +407,8 @@ namespace AnalizaSprzedazy
             if (powtorz && pytanie(Lang.Czy_chcesz_przed_wydrukiem_zweryfikowac_dane_z_urzadzeniem) == System.Windows.Forms.DialogResult.Yes)
                 weryfikacjaKartyToolStripMenuItem.PerformClick();
 
-            List<X10Line> daneDoPrintu = new List<X10Line>();
-            List<X10Line> daneDoPrintuOstateczne = new List<X10Line>();
+            List<X10Line> linieDnia = new List<X10Line>();
+            List<X10Line> linieDoWydruku = new List<X10Line>();
             // Fonts are loaded from the Windows font folder with the Cp1250 encoding and embedded.
             // Report text is read as ISO8859-2.
             iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
@@ -423,7 +423,7 @@ namespace AnalizaSprzedazy
             iTextSharp.text.Font courier151 = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250",
                  true, 15.15f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Document dokument = new iTextSharp.text.Document();
-            Encoding uni = Encoding.GetEncoding("ISO8859-2");
+            Encoding iso88592 = Encoding.GetEncoding("ISO8859-2");
 
             // The filter text says either all printouts or the chosen names, each followed by ";
             // ", for example "X; Y; ".
@@ -460,7 +460,7 @@ namespace AnalizaSprzedazy
             string komunikat = "";
             DataGridViewRow dr;
             DataGridViewCheckBoxCell cel;
-            string nrWTym;
+            string naglowekDoby;
             try
             {
                 t1.Start();
@@ -480,7 +480,7 @@ namespace AnalizaSprzedazy
                         info(Lang.Przerwano_wydruk);
                         return;
                     }
-                    daneDoPrintu.Clear();
+                    linieDnia.Clear();
                     string pelnaSciezka;
                     // Column 3 holds the day's report path, and its index has the same path with
                     // an xml extension. If the index fails to load, the error is logged and the
@@ -512,7 +512,7 @@ namespace AnalizaSprzedazy
                     string nipRap = lista1.Item(0).Attributes.GetNamedItem("nip").InnerText;
                     // The whole report is read once, and the Action offsets index into this
                     // string.
-                    string wszystkieWydr = File.ReadAllText(pelnaSciezka, uni);
+                    string wszystkieWydr = File.ReadAllText(pelnaSciezka, iso88592);
                     string jestOK = "";
                     dr = listaDob.Rows[i];
                     cel = (DataGridViewCheckBoxCell)dr.Cells[9];
@@ -532,10 +532,10 @@ namespace AnalizaSprzedazy
                     {
                         X10Line ustawienie = new X10Line();
                         ustawienie.addLine(Lang.Numer_unikatowy + ": " + numUnikat + "; " + Lang.data + ": " + dataRap + "; " + Lang.numer + ": " + nrDoby + jestOK, 240);
-                        daneDoPrintu.Add(ustawienie);
+                        linieDnia.Add(ustawienie);
                         ustawienie = new X10Line();
                         ustawienie.addLine(Lang.Filtr + ":" + opisFiltra, 241);
-                        daneDoPrintu.Add(ustawienie);
+                        linieDnia.Add(ustawienie);
 
                     }
                     foreach (XmlNode c in lista)
@@ -569,7 +569,7 @@ namespace AnalizaSprzedazy
                                     // code. 34 skips two more bytes. Any other value is dropped.
                                     byte ostatnia_czcionka = 34;
                                     string bytesWYD = "";
-                                    byte[] bytes = uni.GetBytes(e);   // one byte a character, as e is indexed by it
+                                    byte[] bytes = iso88592.GetBytes(e);   // one byte a character, as e is indexed by it
                                     int ktoryByte = -1;
                                     try
                                     {
@@ -622,47 +622,47 @@ namespace AnalizaSprzedazy
                                     if (bytesWYD != "")
                                         wydrPDF.addLine(bytesWYD, ostatnia_czcionka);
                                 }
-                                daneDoPrintu.Add(new X10Line(wydrPDF));
+                                linieDnia.Add(new X10Line(wydrPDF));
                             }
                             // A separator line follows each printout. Progress is updated and
                             // DoEvents processes pending messages, so this form keeps responding
                             // during the loop.
                             X10Line przerwa = new X10Line();
                             przerwa.addLine("~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~", 34);
-                            daneDoPrintu.Add(przerwa);
+                            linieDnia.Add(przerwa);
                             ustawSplash("", i);
                             Application.DoEvents();
                         }
                     }
                     // A day counts as empty with 0 lines for a PDF or only the 2 header lines for
-                    // the printer. With pustePodaj set it is skipped; otherwise a no-match line is
+                    // the printer. With tylkoNiepusteDoby set it is skipped; otherwise a no-match line is
                     // added.
-                    if (pdf && daneDoPrintu.Count == 0 ||
-                        !pdf && daneDoPrintu.Count == 2)
+                    if (pdf && linieDnia.Count == 0 ||
+                        !pdf && linieDnia.Count == 2)
                     {
-                        if (pustePodaj)
+                        if (tylkoNiepusteDoby)
                             continue;
 
                         X10Line przerwa = new X10Line();
                         przerwa.addLine(Lang.Brak_wydrukow_spelniajacych_wybrane_filtry, 34);
-                        daneDoPrintu.Add(przerwa);
+                        linieDnia.Add(przerwa);
                     }
-                    // pusteKopiowane records that at least one day was output. The final checks
+                    // cosWydrukowano records that at least one day was output. The final checks
                     // use it.
-                    pusteKopiowane = true;
+                    cosWydrukowano = true;
                     if (pdf)
                     {
                         // Each PDF day gets a header paragraph with its verification label,
                         // followed by its lines.
-                        nrWTym = Lang.Numer_unikatowy + ": " + numUnikat + "; " + Lang.data_raportu + ": " + dataRap +
+                        naglowekDoby = Lang.Numer_unikatowy + ": " + numUnikat + "; " + Lang.data_raportu + ": " + dataRap +
                             "; " + Lang.numer_raportu + ": " + nrDoby + "\n";
-                        iTextSharp.text.Paragraph numery = new iTextSharp.text.Paragraph(nrWTym, bf);
+                        iTextSharp.text.Paragraph numery = new iTextSharp.text.Paragraph(naglowekDoby, bf);
                         numery.Add(new Chunk(jestOK + "\n"));
                         dokument.Add(numery);
                         iTextSharp.text.Paragraph dane = new iTextSharp.text.Paragraph();
                         dane.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                         dane.SetLeading(0.1f, 1);
-                        foreach (X10Line k in daneDoPrintu)
+                        foreach (X10Line k in linieDnia)
                         {
                             iTextSharp.text.Phrase linia = new iTextSharp.text.Phrase();
                             foreach (X10Line.lineChunk s in k.printLine)
@@ -706,8 +706,8 @@ namespace AnalizaSprzedazy
                         // appended to the final list.
                         X10Line ustawienie = new X10Line();
                         ustawienie.addLine("", 255);
-                        daneDoPrintu.Add(ustawienie);
-                        daneDoPrintuOstateczne.AddRange(daneDoPrintu);
+                        linieDnia.Add(ustawienie);
+                        linieDoWydruku.AddRange(linieDnia);
                     }
                 }
                 if (pdf)
@@ -718,9 +718,9 @@ namespace AnalizaSprzedazy
                 {
                     // Printing runs unless empty days were skipped and none remained.
                     // prints.printOuts is set before prints(2) is built.
-                    if (!pustePodaj || pusteKopiowane)
+                    if (!tylkoNiepusteDoby || cosWydrukowano)
                     {
-                        prints.printOuts = daneDoPrintuOstateczne;
+                        prints.printOuts = linieDoWydruku;
                         prints p = new prints(2);
                         p.drukujSzybko();
                     }
@@ -749,7 +749,7 @@ namespace AnalizaSprzedazy
             }
             // If skipping empty days left nothing, the PDF is deleted and the user is told no
             // printout matched the filter.
-            if (pustePodaj && !pusteKopiowane)
+            if (tylkoNiepusteDoby && !cosWydrukowano)
             {
                 if (pdf)
                     fileFunctions.skasujPlik(nazwaPliku, false);
