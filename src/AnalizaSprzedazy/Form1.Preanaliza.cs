@@ -982,13 +982,13 @@ namespace AnalizaSprzedazy {
                 return;
             }
 
-            // A non-null nrDoby from the window is parsed as a listaDob row index, the same kind
+            // A non-null wybranyWiersz from the window is parsed as a listaDob row index, the same kind
             // of value each row carries in position 5.
             oknoSprzedazy o = new oknoSprzedazy(nazwaTowaru, dane, opcjeProgramu.cancelCheck == "1", kolorAnulowany, kolorPodswietlony);
             o.ShowDialog(this);
-            if (o.nrDoby != null) {
+            if (o.wybranyWiersz != null) {
                 wpisanoNazwy = false;
-                int indRow = int.Parse(o.nrDoby);
+                int indRow = int.Parse(o.wybranyWiersz);
                 try {
                     // toJaWpisuje is raised only while CurrentCell changes and is lowered in
                     // finally even if that throws; the day's data is then loaded by calling
@@ -1084,9 +1084,9 @@ namespace AnalizaSprzedazy {
 
             oknoZwrotow o = new oknoZwrotow(nazwaTowaru, dane);
             o.ShowDialog(this);
-            if (o.nrDoby != null) {
+            if (o.wybranyWiersz != null) {
                 wpisanoOpakowania = false;
-                int indRow = int.Parse(o.nrDoby);
+                int indRow = int.Parse(o.wybranyWiersz);
                 listaDob.CurrentCell = listaDob.Rows[indRow].Cells[(int)kolumnyDoby.numerDoby];
 
                 // Waits at most about one second, in 20 ms steps, for wpisanoOpakowania.

@@ -164,7 +164,7 @@ namespace AnalizaSprzedazy
         private const int kolumnaKolejnyNumer = 5;
         private const int kolumnaAnulowano = 6;
 
-        public String nrDoby;
+        public String wybranyWiersz;
         private Boolean podswietlac;
 
         private System.Windows.Forms.DataGridView daneTowarow;

@@ -1,5 +1,5 @@
 /*
- * Lists one product's sales per report from string rows the caller supplies. It returns in nrDoby
+ * Lists one product's sales per report from string rows the caller supplies. It returns in wybranyWiersz
  * the hidden sequence number of the chosen row, or null when closed with Zamknij. Adding rows in
  * the constructor fires RowsAdded, which colours rows that have a cancellation marker. SortCompare
  * orders the number, date, quantity and value columns by value instead of as text.
@@ -36,7 +36,7 @@ namespace AnalizaSprzedazy
 
         private void pZamknij_Click(object sender, EventArgs e)
         {
-            this.nrDoby = null;
+            this.wybranyWiersz = null;
             this.Close();
         }
 
@@ -44,7 +44,7 @@ namespace AnalizaSprzedazy
         {
             // The hidden sequence-number column, not the visible report number, identifies the
             // report for the caller.
-            this.nrDoby = daneTowarow.CurrentRow.Cells[kolumnaKolejnyNumer].Value.ToString();
+            this.wybranyWiersz = daneTowarow.CurrentRow.Cells[kolumnaKolejnyNumer].Value.ToString();
             this.Close();
         }
 

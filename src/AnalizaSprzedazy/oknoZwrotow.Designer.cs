@@ -173,6 +173,6 @@ namespace AnalizaSprzedazy
         private const int kolumnaIloscZw = 4;
         private const int kolumnaWartoscZw = 5;
         private const int kolumnaKolejnyNumer = 6;
-        public String nrDoby;
+        public String wybranyWiersz;
     }
 }

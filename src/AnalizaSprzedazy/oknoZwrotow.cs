@@ -1,5 +1,5 @@
 /*
- * Lists one packaging type's sales and returns per report. It returns in nrDoby the hidden
+ * Lists one packaging type's sales and returns per report. It returns in wybranyWiersz the hidden
  * sequence number of the chosen row, or null when closed with Zamknij. The caller's string arrays
  * fill the seven columns in order, and the last column is hidden. SortCompare orders the number,
  * date and amount columns by value rather than as text.
@@ -31,14 +31,14 @@ namespace AnalizaSprzedazy
 
         private void pZamknij_Click(object sender, EventArgs e)
         {
-            this.nrDoby = null;
+            this.wybranyWiersz = null;
             this.Close();
         }
 
         private void pIdzDo_Click(object sender, EventArgs e)
         {
-            // nrDoby is read from the hidden seventh column, so every row needs a value there.
-            this.nrDoby = daneOpakowan.CurrentRow.Cells[kolumnaKolejnyNumer].Value.ToString();
+            // wybranyWiersz is read from the hidden seventh column, so every row needs a value there.
+            this.wybranyWiersz = daneOpakowan.CurrentRow.Cells[kolumnaKolejnyNumer].Value.ToString();
             this.Close();
         }
 
