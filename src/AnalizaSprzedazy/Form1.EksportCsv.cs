@@ -190,7 +190,7 @@ namespace AnalizaSprzedazy
                     zapiszZOCSV(dialogOpcje.komentarz);
                     return;
                 case 2:
-                    zapiszCSSCV(dialogOpcje.komentarz);
+                    zapiszCSVLS(dialogOpcje.komentarz);
                     return;
                 case 4:
                     zapiszCSVOp(dialogOpcje.komentarz);
@@ -291,7 +291,7 @@ namespace AnalizaSprzedazy
             }
         }
 
-        private void zapiszCSSCV(string komentarz)
+        private void zapiszCSVLS(string komentarz)
         {
             t1 = new Thread(pokazSplash);
             string blad = "";
