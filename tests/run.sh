@@ -17,8 +17,10 @@ export LANG=pl_PL.UTF-8 LC_ALL=pl_PL.UTF-8 MONO_IOMAP=all
 # its crash report. A run that hangs gets SIGQUIT after 15 minutes, so Mono prints every thread's
 # stack, and is killed a minute later; a run that hung or died of a signal runs again.
 run() {
-    # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run
-    HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 900 \
+    # a fresh home: the settings that rejestr keeps in ~/.mono/registry start empty on every run;
+    # with a Desktop folder, where Mono's file dialog may open (it refuses to save from a missing one)
+    local home; home=$(mktemp -d); mkdir "$home/Desktop"
+    HOME=$home xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/ptyshim.so" timeout -s QUIT -k 60 900 \
         mono --debug "$runner" tests/AnalizaSprzedazy.Tests/bin/Release/net48/AnalizaSprzedazy.Tests.dll -noshadow -parallel none -verbose "$@"
 }
 # up to three runs in all: at worst about 50 minutes
