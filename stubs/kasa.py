@@ -441,6 +441,8 @@ class Df5eDevice(Device):
 
     def command(self, p, expect):
         c, ok, err = self.card, 'I1', lambda code: self.frame('I2', code)
+        if self.args.pull_card_after is not None and self.fpos >= self.args.pull_card_after:
+            return err(DF5E_ERR_NO_CARD)
         if p in (b'ES', b'EC', b'ED', b'EE', b'EL'):
             self.expect = p
             return self.frame(ok)
@@ -634,6 +636,8 @@ def main():
     ap.add_argument('--verify', default='lenient', choices=['lenient', 'full', 'truncated'],
                     help='SHA-1 accepted: whole .dat, .dat cut after its last LF at <= len-35, or either')
     ap.add_argument('--no-card', action='store_true', help='answer every card command with the no-card error')
+    ap.add_argument('--pull-card-after', type=int,
+                    help='df5e: the card is taken out once this many bytes of a file are sent (no-card error)')
     ap.add_argument('--print-log', help='file that receives one JSON line per copy-printing request')
     ap.add_argument('--strict-crc', action='store_true', help='LAN: refuse requests whose CRC differs (status 1)')
     ap.add_argument('-v', '--verbose', action='store_true', help='log every exchange in hex on stderr')

@@ -2577,6 +2577,7 @@ namespace AnalizaSprzedazy
 								czekajna2odpowiedz = true;
 								if (!receiveDF5e()) break;
 							}
+							else break;
 						}
 						wyjscieRaportu = odpowiedzDF5(df5response);
 						return false;

@@ -149,19 +149,31 @@ namespace AnalizaSprzedazy.Tests
         [Fact]
         public void DF5ePrzezRS()
         {
+            comm.plikDanych dat;
+            byte[] bajty;
             using (new Kasa("df5e"))
             {
                 Assert.Equal("DF5e", Polacz(comm.typDF5e));
                 List<comm.plikDanych> lista = comm.listujDF5e();
                 Assert.True(lista != null, comm.wyjscieRaportu);
-                comm.plikDanych dat = lista.Single(x => x.nazwa.EndsWith("0001.dat"));
+                dat = lista.Single(x => x.nazwa.EndsWith("0001.dat"));
                 Assert.Equal(Data("0001.dat"), dat.data);
-                byte[] bajty = new byte[dat.rozmiar];
+                bajty = new byte[dat.rozmiar];
                 Assert.True(comm.pobierzPlikDf5e("0" + dat.nazwa, ref bajty), comm.wyjscieRaportu);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Kasa.Karta, "dziennik", "0001.dat")), bajty);
                 // the device's answer to a missing file is an error, not an empty file
                 Assert.False(comm.pobierzPlikDf5e("0:\\brak.dat", ref bajty));
                 Assert.Equal("Błąd otwarcia pliku", comm.wyjscieRaportu);
+                comm.zamknijPort();
+            }
+            // the card taken out after the first chunk: the handshake for the next one fails, and
+            // the cut file is not reported as read
+            using (new Kasa("df5e", "--pull-card-after 256"))
+            {
+                Polacz(comm.typDF5e);
+                Assert.True(comm.listujDF5e() != null, comm.wyjscieRaportu);
+                Assert.False(comm.pobierzPlikDf5e("0" + dat.nazwa, ref bajty));
+                Assert.Equal("Brak karty", comm.wyjscieRaportu);
                 comm.zamknijPort();
             }
         }
