@@ -109,6 +109,11 @@ namespace AnalizaSprzedazy
                     List<string> pliki = new List<string>();
                     pliki.AddRange(new string[] { "metryka.txt", "index.xml", });
                     XmlNodeList xlist = xml.GetElementsByTagName("FileItem");
+                    if (xlist.Count == 0)
+                    {
+                        blad(Lang.Blad_odczytu_pliku_xml + ": index.xml");
+                        return;
+                    }
                     String serial = xlist[0].Attributes.GetNamedItem("serial").InnerText;
                     pliki.Add("historia/" + serial + ".xml");
                     if (!serial.StartsWith("BBI") && !serial.StartsWith("BBR") && !serial.StartsWith("BCI"))

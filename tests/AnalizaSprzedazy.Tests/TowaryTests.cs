@@ -91,6 +91,11 @@ namespace AnalizaSprzedazy.Tests
                     Lang.Usunietych_plikow + ": 1\n" + Lang.Usunietych_katalogow + ": 0",
                     Lang.W_danych_kopii_sa_bledy + ":\n" + Lang.Brak_pliku + " " + karta + "/dziennik/0002.dat\n" + Lang.Brak_pliku + " " + karta + "/dziennik/0003.xml\n" }, okna.Teksty);
                 Assert.False(File.Exists(Path.Combine(karta, "dziennik", "0003.bak")));
+                // an index that names no file: a message, not an exception out of the handler
+                okna.Teksty.Clear();
+                File.WriteAllText(Path.Combine(karta, "index.xml"), "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<Index>\n</Index>\n");
+                Ui.Kliknij(f, "sprawdzenieSpójnościKartyToolStripMenuItem_Click");
+                Assert.Equal(Lang.Blad_odczytu_pliku_xml + ": index.xml", okna.Wszystkie);
                 okna.Teksty.Clear();
                 File.Delete(Path.Combine(karta, "index.xml"));
                 Ui.Kliknij(f, "sprawdzenieSpójnościKartyToolStripMenuItem_Click");
