@@ -522,10 +522,12 @@ namespace AnalizaSprzedazy
                                     wyjscieRaportu = Lang.Bledna_odpowiedz;
                                     verOK = false;
                                 }
-                                break;
+                                return true;
                             }
+                        wyjscieRaportu = Lang.Bledna_odpowiedz;
                     }
-                    return true;
+                    else wyjscieRaportu = Lang.Blad_polaczenia;
+                    return false;
                 }
                 else
                 {

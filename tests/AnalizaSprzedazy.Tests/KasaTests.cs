@@ -135,7 +135,12 @@ namespace AnalizaSprzedazy.Tests
         public void K10IZetaPrzezRS()
         {
             using (new Kasa("stx"))
+            {
                 Assert.Equal("K10", Polacz(comm.typK10));
+                // day 1's signature, verified by the register
+                Assert.True(comm.weryfikacjaDoby(Form1.CalculateSHA1(Path.Combine(Kasa.Karta, "dziennik", "0001.dat")), "", "1", true), comm.wyjscieRaportu);
+                Assert.True(comm.verOK, comm.wyjscieRaportu);
+            }
             Assert.Equal(147, comm.model);
             Assert.True(Form1.kopiaK10("K10"));
             Assert.True(Form1.kopiaK10("ZETA"));
