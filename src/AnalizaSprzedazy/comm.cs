@@ -732,7 +732,8 @@ namespace AnalizaSprzedazy
 			{
 				zamknijPort();
 			}
-			return true;
+			wyjscieRaportu = Lang.Blad_polaczenia;
+			return false;
 		}
 		/// <summary>
 		/// Builds the frame first and opens the port afterwards. The frame is ESC, 0xB0, 'H', 'E',
@@ -2266,7 +2267,7 @@ namespace AnalizaSprzedazy
 				}
 				while (true)
 				{
-					if (!receiveSTX()) break;
+					if (!receiveSTX()) { wyjscieRaportu = Lang.Blad_komunikacji; return false; }
 					if (cardReadingInfoDialog.zakoncz)
 					{
 						wyjscieRaportu = Lang.Odczyt_zostal_przerwany;
