@@ -1243,7 +1243,7 @@ namespace AnalizaSprzedazy
 		public static String numerUnikatowy()
 		{
             if (connectDialog.polaczonyZKasaPrzezWifi)
-                return numerUnikatowyK10().Replace(" ", "");
+                return numerUnikatowyK10()?.Replace(" ", "");
             return numerUnikatowy(portPolaczenia, predkoscPolaczenia, typProtokolu);
 		}
 
