@@ -2058,7 +2058,7 @@ namespace AnalizaSprzedazy
 		{
 			Array.Clear(dane, 0, dane.Length);
             // Over Wi-Fi it waits up to 5 s for the first bytes, then keeps reading what is
-            // available, with 15 ms pauses, until a read ends on ETX.
+            // available, with 15 ms pauses, until a read ends on ETX or the 5 s are used up.
             if (connectDialog.polaczonyZKasaPrzezWifi)
             {
                 int index = 0;
@@ -2069,9 +2069,9 @@ namespace AnalizaSprzedazy
                     time += 10;
                     if (time > 5000) return false;
                 }
-                while (wifi.Available > 0)
+                while (wifi.Available > 0 || (time += 15) <= 5000)
                 {
-                    index += portRead(dane, index, wifi.Available);
+                    if (wifi.Available > 0) index += portRead(dane, index, wifi.Available);
                     if (dane[index - 1] == (byte)TelnelixSTXProtocol.ETX) break;
 					System.Threading.Thread.Sleep(15);
 				}
