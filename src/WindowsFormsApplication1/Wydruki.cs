@@ -199,8 +199,8 @@ namespace WindowsFormsApplication1
                     if (p >= 0)
                     {
                         start = p + 1;
-                        poleText.SelectionBackColor = Color.Yellow;
                         poleText.Select(p + 1, nazwa.Length);
+                        poleText.SelectionBackColor = Color.Yellow;
                     }
                     else
                     {
